@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Security.Cryptography;
+
+public class BuildAssetBundles
+{
+    public BuildAssetBundles()
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+public class EventDATA {
+	public int		Index;
+	public string	Title;
+	public long 	Start;
+	public long 	End;
+
+}

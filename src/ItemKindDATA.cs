@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+public class ItemKindDATA {
+	public int Index;
+	public string Name;
+
+	public int LINK;
+
+}
