@@ -15,8 +15,8 @@ public class ActiveconManager_Capsa : MonoBehaviour
     public Spine.Unity.SkeletonAnimation[] Activecon_Spine;
     float loopTime;
 
-    List<CS.R_ACTIVECONSEND> l_acData_C = new List<CS.R_ACTIVECONSEND>();
-    List<Candy.R_ACTIVECONSEND> l_acData_B = new List<Candy.R_ACTIVECONSEND>();
+    List<R_ACTIVECONSEND> l_acData_C = new List<R_ACTIVECONSEND>();
+    List<R_ACTIVECONSEND> l_acData_B = new List<R_ACTIVECONSEND>();
 
     void Awake()
     {
@@ -39,11 +39,11 @@ public class ActiveconManager_Capsa : MonoBehaviour
     }
 
 
-    public void C_MoveActivecon(CS.R_ACTIVECONSEND rAC)
+    public void C_MoveActivecon(R_ACTIVECONSEND rAC)
     {
         l_acData_C.Add(rAC);
     }
-    public void B_MoveActivecon(Candy.R_ACTIVECONSEND rAC)
+    public void B_MoveActivecon(R_ACTIVECONSEND rAC)
     {
         l_acData_B.Add(rAC);
     }

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using System.Collections.Generic;
 using Candy;
 using CS;
-using B_ExtensionClient;
 
 public class AssetBundleManager : MonoBehaviour {
 	//싱글톤

@@ -198,7 +198,7 @@ public class BetMents : MonoBehaviour
         }
     }
 
-    public IEnumerator BetIconOff(int aPlayer, string aStr1, string aStr2, bool aAlphaOn = true)
+    public IEnumerator BetIconOff(int aPlayer, string aStr1, string aStr2 = null, bool aAlphaOn = true)
     {
         GSTEP step = (GSTEP)GameMain.Instance.GetStep();
     

@@ -264,7 +264,7 @@ public class C_Cardmanager : MonoBehaviour {
     /// Deals one seat's hand from slot 12 down to 0, starting each card card_move_term (0.02 s)
     /// after the previous one, so the last card starts about 0.24 s after the first.
     /// </summary>
-    IEnumerator SetCard(GameObject[] obj, int idx, List<stCARDINFO> card)
+    IEnumerator SetCard(GameObject[] obj, int idx, List<CS.stCARDINFO> card)
     {
         for (int i = 12; i >= 0; i--)
         {
@@ -360,7 +360,7 @@ public class C_Cardmanager : MonoBehaviour {
     /// from IS_SEPARATE_HALFLIMIT_IW only the back row, and otherwise none. card must hold at least
     /// 13 entries.
     /// </summary>
-    private void OtherSetCard(GameObject[] obj, int idx, List<stCARDINFO> card, int gameStep)
+    private void OtherSetCard(GameObject[] obj, int idx, List<CS.stCARDINFO> card, int gameStep)
     {
         int colorType = 0;
         for (int i = 12; i >= 0; i--)
@@ -625,7 +625,7 @@ public class C_Cardmanager : MonoBehaviour {
             CardMoveAndScale(MY_CARD_OBJ[i], C_Const.CARDS_XY[4, i, 0], C_Const.CARDS_XY[4, i, 1], C_Const.CARDS_XY[0, i, 0], C_Const.CARDS_XY[0, i, 1], start_move_delay, 0.00f, i + 1, C_Const.CARD_WH[2], false);
         }
 
-        S_GAMESYNC packet_S_GAMESYNC = new S_GAMESYNC();
+        CS.S_GAMESYNC packet_S_GAMESYNC = new CS.S_GAMESYNC();
         packet_S_GAMESYNC.nSTEP = 7;
         packet_S_GAMESYNC.send();
 

@@ -25,7 +25,7 @@ public class C_ChatInput : MonoBehaviour
 		// After copying the lines, empty the active game's pending list so the same messages are
 		// not added again on the next call.
 		switch(gPTBuffer.GAMECODE){
-		case ENUM_GAMECODE.HOLDEM:
+		case gPTBuffer.GAME_TYPE.CAPSASUSUN:
 			C_GameMain.Instance.chatList.Clear ();
 			break;
 		default:
@@ -42,9 +42,10 @@ public class C_ChatInput : MonoBehaviour
 
 			if (!string.IsNullOrEmpty(text))
 			{
+				text = CSlangFilter.Instance.filterSlang(text);
 				switch (gPTBuffer.GAMECODE)
 				{
-				case ENUM_GAMECODE.HOLDEM:
+				case gPTBuffer.GAME_TYPE.CAPSASUSUN:
 					// Only these six exact strings go out as S_CHEAT; any other text is sent as
 					// chat.
 					if(text.Equals("jokbo 0") || text.Equals("jokbo 1") || text.Equals("jokbo 2")

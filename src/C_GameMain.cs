@@ -1257,7 +1257,7 @@ public class C_GameMain : MonoBehaviour {
     }
 
     private void _rec_Activecon(S_Process.Packet packet) {
-        CS.R_ACTIVECONSEND activecon = new CS.R_ACTIVECONSEND(packet.m_bytebuffer);
+        R_ACTIVECONSEND activecon = new R_ACTIVECONSEND(packet.m_bytebuffer);
 
         // The sender's own profile popup is closed before the animation plays.
         if (activecon.szID.Equals(gPTBuffer.stMyInfo.szID)) {
@@ -1328,7 +1328,7 @@ public class C_GameMain : MonoBehaviour {
     private void _rec_GotoLobby(S_Process.Packet packet) {
         SOUND.Instance.mute(false);
         LoadingManager.Instance.ShowLoding(SCENE_LEVEL.C_GAME, 1f);
-        CS.R_GOTO_LOBBY gotoLobby = new CS.R_GOTO_LOBBY(packet.m_bytebuffer);
+        R_GOTO_LOBBY gotoLobby = new R_GOTO_LOBBY(packet.m_bytebuffer);
         GameSceneManager.Instance.SceneMove(SCENE_LEVEL.MAINHOME);
         GameSceneManager.Instance.ChangeMainHome(MAIN_TYPE.LOBBY);
 

@@ -25,7 +25,7 @@ public class C_Invite_Item : MonoBehaviour {
 	{
 		// The special-poker game code selects the CS packet and CS game main; every other code
 		// uses the general ones. Nick is only used for the confirmation message.
-		if(gPTBuffer.GAMECODE == GAME_CODE.TYPE_SPECPOKER) // 스페셜
+		if(gPTBuffer.GAMECODE == gPTBuffer.GAME_TYPE.CAPSASUSUN) // 스페셜
 		{
 			CS.S_SESSIONINVITE packet = new CS.S_SESSIONINVITE();
 			packet.szID = Id;

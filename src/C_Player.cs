@@ -1,7 +1,6 @@
 using UnityEngine;
 using CS;
 using System;
-using Constants;
 using System.Collections.Generic;
 using CS_PacketType;
 

@@ -4,16 +4,6 @@
 //=======================================
 using UnityEngine;
 
-public enum CONFIGIDX 
-{
-	LOGIN_ID,
-	LOGIN_PASS,
-	LAST_TRANSACTIONID,
-	PHONEBOOK_DATA,
-	NICKNAME,
-	LANGUAGE
-}
-
 public class Config
 {
 	public static bool chkInit = false;

@@ -49,8 +49,8 @@ public class FBManager : MonoBehaviour
     void Awake()
     {
         Instance = this;
-        if (gPTBuffer.deviceType == (int)SELECT_PLATFORM.ANDROID ||
-            gPTBuffer.deviceType == (int)SELECT_PLATFORM.IOS)
+        if (gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_Android ||
+            gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_IOS)
         {
             if (!FB.IsInitialized)
             {
@@ -95,8 +95,8 @@ public class FBManager : MonoBehaviour
     public void FaceBookLogin()
     {
 		LoadingManager.Instance.ShowLoding (SCENE_LEVEL.MAINHOME, 0.8f);
-        if (gPTBuffer.deviceType == (int)SELECT_PLATFORM.ANDROID ||
-            gPTBuffer.deviceType == (int)SELECT_PLATFORM.IOS)
+        if (gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_Android ||
+            gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_IOS)
         {
             var perms = new List<string>()
             {
@@ -106,7 +106,7 @@ public class FBManager : MonoBehaviour
             };
             FB.LogInWithReadPermissions(perms, AuthCallback);
         }
-        else if (gPTBuffer.deviceType != (int)SELECT_PLATFORM.WEBPLAYER)
+        else if (gPTBuffer.deviceType != (int)DEVICE_TYPE.kDeviceType_WindowPhone)
         {
             WinLogin();
         }
@@ -143,9 +143,9 @@ public class FBManager : MonoBehaviour
 		
 		
 		Instance.invitable_facebook_friends.Clear();
-		if (gPTBuffer.deviceType == (int)SELECT_PLATFORM.ANDROID ||
-			gPTBuffer.deviceType == (int)SELECT_PLATFORM.WEBPLAYER ||
-			gPTBuffer.deviceType == (int)SELECT_PLATFORM.IOS )
+		if (gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_Android ||
+			gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_WindowPhone ||
+			gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_IOS )
 		{
 			FB.API ("/me/friends?fields=id,name,picture", HttpMethod.GET, FriendListCallBack);
 			FB.API ("/me/invitable_friends?fields=id,name,picture&limit=5000&offset=0", HttpMethod.GET, InvitableFriendListCallBack);
@@ -352,8 +352,8 @@ public class FBManager : MonoBehaviour
         invitable_facebook_friends.Clear();
         inviteFacebookIDList.Clear();
         r_profileImg.Clear();
-        if (gPTBuffer.deviceType == (int)SELECT_PLATFORM.ANDROID ||
-            gPTBuffer.deviceType == (int)SELECT_PLATFORM.IOS)
+        if (gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_Android ||
+            gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_IOS)
         {
             FB.LogOut();
         }
@@ -427,7 +427,6 @@ public class FBManager : MonoBehaviour
                 }
                     
                 yield return new WaitForSeconds(_checkInterval / 1000);
-                CheckForToken(token, loginInfo);
             }
         }
     }

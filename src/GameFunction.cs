@@ -1,5 +1,4 @@
 using UnityEngine;
-using Eternity.FlatBuffers;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
@@ -148,7 +147,7 @@ public class GameFunction : MonoBehaviour
     /// </summary>
     public static void req_Emoticon(int nIdx)
     {
-        if (gPTBuffer.GAMECODE == GAMECODE.CARD_GAME_CODE)
+        if (gPTBuffer.GAMECODE == gPTBuffer.GAME_TYPE.CAPSASUSUN)
         {
             CS.S_EMOTICONSEND stData = new CS.S_EMOTICONSEND();
             stData.szID = gPTBuffer.stMyInfo.szID;

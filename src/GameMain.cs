@@ -324,7 +324,7 @@ public class GameMain : MonoBehaviour
         // bottom bar moves down by that offset.
         BG.height = (int)gPTBuffer.ScreenResolutionHeight + gPTBuffer.ScreenOffset*2;
         Ui_Top.transform.localPosition = new Vector2(Ui_Top.transform.localPosition.x, Ui_Top.transform.localPosition.y + gPTBuffer.ScreenOffset);
-        Ui_Bottom.transform.localPosition = new Vector2(Ui_Top.transform.localPosition.x, Ui_Top.transform.localPosition.y - gPTBuffer.ScreenOffset);
+        Ui_Bottom.transform.localPosition = new Vector2(Ui_Bottom.transform.localPosition.x, Ui_Bottom.transform.localPosition.y - gPTBuffer.ScreenOffset);
     }
 
     void Update()
@@ -368,6 +368,12 @@ public class GameMain : MonoBehaviour
             }
         }
         PingProcess();
+        if (AlramTimerID != 0 && (AlramTick -= Time.deltaTime) <= 0.0f)
+        {
+            int nID = AlramTimerID;
+            DisableAlram();
+            AlramEvent(nID);
+        }
     }
 
     /// <summary>
@@ -1256,8 +1262,8 @@ public class GameMain : MonoBehaviour
     }
 
     /// <summary>
-    /// IDs 9001 and 9009 also vibrate when vibration is enabled in options. The ID and delay are
-    /// only stored here, and later code acts on them.
+    /// IDs 9001 and 9009 also vibrate when vibration is enabled in options. Update counts the
+    /// delay down and then calls AlramEvent with the ID.
     /// </summary>
     public void EnableAlram(int nID, float delay)
     {
@@ -2990,7 +2996,7 @@ public class GameMain : MonoBehaviour
         SOUND.Instance.mute(false);
 
         LoadingManager.Instance.ShowLoding(SCENE_LEVEL.C_GAME, 1.0f);
-        CS.R_GOTO_LOBBY rec = new CS.R_GOTO_LOBBY(packet.m_bytebuffer);
+        R_GOTO_LOBBY rec = new R_GOTO_LOBBY(packet.m_bytebuffer);
         PlayersInfo.Instance.ExitInit();
         GameSceneManager.Instance.SceneMove(SCENE_LEVEL.MAINHOME);
         GameSceneManager.Instance.ChangeMainHome(MAIN_TYPE.LOBBY);
@@ -3087,7 +3093,6 @@ public class GameMain : MonoBehaviour
         {
             B_ProfileManager.Instance.ShowPopup(false);
         }
-        ActiveconManager.Instant.B_MoveActivecon(rec);
     }
 
     /// <summary>

@@ -525,7 +525,7 @@ public class GameSceneManager : MonoBehaviour
 
 		yield return StartCoroutine(DownloadData_Mng._Inst.LoadBundleFiles(gameObject, "BundleLoadProgress", new object[]{eBundleSceneType.CommonInfo}));
 
-		if( DownloadData_Mng._Inst.m_eUseAssetBundle != eUSE_BUNDLE.BUNDLE_OFF )
+		if( DownloadData_Mng._Inst.m_eUseAssetBundle != eBundleDownLocation.NonUseBundleDown )
 		{
 			string temp = "AssetBundle Download End";
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Eternity.FlatBuffers;
 
 public class InviteItem : MonoBehaviour 
 {

@@ -21,7 +21,7 @@ public class LBtEmo : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		if ((int)gPTBuffer.GAMECODE == (int)GAMECODE.GAME_CAPSA )
+		if ((int)gPTBuffer.GAMECODE == (int)gPTBuffer.GAME_TYPE.CAPSASUSUN )
 		{
 			transform.GetComponent<UIButtonMessage>().target = P_Emoticon_Capsa.Instance.gameObject;
 		}

@@ -75,7 +75,7 @@ public class LobbyChannelItem : MonoBehaviour {
 				S_Gauge[i].color = SetColor(255, 0, 0);
 		}
 		
-		if((int)gPTBuffer.GAMECODE == (int)SELECT_GAMECODE.GAME_REGULAR)
+		if((int)gPTBuffer.GAMECODE == (int)gPTBuffer.GAME_TYPE.CAPSASUSUN)
 		{
 			S_Edge.color = SetColor(90, 226, 255);
 		}else{

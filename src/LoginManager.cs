@@ -198,7 +198,7 @@ public class LoginManager : MonoBehaviour
 	public void OnShowGuestPopup()
 	{
         //게스트 제한
-        if (gPTBuffer.GAME_PACKAGE_TYPE == (int)GAME_PACAGE_TYPE.GUEST)
+        if (gPTBuffer.GAME_PACKAGE_TYPE == (int)gPTBuffer.GAME_PACKAGE.GUEST)
         {
             if (gPTBuffer.deviceType == (int)DEVICE_TYPE.VNG)
                 JavaCallTest.Instance.JavaOpenWeb(gPTBuffer.strHomePageUrl);

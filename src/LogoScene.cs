@@ -106,7 +106,7 @@ public class LogoScene : MonoBehaviour
                 LoadingManager.Instance.ShowLoding(SCENE_LEVEL.LOGO, 1f);
                 logoSpine.state.Event -= EndEvent;
                 // Agency packages go straight to login; all others pick a server first.
-                if (gPTBuffer.GAME_PACKAGE_TYPE == GAME_PACKAGE_TYPE.AGENCY)
+                if (gPTBuffer.GAME_PACKAGE_TYPE == gPTBuffer.GAME_PACKAGE.AGENCY)
                 {
                     GameSceneManager.Instance.SceneMove(SCENE_LEVEL.LOGIN);
                 }

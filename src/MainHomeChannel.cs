@@ -139,7 +139,7 @@ public class MainHomeChannel : MonoBehaviour
 	{
 		// The room queue is left alone while the lobby channel view is showing, so queued rooms
 		// wait until the screen changes.
-		if (GameSceneManager.Instance.MainHomeType == MainHomeType.LOCABBY)
+		if (GameSceneManager.Instance.MainHomeType == MAIN_TYPE.LOBBY)
 			return;
 
 		checkTime += Time.deltaTime;

@@ -1390,7 +1390,7 @@ public class MainHomeSocketProcess : MonoBehaviour
 	}
 	private void _rec_GoToLobby_C(S_Process.Packet packet)
 	{
-        CS.R_GOTO_LOBBY packetBuffer = new CS.R_GOTO_LOBBY(packet.m_bytebuffer);
+        R_GOTO_LOBBY packetBuffer = new R_GOTO_LOBBY(packet.m_bytebuffer);
         Common_Popup.Instance.SetPopup(COMMON_POPUP.NOTICE, packetBuffer.szCMSG);
 		GameSceneManager.Instance.ChangeMainHome(MAIN_TYPE.LOBBY);
         if (packetBuffer.szCMSG != "there is no empty space." && packetBuffer.szCMSG != "Ruang permainan telah penuh")
@@ -2467,9 +2467,7 @@ public class MainHomeSocketProcess : MonoBehaviour
     {
         _stCreateRoom.nMAX = create.nMAX;
         _stCreateRoom.nPANMONEY = create.nPANMONEY;
-		// nRULE2 is not copied here, so SendMakeRoom sends whatever nRULE2 was left from an
-		// earlier Capsa request.
-		_stCreateRoom.nPANMONEY = create.nPANMONEY;
+		_stCreateRoom.nRULE2 = create.nRULE2;
         _stCreateRoom.nRULE1 = create.nRULE1;
         _stCreateRoom.szNAME = create.szNAME;
         _stCreateRoom.szPWD = create.szPWD;

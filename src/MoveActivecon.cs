@@ -30,7 +30,7 @@ public class MoveActivecon : MonoBehaviour
         skAni.gameObject.GetComponent<MeshRenderer>().sortingOrder = -1;
     }
 
-    public void C_Activecon(CS.R_ACTIVECONSEND rAC)
+    public void C_Activecon(R_ACTIVECONSEND rAC)
     {
         for (int i = 0; i < C_GameMain.Instance.Obj_Player.Length; i++)
         {

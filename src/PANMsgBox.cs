@@ -1,14 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum MSG_TYPE	//----------------------------
-{						//	MSG_TYPE	:	
-	NULL,			//---------------------------
-	QUIT,
-	LOGIN,
-	WEB
-}
-
 /// <summary>
 /// Message box with a queue: strings wait in lstr and show one at a time, each OK moving to the
 /// next.

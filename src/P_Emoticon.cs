@@ -103,7 +103,7 @@ public class P_Emoticon : MonoBehaviour {
     public void OnShow()
     {
         // Closes the open chat panel so it does not overlap the picker.
-        if (gPTBuffer.GAMECODE == Page_Main.GAMECODE.CAPSA)
+        if (gPTBuffer.GAMECODE == gPTBuffer.GAME_TYPE.CAPSASUSUN)
             C_GameMain.Instance.Close_Chatbox_Big();
         else
             Panel_Chat.Instance.OnClose();

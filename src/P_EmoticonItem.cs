@@ -28,7 +28,7 @@ public class P_EmoticonItem : MonoBehaviour {
     public void OnClickEmoticon()
     {
         // Sends to the Capsa picker or the general picker according to the current game.
-        if (gPTBuffer.GAMECODE == Page_Main.GAMECODE.CAPSA)
+        if (gPTBuffer.GAMECODE == gPTBuffer.GAME_TYPE.CAPSASUSUN)
             P_Emoticon_Capsa.Instance.OnClickEmoticon(index);
         else
             P_Emoticon.Instance.OnClickEmoticon(index);

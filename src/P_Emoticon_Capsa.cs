@@ -98,7 +98,7 @@ public class P_Emoticon_Capsa : MonoBehaviour {
 
     public void OnShow()
     {
-        if (gPTBuffer.GAMECODE == Page_Main.GAMECODE.CAPSA)
+        if (gPTBuffer.GAMECODE == gPTBuffer.GAME_TYPE.CAPSASUSUN)
             C_GameMain.Instance.Close_Chatbox_Big();
         else
             Panel_Chat.Instance.OnClose();

@@ -107,7 +107,7 @@ public class PanCEmo : MonoBehaviour
 		// the integer 2.
 		if (e.ToString ().Equals ("emoticon_1") && e.Int == 2) {
 			m_SKEmo.gameObject.SetActive (false);
-			if ((int)gPTBuffer.GAMECODE == (int)GAMECODE.GAME_CAPSA) {
+			if ((int)gPTBuffer.GAMECODE == (int)gPTBuffer.GAME_TYPE.CAPSASUSUN) {
 				P_Emoticon_Capsa.Instance.UnlockEmoticon ();
 			} else {
 				P_Emoticon.Instance.UnlockEmoticon ();

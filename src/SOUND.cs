@@ -266,7 +266,7 @@ public class SOUND : MonoBehaviour
         
     }
 
-    public bool play(SOUNDIDX idx, bool loop) 
+    public bool play(SOUNDIDX idx, bool loop = false) 
     {
         return play((loop) ? 2 : 0, idx, 0.0f, loop);
     }
@@ -277,9 +277,20 @@ public class SOUND : MonoBehaviour
     }
 
     /// <summary>
+    /// Plays a voice on channel 3 together with an effect. A voice past S_CNT has no slot in the
+    /// clip table (InstantWin_Human), so then only the effect sounds.
+    /// </summary>
+    public bool play(SOUNDIDX voice, SOUNDIDX idx, bool loop)
+    {
+        if (voice < SOUNDIDX.S_CNT)
+            play(3, voice, 0.0f, false);
+        return play(idx, loop);
+    }
+
+    /// <summary>
     /// Channel 1 is reserved for background sounds and skips the stop-before-play rule.
     /// </summary>
-    public bool playGround(SOUNDIDX idx, bool loop)
+    public bool playGround(SOUNDIDX idx, bool loop = false)
     {
         return play(1, idx, 0.0f, loop);
     }

@@ -95,11 +95,11 @@ public class eventNitoItem : MonoBehaviour
 		{
 			// Android opens the page through the Java bridge; iOS opens nothing; other platforms
 			// use the system browser.
-			if(gPTBuffer.deviceType == (int)FlatformType.AND) // ANDROID
+			if(gPTBuffer.deviceType == (int)DEVICE_TYPE.kDeviceType_Android) // ANDROID
 			{
 				JavaCallTest.Instance.JavaOpenWeb(URL);
 			}
-			else if(gPTBuffer.deviceType != (int)FlatformType.IOS)
+			else if(gPTBuffer.deviceType != (int)DEVICE_TYPE.kDeviceType_IOS)
 			{
 				Application.OpenURL(URL);
 			}

@@ -38,6 +38,7 @@ public class gPTBuffer
     public enum GAME_TYPE
     {
         CAPSASUSUN,
+        CRAZY = CAPSASUSUN,
         BADUKI,
         GOSTOP
     }    
@@ -65,6 +66,17 @@ public class gPTBuffer
     public static bool bIsFaceBookAccount = false;
 
     public static int GAME_PACKAGE_TYPE = 0;
+
+    /// <summary>
+    /// Values of GAME_PACKAGE_TYPE. 0 is the live (service) package: live URLs and the web
+    /// login-server lookup; 1 is the test package that sets its server on the ServerSet screen.
+    /// </summary>
+    public static class GAME_PACKAGE
+    {
+        public const int CRAZY_LIVE = 0;
+        public const int AGENCY     = 2;    // goes from the logo straight to login
+        public const int GUEST      = 3;    // guest sign-up on the home page
+    }
 
     public static int ScreenOffset = 0;
     

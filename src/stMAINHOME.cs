@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using AlneNor;
 
 /// <summary>
 /// Home screen data; set() and get() must walk the fields in the same order so that reading mirrors

@@ -237,6 +237,7 @@ public enum eBundleDownLocation
 	NonUseBundleDown,                               //번들 다운 쓰지 않고 리소스 폴더 액세스
 	UseBundleFolderDown,                            //번들폴더에서 다운해서 액세스
 	UseBundleNetDown,
+	NonSet,											//아직 정하지 않음
 }
 
 public enum eBundleDownState
@@ -509,9 +510,11 @@ public enum GSTEP
 public enum JOKBO
 {
 	_EMPTY		= 0,
+	NOJOKBO		= _EMPTY,	// no rank received yet
 	_TOP,
 	_TWOBASE,
 	_BASE_K,
+	SANGDO		= _BASE_K,	// K base and up: gold label
 	_BASE_Q,
 	_BASE_J,
 	_BASE_10,
@@ -523,6 +526,7 @@ public enum JOKBO
 	_BASE_4,
 	_BASE_3,
 	_MADE_K,
+	MANHE		= _MADE_K,	// made hands: made effect
 	_MADE_Q,
 	_MADE_J,
 	_MADE_10,
@@ -890,6 +894,7 @@ public enum SOUNDIDX
 	Twopair_En_M1,
 	Twopair_Id_M1,
 	S_CNT,
+	InstantWin_Human,					// voice without a clip in the table, see SOUND.play(SOUNDIDX, SOUNDIDX, bool)
 };
 #endregion
 

@@ -695,7 +695,7 @@ namespace CS
         /// </summary>
         public void clear()
         {
-            stUserID = new CS.stUSERID();
+            stUserID = new stUSERID();
 
             nFrontJokbo = -1;
             vtFrontJokbo = new List<stCARDINDEX>();

@@ -1,0 +1,143 @@
+// The host: points the web hosts and the game socket at this machine, builds the scenes (Start.cs),
+// runs the frame loop at 30 fps until quit, presses the buttons typed on standard input and prints
+// the texts of the visible labels that changed (the renderer's stand-in).
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	const float Dt = 1f / 30f;
+
+	public static void Main(string[] args)
+	{
+		Host.PointAtThisMachine();
+		Start.RegisterScenes();
+		Start.BuildBoot();
+		Console.WriteLine("[host] type 'Component.Method [arg]' to press a button, 'key Escape' for a key, 'wait 2' or 'quit'");
+
+		var lines = new ConcurrentQueue<string>();
+		var reader = new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) lines.Enqueue(l); }) { IsBackground = true };
+		reader.Start();
+
+		var clock = Stopwatch.StartNew();
+		int frame = 0, waitUntil = 0, tries = 0;
+		while (!Engine.QuitRequested)
+		{
+			if (frame >= waitUntil && lines.TryPeek(out var line))
+			{
+				string r = Host.Press(line.Trim(), out int wait);
+				if (r == "quit") break;
+				if (r != null || ++tries > 30 * 30)       // an absent button is tried again for 30 s
+				{
+					lines.TryDequeue(out _);
+					tries = 0;
+					Console.WriteLine(r ?? "[host] no live active component for: " + line);
+					waitUntil = frame + wait;
+					Host.Report();
+				}
+			}
+			Engine.Step(Dt);
+			frame++;
+			if (frame % 15 == 0) Host.Report();
+			int sleep = (int)(frame * Dt * 1000 - clock.ElapsedMilliseconds);
+			if (sleep > 0) Thread.Sleep(sleep);
+		}
+		Host.Report();
+	}
+}
+
+public static class Host
+{
+	/// <summary>The web hosts (through the HTTP proxy setting) and the game socket point at the stand-in server here.</summary>
+	public static void PointAtThisMachine()
+	{
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("http_proxy")))
+			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:8080");
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER_HOST")))
+			Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
+	}
+
+	/// <summary>
+	/// One typed line: "Component.Method [arg]" runs the handler on the live active component as NGUI's
+	/// EventDelegate would; "key Escape" presses a key; "wait 2" waits seconds; "quit".
+	/// Returns what happened, or null while the component is not live.
+	/// </summary>
+	public static string Press(string line, out int waitFrames)
+	{
+		waitFrames = 0;
+		if (line.Length == 0 || line.StartsWith("#")) return "";
+		var parts = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		string arg = parts.Length > 1 ? parts[1].Trim() : null;
+		if (parts[0] == "quit") return "quit";
+		if (parts[0] == "wait")
+		{
+			waitFrames = (int)(float.Parse(arg ?? "1", System.Globalization.CultureInfo.InvariantCulture) * 30);
+			return "[host] wait " + arg;
+		}
+		if (parts[0] == "key")
+		{
+			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+			return "[host] key " + arg;
+		}
+		int dot = parts[0].LastIndexOf('.');
+		if (dot < 0) return "[host] ? " + line;
+		string comp = parts[0].Substring(0, dot), method = parts[0].Substring(dot + 1);
+		var target = Engine.Behaviours().FirstOrDefault(b => b && b.GetType().Name == comp && b.gameObject.activeInHierarchy && b.enabled);
+		if (target == null) return null;
+		var mi = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+			.Where(m => m.Name == method && m.GetParameters().Length <= 1)
+			.OrderBy(m => (m.GetParameters().Length == 1) == (arg != null) ? 0 : 1).FirstOrDefault();
+		if (mi == null) return "[host] " + comp + " has no handler " + method;
+		var ps = mi.GetParameters();
+		object[] values = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
+		try { mi.Invoke(target, values); }
+		catch (TargetInvocationException e) { return "[host] " + line + " threw " + e.InnerException; }
+		return "[host] pressed " + line;
+	}
+
+	static object Convert(string arg, Type t)
+	{
+		if (arg == null) return t.IsValueType ? Activator.CreateInstance(t) : null;
+		if (t == typeof(string)) return arg;
+		if (t.IsEnum) return Enum.Parse(t, arg, true);
+		return System.Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	static readonly Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
+	static readonly Dictionary<UILabel, string> texts = new Dictionary<UILabel, string>();
+
+	/// <summary>Prints the screens and panels switched on or off, and the texts of visible labels that changed.</summary>
+	public static void Report()
+	{
+		foreach (var kv in Start.Scene)
+			Switched(kv.Value, kv.Key, true);
+		foreach (var (go, path) in Start.Panels)
+			Switched(go, path, false);
+		foreach (var b in Engine.Behaviours())
+		{
+			if (!(b is UILabel label) || !label || !label.gameObject.activeInHierarchy) continue;
+			string text = label.text ?? "";
+			if (texts.TryGetValue(label, out var old) ? old == text : text.Length == 0) continue;
+			texts[label] = text;
+			Console.WriteLine("[label] " + Start.Path(label.gameObject) + ": " + text);
+		}
+	}
+
+	static void Switched(GameObject go, string name, bool screen)
+	{
+		if (!go) return;
+		bool now = go.activeSelf;
+		bool seen = shown.TryGetValue(go, out bool was);
+		if (seen && was == now) return;
+		shown[go] = now;
+		if (screen) { if (seen || now) Console.WriteLine("[screen] " + name + (now ? " shown" : " hidden")); }
+		else if (seen && go.transform.parent != null && go.transform.parent.gameObject.activeInHierarchy)
+			Console.WriteLine("[" + (now ? "show" : "hide") + "] " + name);
+	}
+}

@@ -1,0 +1,366 @@
+// The start: builds what Unity would load from the missing scene files (the boot scene, the "Logo"
+// scene with GameSceneManager, its six roots and the persistent managers, and the placeholder
+// prefabs), and hands every serialized reference the object it means or a blank one of its type.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Start
+{
+	// The six roots that GameSceneManager switches, with the real components of each screen.
+	static readonly (string root, string[] comps)[] Roots =
+	{
+		("Logo_Scene", new[] { "LogoScene" }),
+		("Server_Scene", new[] { "ServerSet_Test" }),
+		("Login_Scene", new[] { "LoginManager", "LoginSocketProcess", "webServerSet" }),
+		("MainHome_Scene", new[] { "MainHomeSocketProcess", "MainHomeInterface_New", "MainHomePopupManager", "MainHomeChannel",
+			"MainHomeChannelInfo", "GameLobbyRoomCreate", "JoinMsgManager", "FriendsManager", "MessageManager", "GiftBoxManager",
+			"ProfileManager", "OptionManager", "FortuneManager", "MiniSlotManager", "EventNotiManager", "EventNotiPopup",
+			"WriteMessagePopup", "MessageDetail", "WebViewManager" }),
+		("B_Game_Scene", new[] { "GameMain", "PlayersInfo", "CardPMgr", "CardSelect", "DealState", "BetMents", "ButtonMgr",
+			"TimerBet", "TimerChoice", "PTurnMark", "CeremonyMgr", "ChipsMgr", "ChipsTower", "UIGround", "JokboLevel",
+			"JokboScrollList", "Panel_Chat", "Panel_Effect", "P_Emoticon", "P_Activecon", "B_ProfileManager",
+			"Panel_Game_UserProfile", "PANEL_SEND_INVITE" }),
+		("C_Game_Scene", new[] { "C_GameMain", "C_Cardmanager", "C_Special_Popup", "C_ProfileManager", "C_Invite_Manager",
+			"P_Emoticon_Capsa" }),
+	};
+
+	// Scene objects that live through the whole run (each its own scene root), created active before the roots.
+	static readonly string[] Persistent = { "S_Process", "SOUND", "LoadingManager", "DownloadData_Mng", "Common_Popup",
+		"CSlangFilter", "FBManager", "JavaCallTest", "AvtDownloader", "PANMsgBox", "PANEL_Retry" };
+
+	// Placeholder prefabs and bundle objects, carrying the component that the code looks for on them.
+	static readonly (string path, string[] comps)[] Prefabs =
+	{
+		("Popup_Shop", new[] { "ShopManager" }),
+		("Pendu_ActiveCon", new[] { "ActiveconManager" }),
+		("Capsa_ActiveCon", new[] { "ActiveconManager_Capsa" }),
+		("Emoticon", new[] { "Spine.Unity.SkeletonAnimation" }),
+		("Prefabs/Baduki_Game/pfMoney", new[] { "UISprite" }),
+		("Prefabs/CapsaSusun/S_Card", new[] { "C_Card" }),
+	};
+
+	// Fields on whose object the code looks for further components (field.GetComponent<T>()).
+	static readonly Dictionary<string, string[]> FieldComps = new Dictionary<string, string[]>
+	{
+		["LogoScene.CommonPopup"] = new[] { "Common_Popup" },
+		["GameSceneManager.particle"] = new[] { "CFXM_Manager" },
+		["ActiveconManager.Activecon_Spine"] = new[] { "MoveActivecon" },
+		["ActiveconManager_Capsa.Activecon_Spine"] = new[] { "MoveActivecon" },
+		["BetButtons.uMenu"] = new[] { "UISprite" },
+		["BetMents.ulBetMoney"] = new[] { "Animator" },
+		["C_Cardmanager.Back_Genealogy"] = new[] { "Animator" },
+		["C_Cardmanager.Front_Genealogy"] = new[] { "Animator" },
+		["C_Cardmanager.Middle_Genealogy"] = new[] { "Animator" },
+		["C_Cardmanager.Mini_Edge"] = new[] { "UISprite" },
+		["C_Cardmanager.Mini_Text"] = new[] { "UILabel" },
+		["C_Cardmanager.Result_Blind"] = new[] { "UISprite" },
+		["C_GameMain.Chat_Input"] = new[] { "C_ChatInput" },
+		["C_GameMain.Chip_Ani"] = new[] { "ChipAniEvent" },
+		["C_GameMain.Invite_Msg"] = new[] { "Animator" },
+		["C_GameMain.Invite_Popup"] = new[] { "C_Invite_Manager" },
+		["C_GameMain.Obj_Player"] = new[] { "C_Player", "UIPanel" },
+		["C_GameMain.Obj_Player_Level"] = new[] { "UIPanel" },
+		["C_GameMain.s_exit"] = new[] { "UIButton" },
+		["C_GameMain.s_vol"] = new[] { "UIButton" },
+		["C_GameMain.s_window"] = new[] { "UIButton" },
+		["C_Player.Obj_Emoticon"] = new[] { "Spine.Unity.SkeletonAnimation" },
+		["C_ResultAniEvent.L_Chip"] = new[] { "Animator" },
+		["C_Special_Popup.Special_Chip_Ani"] = new[] { "ChipAniEvent" },
+		["Card._sprCard"] = new[] { "BoxCollider" },
+		["Card._sprCover"] = new[] { "BoxCollider" },
+		["CeremonyMgr.Chip_Ani"] = new[] { "ChipAniEvent" },
+		["DealState.m_usRoundLight"] = new[] { "TweenAlpha", "TweenRotation" },
+		["EventNotiPopup.Edge"] = new[] { "Animator" },
+		["FortuneManager.Cookie_Item"] = new[] { "CookieItem" },
+		["GameMain.Invite_Msg"] = new[] { "Animator" },
+		["GameMain.Invite_Popup"] = new[] { "C_Invite_Manager" },
+		["GameMain.s_exit"] = new[] { "UIButton" },
+		["GameMain.s_vol"] = new[] { "UIButton" },
+		["GameMain.s_window"] = new[] { "UIButton" },
+		["GiftBoxManager.All_Receive"] = new[] { "Animator" },
+		["InviteItem.btnInvite"] = new[] { "UIButtonMessage" },
+		["MainHomeInterface_New.Chip_Ani"] = new[] { "ChipAniEvent" },
+		["MainHomeInterface_New.m_LCandy"] = new[] { "QbRollingNumbers" },
+		["MainHomeInterface_New.m_LMoney"] = new[] { "QbRollingNumbers" },
+		["MainHomePopupManager.P_Blind"] = new[] { "UIPanel", "UISprite" },
+		["MainHomePopupManager.Shop_Popup"] = new[] { "UIPanel" },
+		["MainHomeSocketProcess.m_TapCapsa"] = new[] { "UIToggle" },
+		["MainHomeSocketProcess.m_TapPendu"] = new[] { "UIToggle" },
+		["MiniSlotManager.Slot_Num"] = new[] { "MiniSlotNum" },
+		["OptionManager.FaceBook_Connect_Btn"] = new[] { "BoxCollider", "UISprite" },
+		["OptionManager.ScrollView"] = new[] { "SpringPanel" },
+		["Panel_Chat.Chat_Input"] = new[] { "C_ChatInput" },
+		["Panel_Game_UserProfile.usAvatar"] = new[] { "UITexture" },
+		["PChip.bliend"] = new[] { "UISprite" },
+		["PInfo.Obj_Emoticon"] = new[] { "Spine.Unity.SkeletonAnimation" },
+		["UIGround.Chip_Ani"] = new[] { "ChipAniEvent" },
+	};
+
+	// Components that the code expects beside another one on the same object (GetComponent<T>() on itself).
+	static readonly Dictionary<string, string[]> Companions = new Dictionary<string, string[]>
+	{
+		["Spine.Unity.SkeletonAnimation"] = new[] { "MeshRenderer" },
+		["UIScrollView"] = new[] { "SpringPanel" },
+		["UITexture"] = new[] { "LoadingProfileImage" },
+		["ActiveconItem"] = new[] { "BoxCollider" },
+		["AniEvent"] = new[] { "Animator" },
+		["C_Card"] = new[] { "UIDragDropItem", "UIPanel" },
+		["C_ChatInput"] = new[] { "UIInput" },
+		["C_Invite_Manager"] = new[] { "UIPanel" },
+		["CFXM_Manager"] = new[] { "ParticleSystem" },
+		["ChipAniEvent"] = new[] { "Animator", "UISprite" },
+		["CookieItem"] = new[] { "Animator", "BoxCollider" },
+		["GameCellNum"] = new[] { "UISprite" },
+		["GiftListItem"] = new[] { "Animator" },
+		["InviteItem"] = new[] { "UIButtonMessage" },
+		["JoinMsgManager"] = new[] { "Animator" },
+		["JokboScrollList"] = new[] { "UIReuseGrid" },
+		["LBtEmo"] = new[] { "UIButtonMessage", "UISprite" },
+		["LoadingManager"] = new[] { "UIPanel" },
+		["LoadingProfileImage"] = new[] { "UITexture" },
+		["LobbyChannelItem"] = new[] { "UIToggle" },
+		["MiniSlotNum"] = new[] { "Animator", "UISprite" },
+		["MoveActivecon"] = new[] { "Spine.Unity.SkeletonAnimation" },
+		["P_EmoticonItem"] = new[] { "UISprite" },
+		["PanCBox"] = new[] { "UIPanel" },
+		["Panel_Game_UserProfile"] = new[] { "UIPanel" },
+		["Panel_MsgBox"] = new[] { "UIPanel" },
+		["PANEL_NetReconnector"] = new[] { "UIPanel" },
+		["PANEL_Retry"] = new[] { "UIPanel" },
+		["PANEL_SEND_INVITE"] = new[] { "UIPanel" },
+		["PANExit"] = new[] { "UIPanel" },
+		["PANMsgBox"] = new[] { "UIPanel" },
+		["PANRegister"] = new[] { "UIPanel" },
+		["ReporterGUI"] = new[] { "Reporter" },
+	};
+
+	// GameObject fields of GameSceneManager that belong to the MainHome root.
+	static readonly string[] UnderMainHome = { "MainHomeObj", "LobbyObj", "MainChangeAni", "LobbyChangeAni", "m_ImgBG_Baduki",
+		"m_ImgBG_Capsasusun", "m_StartBtn_Logo", "m_Cha", "T_myProfileImg" };
+
+	// Objects that start hidden (closed popups, the login fields that ConfigSetup shows).
+	static readonly HashSet<string> Hidden = new HashSet<string> { "Common_Popup.S_Edge", "LoginManager.Login_Edge",
+		"LoginManager.m_GuestPopupObj", "LogoScene.logoSpine" };
+
+	// Filled by the code itself, or names that the code splits ("prefix:key"), so left as they are.
+	static readonly HashSet<string> Skip = new HashSet<string> { "C_Cardmanager.MY_CARD_OBJ", "C_Cardmanager.PLAY1_CARD_OBJ",
+		"C_Cardmanager.PLAY2_CARD_OBJ", "C_Cardmanager.PLAY3_CARD_OBJ", "GameSceneManager.L_Language" };
+
+	// Array lengths the scripts index beyond the default (seats: 5).
+	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6 };
+	const int SeatCount = 5;
+
+	// Types with a static instance of their own that still exist once per item or seat.
+	static readonly HashSet<string> PerItem = new HashSet<string> { "C_Player", "C_Card", "MainHomeChannelItem",
+		"MainHomeChannelInfoItem_New", "LobbyChannelItem", "MoveActivecon", "CookieItem", "MiniSlotNum" };
+
+	static readonly Assembly Game = typeof(GameSceneManager).Assembly;
+	static readonly MethodInfo AddComponentT = typeof(GameObject).GetMethods()
+		.First(m => m.Name == "AddComponent" && m.IsGenericMethodDefinition && m.GetParameters().Length == 0);
+	static readonly MethodInfo GetComponentT = typeof(GameObject).GetMethods()
+		.First(m => m.Name == "GetComponent" && m.IsGenericMethodDefinition && m.GetParameters().Length == 0);
+
+	/// <summary>Roots by name once the Logo scene is built (for the host's screen report and the test).</summary>
+	public static readonly Dictionary<string, GameObject> Scene = new Dictionary<string, GameObject>();
+	/// <summary>Objects behind GameObject fields, with their path, for the host's show/hide report.</summary>
+	public static readonly List<(GameObject go, string path)> Panels = new List<(GameObject, string)>();
+
+	class Build
+	{
+		public readonly Dictionary<Type, Component> Shared = new Dictionary<Type, Component>();
+		public readonly Queue<(Component c, int depth)> Work = new Queue<(Component, int)>();
+		public int Count;
+		public bool Prefab;        // a prefab references no scene objects
+	}
+
+	static Type T(string name) => Game.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name)
+		?? throw new Exception("start: no type " + name);
+
+	/// <summary>The boot scene: ScreenSet loads "Logo" after 0.5 s, ScreenMgr sets up the screen.</summary>
+	public static void BuildBoot()
+	{
+		Engine.RegisterScene("Boot", () =>
+		{
+			var b = new Build();
+			foreach (var name in new[] { "ScreenMgr", "ScreenSet" })
+			{
+				var go = NewRoot(name);
+				Component c = Add(go, T(name), b, 0);
+				Fill(b);
+				go.SetActive(true);
+			}
+		});
+		Engine.LoadScene("Boot");
+	}
+
+	/// <summary>Registers the "Logo" scene and the placeholder prefabs.</summary>
+	public static void RegisterScenes()
+	{
+		foreach (var (path, comps) in Prefabs)
+		{
+			var b = new Build { Prefab = true };
+			var go = NewRoot(path.Substring(path.LastIndexOf('/') + 1));
+			foreach (var c in comps) b.Shared[T(c)] = Add(go, T(c), b, 0);
+			Fill(b);
+			Engine.RegisterPrefab(path, go);           // an asset now: outside the scene
+			go.SetActive(true);                        // so that its clones start active
+		}
+		Engine.RegisterScene("Logo", BuildLogo);
+	}
+
+	/// <summary>The "Logo" scene: persistent managers, GameSceneManager and its six roots; only Logo starts active.</summary>
+	public static void BuildLogo()
+	{
+		Scene.Clear();
+		Panels.Clear();
+		var b = new Build();
+		var order = new List<GameObject>();
+		foreach (var name in Persistent)
+		{
+			var go = NewRoot(name);
+			b.Shared[T(name)] = Add(go, T(name), b, 0);
+			order.Add(go);
+		}
+		foreach (var (root, comps) in Roots)
+		{
+			var go = NewRoot(root);
+			Scene[root] = go;
+			foreach (var name in comps)
+				b.Shared[T(name)] = Add(Child(go, name), T(name), b, 0);
+		}
+		var gsmGo = NewRoot("GameSceneManager");
+		b.Shared[typeof(GameSceneManager)] = Add(gsmGo, typeof(GameSceneManager), b, 0);
+		Fill(b);
+		((LogoScene)b.Shared[typeof(LogoScene)]).logoSpine.AnimationName = "logo";   // the logo animation set up in the scene
+		foreach (var go in order) go.SetActive(true);
+		gsmGo.SetActive(true);
+		Scene["Logo_Scene"].SetActive(true);
+	}
+
+	static GameObject NewRoot(string name)
+	{
+		var go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		var go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	static Component Add(GameObject go, Type t, Build b, int depth)
+	{
+		var have = (Component)GetComponentT.MakeGenericMethod(t).Invoke(go, null);
+		if (have != null) return have;
+		Component c;
+		try { c = (Component)AddComponentT.MakeGenericMethod(t).Invoke(go, null); }
+		catch (TargetInvocationException e) { throw e.InnerException; }
+		b.Count++;
+		if (Companions.TryGetValue(Key(t), out var more))
+			foreach (var m in more) Add(go, T(m), b, depth);
+		if (c is MonoBehaviour) b.Work.Enqueue((c, depth));
+		return c;
+	}
+
+	static string Key(Type t) => t.Namespace == null ? t.Name : t.FullName;
+
+	static bool IsShared(Type t)
+	{
+		if (PerItem.Contains(t.Name) || t.Assembly != Game) return false;
+		return t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+			.Any(f => f.FieldType == t && (f.Name.IndexOf("inst", StringComparison.OrdinalIgnoreCase) >= 0 || f.Name == "self"));
+	}
+
+	static GameObject RootOf(GameObject go)
+	{
+		var t = go.transform;
+		while (t.parent != null) t = t.parent;
+		return t.gameObject;
+	}
+
+	static void Fill(Build b)
+	{
+		while (b.Work.Count > 0 && b.Count < 20000)
+		{
+			var (c, depth) = b.Work.Dequeue();
+			if (depth >= 3) continue;
+			for (var t = c.GetType(); t != null && t.Assembly == Game; t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					bool serialized = (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false);
+					if (!serialized || f.IsDefined(typeof(HideInInspector), false)) continue;
+					string key = t.Name + "." + f.Name;
+					if (Skip.Contains(key)) continue;
+					object v = f.GetValue(c);
+					var ft = f.FieldType;
+					if (ft.IsArray && IsObj(ft.GetElementType()))
+					{
+						var a = (Array)v ?? Array.CreateInstance(ft.GetElementType(), Lengths.TryGetValue(key, out int n) ? n : SeatCount);
+						for (int i = 0; i < a.Length; i++)
+							if (a.GetValue(i) == null) a.SetValue(Make(ft.GetElementType(), key, f.Name + i, c, b, depth), i);
+						f.SetValue(c, a);
+					}
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObj(ft.GetGenericArguments()[0]))
+					{
+						if (v == null) f.SetValue(c, Activator.CreateInstance(ft));
+					}
+					else if (IsObj(ft) && (v == null || (v is UnityEngine.Object o && !o)))
+						f.SetValue(c, Make(ft, key, f.Name, c, b, depth));
+				}
+		}
+	}
+
+	static bool IsObj(Type t) => typeof(UnityEngine.Object).IsAssignableFrom(t);
+
+	/// <summary>The object that a serialized field means: a root, a manager, or a blank object of its type.</summary>
+	static UnityEngine.Object Make(Type ft, string key, string name, Component owner, Build b, int depth)
+	{
+		if (ft == typeof(GameObject) && Scene.TryGetValue(key.Substring(key.IndexOf('.') + 1), out var root))
+			return root;
+		if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && IsShared(ft))
+			return SharedOf(ft, owner, b);
+		if (ft == typeof(GameObject) && FieldComps.TryGetValue(key, out var comps) && IsShared(T(comps[0])))
+			return SharedOf(T(comps[0]), owner, b).gameObject;
+
+		if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
+		{
+			var parent = owner.gameObject;
+			if (owner is GameSceneManager && UnderMainHome.Contains(key.Substring(key.IndexOf('.') + 1)) && Scene.TryGetValue("MainHome_Scene", out var mh))
+				parent = mh;
+			var go = Child(parent, name);
+			if (Hidden.Contains(key)) go.SetActive(false);
+			Component made = ft == typeof(GameObject) || ft == typeof(Transform) || ft.IsAbstract ? null : Add(go, ft, b, depth + 1);
+			if (FieldComps.TryGetValue(key, out var cs))
+				foreach (var cn in cs) Add(go, T(cn), b, depth + 1);
+			if (ft == typeof(GameObject)) { Panels.Add((go, Path(go))); return go; }
+			return ft == typeof(Transform) ? go.transform : made;
+		}
+		if (ft.IsAbstract) return null;
+		try { return (UnityEngine.Object)Activator.CreateInstance(ft, true); }   // textures, clips, materials...
+		catch { return null; }
+	}
+
+	static Component SharedOf(Type t, Component owner, Build b)
+	{
+		if (b.Shared.TryGetValue(t, out var c)) return c;
+		if (b.Prefab) return null;
+		c = Add(Child(RootOf(owner.gameObject), t.Name), t, b, 0);
+		b.Shared[t] = c;
+		return c;
+	}
+
+	public static string Path(GameObject go)
+	{
+		var parts = new List<string>();
+		for (var t = go.transform; t != null; t = t.parent) parts.Add(t.gameObject.name);
+		parts.Reverse();
+		return string.Join("/", parts);
+	}
+}

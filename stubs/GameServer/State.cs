@@ -1,0 +1,145 @@
+// Stand-in for the game's servers: the in-memory state they share (users, money, friends, messages, gifts,
+// purchases, rooms) and the records built from it with the project's own packet classes.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace GameServer
+{
+	public class User
+	{
+		public string Id, Pwd, Nick = string.Empty, Lang = "En", FbId = string.Empty, Token = string.Empty;
+		public int Sex = 1, Lv = 1, Exp, LikeCnt, Fortune = 3, MiniSlot = 3, BlockInvite, BlockFriend, BlockMsg, OsType, IsBot;
+		public long Money = 1000000, Cash = 100;
+		public int PGame, PWin, PLose, BGame, BWin, BLose;
+		public long Gain, Lose;
+		public string GameCode = "P0";
+		public Dictionary<string, int> Friends = new Dictionary<string, int>();	// id -> 0 request received, 1 request sent, 2 friend
+		public HashSet<string> Blocked = new HashSet<string>();
+		public List<stGetPurchaseHistory> Purchases = new List<stGetPurchaseHistory>();
+		public Conn Info;	// open info-server connection, for pushes
+
+		public stUSERINFO Info_()
+		{
+			var s = new stUSERINFO();
+			s.szID = Id; s.szNick = Nick; s.nSEX = Sex; s.nMONEY = Money; s.nPGAME = PGame; s.nPWIN = PWin; s.nPLOSE = PLose;
+			s.nBGAME = BGame; s.nBWIN = BWin; s.nBLOSE = BLose; s.nEXP = Exp; s.nLV = Lv; s.nREMAIN_FORTUNE_CNT = Fortune;
+			s.nREMAIN_MINISLOT_CNT = MiniSlot; s.nREMAIN_MINISLOT_SECONDS = MiniSlot > 0 ? 0 : 3600; s.nLIKE_CNT = LikeCnt;
+			s.szLANG = Lang; s.nBlockInviteGame = BlockInvite; s.nBLockRequestFriend = BlockFriend; s.nBlockMessageALL = BlockMsg;
+			s.nCASH = Cash; s.szFacebookID = FbId; s.nOSType = OsType; s.isBot = IsBot;
+			return s;
+		}
+
+		public stFriend Friend_(long idx)
+		{
+			var f = new stFriend();
+			f.idx = idx; f.id = Id; f.facebookID = FbId; f.nick = Nick; f.sex = Sex; f.chip = Money; f.level = Lv; f.likeCnt = LikeCnt; f.isBot = IsBot;
+			return f;
+		}
+
+		public stRoomUserInfo Room_()
+		{
+			var r = new stRoomUserInfo();
+			r.userID = Id; r.nickName = Nick; r.sex = Sex; r.facebookID = FbId; r.isBot = IsBot;
+			return r;
+		}
+	}
+
+	public class Msg { public long Idx; public string From, To, Text, Date; }
+	public class Gift { public long Idx; public string To, From, Text; public int Kind, ItemKind, ItemIndex; public long Value; }
+
+	public static class State
+	{
+		public static readonly object Lock = new object();
+		public static Dictionary<string, User> Users = new Dictionary<string, User>();
+		public static List<Msg> Messages = new List<Msg>();
+		public static List<Gift> Gifts = new List<Gift>();
+		public static long NextIdx = 1, Jackpot = 12345678;
+		public static int NextGuest = 1;
+		public static readonly Random Rnd = new Random(7);
+
+		// The stand-in Facebook user, and the friends the Graph stand-in lists.
+		public const string FbId = "100000000000001", FbName = "Stand-in User", FbEmail = "standin@example.com", FbToken = "standin-token";
+		public static readonly string[][] FbFriends = { new[] { "100000000000002", "Bot Friend" } };
+		public static readonly string[][] FbInvitable = { new[] { "100000000000003", "Invitable One" }, new[] { "100000000000004", "Invitable Two" } };
+
+		// Shop items bought with in-game money, from ShopDATA.json: index -> (price, chips given).
+		public static Dictionary<int, JObject> Shop = new Dictionary<int, JObject>();
+		public static string DataDir;
+
+		public static void Load(string dataDir)
+		{
+			DataDir = dataDir;
+			string[] bots = { "Budi", "Sari", "Agus", "Dewi" };
+			for (int i = 0; i < bots.Length; i++)
+			{
+				var b = Add("bot_" + (i + 1), "bot", bots[i]);
+				b.IsBot = 1; b.Money = 5000000; b.Lv = 5 + i; b.Sex = i % 2 + 1;
+			}
+			Add("test", "test", "Tester");
+			try
+			{
+				string shop = dataDir == null ? null : Directory.GetFiles(dataDir, "ShopDATA.json", SearchOption.AllDirectories).FirstOrDefault();
+				if (shop != null)
+					foreach (JObject o in JArray.Parse(File.ReadAllText(shop)))
+						if (o["Index"] != null) Shop[(int)o["Index"]] = o;
+			}
+			catch (Exception e) { Console.WriteLine("ShopDATA.json not read: " + e.Message); }
+		}
+
+		public static User Add(string id, string pwd, string nick)
+		{
+			var u = new User { Id = id, Pwd = pwd, Nick = nick };
+			Users[id] = u;
+			if (!id.StartsWith("bot_"))
+			{
+				// A new player starts with one friend, one pending request, a welcome message and a gift.
+				Befriend(u, Users["bot_1"]);
+				u.Friends["bot_2"] = 0; Users["bot_2"].Friends[id] = 1;
+				Messages.Add(new Msg { Idx = NextIdx++, From = "bot_1", To = id, Text = "Welcome to the table!", Date = Now() });
+				Gifts.Add(new Gift { Idx = NextIdx++, To = id, From = "bot_1", Text = "Welcome gift", Kind = 0, ItemKind = (int)ITEM_KIND.ITEM_MONEY, ItemIndex = 0, Value = 50000 });
+			}
+			return u;
+		}
+
+		public static void Befriend(User a, User b) { a.Friends[b.Id] = 2; b.Friends[a.Id] = 2; }
+
+		public static User Get(string id) { User u; return id != null && Users.TryGetValue(id, out u) ? u : null; }
+		public static User ByNick(string nick) { return Users.Values.FirstOrDefault(u => u.Nick == nick || u.Id == nick); }
+		public static User ByFb(string fb) { return Users.Values.FirstOrDefault(u => u.FbId == fb && fb != string.Empty); }
+		public static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm"); }
+
+		public static stMessage Message_(Msg m, bool inbox)
+		{
+			User other = Get(inbox ? m.From : m.To) ?? new User { Id = inbox ? m.From : m.To };
+			var s = new stMessage();
+			s.idx = m.Idx; s.id = other.Id; s.facebookid = other.FbId; s.nick = other.Nick; s.sex = other.Sex; s.level = other.Lv;
+			s.message = m.Text; s.regdate = m.Date; s.isBot = other.IsBot;
+			return s;
+		}
+
+		public static stGift Gift_(Gift g)
+		{
+			var s = new stGift();
+			s.idx = g.Idx; s.userid = g.To; s.fromUserid = g.From; s.msg = g.Text; s.giftKind = g.Kind; s.itemKind = g.ItemKind;
+			s.itemIndex = g.ItemIndex; s.itemValue = g.Value; s.remainSeconds = 7 * 24 * 3600;
+			return s;
+		}
+
+		public static SerializableList<stMessage> Inbox(User u)
+		{
+			var l = new SerializableList<stMessage>();
+			foreach (Msg m in Messages) if (m.To == u.Id && !u.Blocked.Contains(m.From)) l.Add(Message_(m, true));
+			return l;
+		}
+
+		public static SerializableList<stGift> GiftsOf(User u)
+		{
+			var l = new SerializableList<stGift>();
+			foreach (Gift g in Gifts) if (g.To == u.Id) l.Add(Gift_(g));
+			return l;
+		}
+	}
+}

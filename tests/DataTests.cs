@@ -1,0 +1,107 @@
+// The data files that ship with the main code (src/Resources text assets, src/Data tables) read
+// through the project's own loaders into their tables.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Security.Cryptography;
+using UnityEngine;
+using Xunit;
+
+public class DataTests
+{
+	static string DataDir([System.Runtime.CompilerServices.CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "..", "src", "Data");
+	}
+
+	[Fact]
+	public void XmlTableDataMgrReadsUpdateFileAndBundleList()
+	{
+		string data = DataDir();
+		XmlTableDataMgr._Inst.LoadUpdateFile(File.ReadAllText(Path.Combine(data, "UpdateFile.xml")));
+		Assert.Equal("1.0.0", XmlTableDataMgr._Inst.m_UpdateFileInfo.m_strVersion);
+
+		XmlTableDataMgr._Inst.DestroyData();
+		XmlTableDataMgr._Inst.LoadXml(eBundleSceneType.CommonInfo, File.ReadAllText(Path.Combine(data, "TableData", "CommonInfo.xml")));
+		Assert.Equal(4, XmlTableDataMgr._Inst.GetXmlTableInfoMaxCount(eBundleSceneType.CommonInfo));
+		List<string> names = new List<string>();
+		foreach (CXmlTableInfo info in XmlTableDataMgr._Inst.GetXmlTableInfoList(eBundleSceneType.CommonInfo, eBundleFolderType.UI))
+			names.Add(info.m_strFileName);
+		Assert.Equal(new[] { "Popup_Shop", "Pendu_ActiveCon", "Capsa_ActiveCon", "Emoticon" }, names);
+	}
+
+	[Fact]
+	public void JsonTablesLoadAndClientTextGivesEnglishAndIndonesian()
+	{
+		// The loaders of AssetBundleManager.LoadingJasonFile, in the order of LoadJsonFile.
+		string[] loaders = { "LoadLanguageJson", "LoadLocalJson", "LoadClientTextJson", "LoadItemKindJson", "LoadPGJson",
+			"LoadShopJson", "LoadMonetaryJson", "LoadRoomNameJson", "LoadEmoticonJson", "LoadInviteRewardJson", "LoadBasicJson" };
+		AssetBundleManager abm = AssetBundleManager.Instance;
+		Assert.Equal(loaders.Length, abm.LoadJsonFile.Length);
+
+		for (int i = 0; i < loaders.Length; i++)
+		{
+			string name = abm.LoadJsonFile[i];
+			string file = Path.Combine(DataDir(), "json", name);
+			Assert.Equal(Convert.ToHexString(MD5.HashData(File.ReadAllBytes(file))).ToLowerInvariant(), File.ReadAllText(file + ".md5"));
+
+			// The loader reads the copy that CheckJsonMD5/LoadJson cache beside the player.
+			string cache = abm.pathForDocumentsFile(name);
+			string old = File.Exists(cache) ? File.ReadAllText(cache) : null;
+			abm.writeStringToFile(File.ReadAllText(file), name);
+			try
+			{
+				MethodInfo loader = typeof(AssetBundleManager).GetMethod(loaders[i], BindingFlags.NonPublic | BindingFlags.Instance);
+				IEnumerator run = (IEnumerator)loader.Invoke(abm, new object[] { name });
+				Assert.False(run.MoveNext(), name + " did not load at once");
+			}
+			finally
+			{
+				if (old != null) File.WriteAllText(cache, old);
+				else File.Delete(cache);
+			}
+		}
+
+		Assert.Equal("10000", abm.json_Basic["6"].Value);
+		Assert.Equal("5000", abm.json_Basic["10"].Value);
+		Assert.Equal(1, abm.json_language["En"].Index);
+		Assert.Equal("Lucky Table", abm.json_roomname["1"].Name_EN);
+		Assert.Equal(1, abm.json_itemkind["3"].LINK);
+		Assert.Equal("ac_1002", abm.json_activecon["1002"].BTN);
+
+		string lang = gPTBuffer.stMyInfo.szLANG;
+		try
+		{
+			gPTBuffer.stMyInfo.szLANG = "En";
+			Assert.Equal("The connection was lost. Connect again?", abm.LanguageConvert("2210"));
+			gPTBuffer.stMyInfo.szLANG = "Id";
+			Assert.Equal("Koneksi terputus. Sambungkan lagi?", abm.LanguageConvert("2210"));
+		}
+		finally
+		{
+			gPTBuffer.stMyInfo.szLANG = lang;
+		}
+	}
+
+	[Fact]
+	public void TextAssetsLoadInEnumOrder()
+	{
+		GTEXT.bInit = false;
+		Assert.Equal("Notice", GTEXT.get(GTEXTIDX.T_NOTICE));
+		Assert.Equal((int)GTEXTIDX.T_MAX, GTEXT.ltext.Count);
+
+		LTEXTUI.bInit = false;
+		Assert.Equal("OK", LTEXTUI.get(LTEXTUIIDX.B_T_OK));
+		Assert.Equal((int)LTEXTUIIDX.T_MAX, LTEXTUI.ltext.Count);
+
+		LTEXTMSG.bInit = false;
+		Assert.Equal("The store is not ready yet.", LTEXTMSG.get(LTEXTMSGIDX.IAP_NOT_READY_IAP));
+		Assert.Equal((int)LTEXTMSGIDX.T_MAX, LTEXTMSG.ltext.Count);
+
+		CSlangFilter filter = new GameObject("SlangFilter").AddComponent<CSlangFilter>();
+		Assert.True(filter.addSlangFile("Slang"));
+		Assert.Equal("you OOOOO!", filter.filterSlang("you idiot!"));
+	}
+}
