@@ -12,14 +12,17 @@ using UnityEngine;
 
 public static class Program
 {
-	const float Dt = 1f / 30f;
+	// The frame rate that the game asks for (Application.targetFrameRate = 60 in ScreenMgr and LogoScene); S_Process
+	// and MainHomeSocketProcess share GameSocket.timer and only take packets at this rate.
+	public const int Fps = 60;
+	const float Dt = 1f / Fps;
 
 	public static void Main(string[] args)
 	{
 		Host.PointAtThisMachine();
 		Start.RegisterScenes();
 		Start.BuildBoot();
-		Console.WriteLine("[host] type 'Component.Method [arg]' to press a button, 'key Escape' for a key, 'wait 2' or 'quit'");
+		Console.WriteLine("[host] type 'Component.Method [arg]' to press a button, 'Component.field = text' to fill an input, 'key Escape', 'wait 2' or 'quit'");
 
 		var lines = new ConcurrentQueue<string>();
 		var reader = new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) lines.Enqueue(l); }) { IsBackground = true };
@@ -31,9 +34,10 @@ public static class Program
 		{
 			if (frame >= waitUntil && lines.TryPeek(out var line))
 			{
+				Host.Report();
 				string r = Host.Press(line.Trim(), out int wait);
 				if (r == "quit") break;
-				if (r != null || ++tries > 30 * 30)       // an absent button is tried again for 30 s
+				if (r != null || ++tries > Fps * 30)       // an absent button is tried again for 30 s
 				{
 					lines.TryDequeue(out _);
 					tries = 0;
@@ -65,7 +69,7 @@ public static class Host
 
 	/// <summary>
 	/// One typed line: "Component.Method [arg]" runs the handler on the live active component as NGUI's
-	/// EventDelegate would; "key Escape" presses a key; "wait 2" waits seconds; "quit".
+	/// EventDelegate would; "Component.field = text" fills an input; "key Escape" presses a key; "wait 2" waits seconds; "quit".
 	/// Returns what happened, or null while the component is not live.
 	/// </summary>
 	public static string Press(string line, out int waitFrames)
@@ -77,7 +81,7 @@ public static class Host
 		if (parts[0] == "quit") return "quit";
 		if (parts[0] == "wait")
 		{
-			waitFrames = (int)(float.Parse(arg ?? "1", System.Globalization.CultureInfo.InvariantCulture) * 30);
+			waitFrames = (int)(float.Parse(arg ?? "1", System.Globalization.CultureInfo.InvariantCulture) * Program.Fps);
 			return "[host] wait " + arg;
 		}
 		if (parts[0] == "key")
@@ -85,6 +89,7 @@ public static class Host
 			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 			return "[host] key " + arg;
 		}
+		if (arg != null && arg.StartsWith("= ")) return Type(parts[0], arg.Substring(2));
 		int dot = parts[0].LastIndexOf('.');
 		if (dot < 0) return "[host] ? " + line;
 		string comp = parts[0].Substring(0, dot), method = parts[0].Substring(dot + 1);
@@ -96,9 +101,36 @@ public static class Host
 		if (mi == null) return "[host] " + comp + " has no handler " + method;
 		var ps = mi.GetParameters();
 		object[] values = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
+		UIToggle.current = Tab();                 // tab handlers read the toggle that turned on (NGUI's onChange)
 		try { mi.Invoke(target, values); }
 		catch (TargetInvocationException e) { return "[host] " + line + " threw " + e.InnerException; }
+		finally { UIToggle.current = null; }
 		return "[host] pressed " + line;
+	}
+
+	static UIToggle tab;
+	static UIToggle Tab()
+	{
+		if (tab) return tab;
+		var go = new GameObject("pressed tab");
+		go.SetActive(false);
+		tab = go.AddComponent<UIToggle>();
+		tab.value = true;
+		return tab;
+	}
+
+	/// <summary>"LoginManager.I_ID = name" types text into the input field that a live component holds.</summary>
+	static string Type(string target, string text)
+	{
+		int dot = target.LastIndexOf('.');
+		if (dot < 0) return "[host] ? " + target;
+		string comp = target.Substring(0, dot), field = target.Substring(dot + 1);
+		var owner = Engine.Behaviours().FirstOrDefault(b => b && b.GetType().Name == comp && b.gameObject.activeInHierarchy);
+		if (owner == null) return null;
+		var f = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		if (!(f?.GetValue(owner) is UIInput input)) return "[host] " + comp + " has no input field " + field;
+		input.value = text;
+		return "[host] typed into " + target;
 	}
 
 	static object Convert(string arg, Type t)

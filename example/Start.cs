@@ -15,7 +15,7 @@ public static class Start
 	{
 		("Logo_Scene", new[] { "LogoScene" }),
 		("Server_Scene", new[] { "ServerSet_Test" }),
-		("Login_Scene", new[] { "LoginManager", "LoginSocketProcess", "webServerSet" }),
+		("Login_Scene", new[] { "LoginManager", "LoginSocketProcess", "webServerSet", "PANRegister", "PANEL_FindPassword" }),
 		("MainHome_Scene", new[] { "MainHomeSocketProcess", "MainHomeInterface_New", "MainHomePopupManager", "MainHomeChannel",
 			"MainHomeChannelInfo", "GameLobbyRoomCreate", "JoinMsgManager", "FriendsManager", "MessageManager", "GiftBoxManager",
 			"ProfileManager", "OptionManager", "FortuneManager", "MiniSlotManager", "EventNotiManager", "EventNotiPopup",
@@ -35,12 +35,14 @@ public static class Start
 	// Placeholder prefabs and bundle objects, carrying the component that the code looks for on them.
 	static readonly (string path, string[] comps)[] Prefabs =
 	{
-		("Popup_Shop", new[] { "ShopManager" }),
+		("Popup_Shop", new[] { "ShopManager", "UIPanel" }),
 		("Pendu_ActiveCon", new[] { "ActiveconManager" }),
 		("Capsa_ActiveCon", new[] { "ActiveconManager_Capsa" }),
 		("Emoticon", new[] { "Spine.Unity.SkeletonAnimation" }),
 		("Prefabs/Baduki_Game/pfMoney", new[] { "UISprite" }),
 		("Prefabs/CapsaSusun/S_Card", new[] { "C_Card" }),
+		("Images/Atlas/TextAtlas_En", new[] { "UIAtlas" }),
+		("Images/Atlas/TextAtlas_Id", new[] { "UIAtlas" }),
 	};
 
 	// Fields on whose object the code looks for further components (field.GetComponent<T>()).
@@ -84,10 +86,9 @@ public static class Start
 		["GiftBoxManager.All_Receive"] = new[] { "Animator" },
 		["InviteItem.btnInvite"] = new[] { "UIButtonMessage" },
 		["MainHomeInterface_New.Chip_Ani"] = new[] { "ChipAniEvent" },
-		["MainHomeInterface_New.m_LCandy"] = new[] { "QbRollingNumbers" },
-		["MainHomeInterface_New.m_LMoney"] = new[] { "QbRollingNumbers" },
+		["TopRes.m_LCandy"] = new[] { "QbRollingNumbers" },
+		["TopRes.m_LMoney"] = new[] { "QbRollingNumbers" },
 		["MainHomePopupManager.P_Blind"] = new[] { "UIPanel", "UISprite" },
-		["MainHomePopupManager.Shop_Popup"] = new[] { "UIPanel" },
 		["MainHomeSocketProcess.m_TapCapsa"] = new[] { "UIToggle" },
 		["MainHomeSocketProcess.m_TapPendu"] = new[] { "UIToggle" },
 		["MiniSlotManager.Slot_Num"] = new[] { "MiniSlotNum" },
@@ -98,6 +99,47 @@ public static class Start
 		["PChip.bliend"] = new[] { "UISprite" },
 		["PInfo.Obj_Emoticon"] = new[] { "Spine.Unity.SkeletonAnimation" },
 		["UIGround.Chip_Ani"] = new[] { "ChipAniEvent" },
+	};
+
+	// GameObject fields that hold item prefabs the code clones (NGUITools.AddChild), with the item's component.
+	static readonly Dictionary<string, string[]> ItemPrefabs = new Dictionary<string, string[]>
+	{
+		["B_ProfileManager.acItem"] = new[] { "ActiveconItem" }, ["B_ProfileManager.acBuyItem"] = new[] { "ActiveconBuyItem" },
+		["B_ProfileManager.pageItem"] = new string[0], ["B_ProfileManager.pointItem"] = new[] { "UISprite" },
+		["C_ProfileManager.acItem"] = new[] { "ActiveconItem" }, ["C_ProfileManager.acBuyItem"] = new[] { "ActiveconBuyItem" },
+		["C_ProfileManager.pageItem"] = new string[0], ["C_ProfileManager.pointItem"] = new[] { "UISprite" },
+		["C_Invite_Manager.inviteITEM"] = new[] { "C_Invite_Item" },
+		["ChipsTower.pChip"] = new[] { "PChip" },
+		["EventNotiManager.Item"] = new[] { "eventNitoItem" },
+		["FriendsManager.F_GameItem"] = new[] { "F_GameItem" }, ["FriendsManager.F_SentItem"] = new[] { "SentFriendItem" },
+		["FriendsManager.F_RecvItem"] = new[] { "RecvFriendItem" },
+		["GiftBoxManager.giftITEM"] = new[] { "GiftListItem" }, ["GiftBoxManager.a_giftITEM"] = new[] { "GiftAllItem" },
+		["GiftBoxManager.TweenMoveObj"] = new[] { "GiftEffAni" },
+		["MainHomeChannel.Capsa_Item"] = new[] { "MainHomeChannelItem", "UIButton" },
+		["MainHomeChannel.Baduki_Item"] = new[] { "MainHomeChannelItem", "UIButton" },
+		["MainHomeChannel.chITEM"] = new[] { "LobbyChannelItem" },
+		["MainHomeChannelInfo.pfITEM"] = new[] { "MainHomeChannelInfoItem_New", "UIButton" },
+		["MessageManager.InBoxItem"] = new[] { "InBoxItem" }, ["MessageManager.SendItem"] = new[] { "SendItem" },
+		["MessageManager.BlockItem"] = new string[0], ["MessageManager.BlockUser"] = new[] { "BlockUserItem" },
+		["PANEL_SEND_INVITE._pfInviteItem"] = new[] { "InviteItem" },
+		["P_Emoticon.pageItem"] = new string[0], ["P_Emoticon.m_pfEmoticon"] = new[] { "P_EmoticonItem" },
+		["P_Emoticon_Capsa.pageItem"] = new string[0], ["P_Emoticon_Capsa.m_pfEmoticon"] = new[] { "P_EmoticonItem" },
+		["Panel_Effect.pfNum"] = new[] { "GameCellNum" },
+		["ProfileManager.acItem"] = new[] { "P_ActiveconItem" }, ["ProfileManager.pageItem"] = new string[0],
+		["ProfileManager.pointItem"] = new[] { "UISprite" },
+		["ShopManager.ShopPurchaseItem"] = new[] { "ShopPurchaseItem" }, ["ShopManager.pgItem"] = new[] { "PGItem" },
+		["ShopManager.ShopListItem"] = new string[0],
+		["ShopManager.ChipEventItem"] = new[] { "ChipEventItem" }, ["ShopManager.ChipNormalItem"] = new[] { "ChipNormalItem" },
+		["ShopManager.CandyEventItem"] = new[] { "CandyEventItem" }, ["ShopManager.CandyNormalItem"] = new[] { "CandyNormalItem" },
+		["ShopManager.ActiveconEventItem"] = new[] { "ActiveconEventItem" },
+		["ShopManager.ActiveconNormalItem"] = new[] { "ActiveconNormalItem" },
+		["WriteMessagePopup.FriendItem"] = new string[0], ["WriteMessagePopup.FriendUser"] = new[] { "WriteFriendItem" },
+	};
+
+	// GameObject arrays that name managers, in the order the code indexes them (POPUP: profile, gift, message, friends, option).
+	static readonly Dictionary<string, string[]> ManagerArrays = new Dictionary<string, string[]>
+	{
+		["MainHomePopupManager.Popup_Obj"] = new[] { "ProfileManager", "GiftBoxManager", "MessageManager", "FriendsManager", "OptionManager" },
 	};
 
 	// Components that the code expects beside another one on the same object (GetComponent<T>() on itself).
@@ -135,6 +177,7 @@ public static class Start
 		["PANExit"] = new[] { "UIPanel" },
 		["PANMsgBox"] = new[] { "UIPanel" },
 		["PANRegister"] = new[] { "UIPanel" },
+		["PANEL_FindPassword"] = new[] { "UIPanel" },
 		["ReporterGUI"] = new[] { "Reporter" },
 	};
 
@@ -146,12 +189,12 @@ public static class Start
 	static readonly HashSet<string> Hidden = new HashSet<string> { "Common_Popup.S_Edge", "LoginManager.Login_Edge",
 		"LoginManager.m_GuestPopupObj", "LogoScene.logoSpine" };
 
-	// Filled by the code itself, or names that the code splits ("prefix:key"), so left as they are.
+	// Filled by the code itself, so left as they are.
 	static readonly HashSet<string> Skip = new HashSet<string> { "C_Cardmanager.MY_CARD_OBJ", "C_Cardmanager.PLAY1_CARD_OBJ",
-		"C_Cardmanager.PLAY2_CARD_OBJ", "C_Cardmanager.PLAY3_CARD_OBJ", "GameSceneManager.L_Language" };
+		"C_Cardmanager.PLAY2_CARD_OBJ", "C_Cardmanager.PLAY3_CARD_OBJ" };
 
-	// Array lengths the scripts index beyond the default (seats: 5).
-	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6 };
+	// Array lengths other than the default (seats: 5): indexed further, or labels whose names the code splits as "prefix:key".
+	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6, ["GameSceneManager.L_Language"] = 0 };
 	const int SeatCount = 5;
 
 	// Types with a static instance of their own that still exist once per item or seat.
@@ -201,14 +244,7 @@ public static class Start
 	public static void RegisterScenes()
 	{
 		foreach (var (path, comps) in Prefabs)
-		{
-			var b = new Build { Prefab = true };
-			var go = NewRoot(path.Substring(path.LastIndexOf('/') + 1));
-			foreach (var c in comps) b.Shared[T(c)] = Add(go, T(c), b, 0);
-			Fill(b);
-			Engine.RegisterPrefab(path, go);           // an asset now: outside the scene
-			go.SetActive(true);                        // so that its clones start active
-		}
+			Prefab(path, path.Substring(path.LastIndexOf('/') + 1), comps);
 		Engine.RegisterScene("Logo", BuildLogo);
 	}
 
@@ -236,9 +272,28 @@ public static class Start
 		b.Shared[typeof(GameSceneManager)] = Add(gsmGo, typeof(GameSceneManager), b, 0);
 		Fill(b);
 		((LogoScene)b.Shared[typeof(LogoScene)]).logoSpine.AnimationName = "logo";   // the logo animation set up in the scene
+		// Labels that ChangeLanguage translates, named "prefix:<ClientTEXT id>" as in the scene.
+		((GameSceneManager)b.Shared[typeof(GameSceneManager)]).L_Language = new[] { "Title:18", "Channel:1011" }
+			.Select(n => Child(Scene["MainHome_Scene"], n).AddComponent<UILabel>()).ToArray();
+		// The option toggles call their handlers when they change, as wired in the scene.
+		var opt = (OptionManager)b.Shared[typeof(OptionManager)];
+		string[] optHandlers = { "BlockRoom", "BlockFriend", "BlockAll", "OnClickFullScreen" };
+		for (int i = 0; i < optHandlers.Length; i++) EventDelegate.Add(opt.toggle[i].onChange, new EventDelegate(opt, optHandlers[i]));
 		foreach (var go in order) go.SetActive(true);
 		gsmGo.SetActive(true);
 		Scene["Logo_Scene"].SetActive(true);
+	}
+
+	/// <summary>A blank prefab carrying the given components, registered as an asset (outside the scene).</summary>
+	static GameObject Prefab(string path, string name, string[] comps)
+	{
+		var b = new Build { Prefab = true };
+		var go = NewRoot(name);
+		foreach (var c in comps) b.Shared[T(c)] = Add(go, T(c), b, 0);
+		Fill(b);
+		Engine.RegisterPrefab(path, go);
+		go.SetActive(true);                        // so that its clones start active
+		return go;
 	}
 
 	static GameObject NewRoot(string name)
@@ -292,30 +347,61 @@ public static class Start
 			var (c, depth) = b.Work.Dequeue();
 			if (depth >= 3) continue;
 			for (var t = c.GetType(); t != null && t.Assembly == Game; t = t.BaseType)
-				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					bool serialized = (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false);
-					if (!serialized || f.IsDefined(typeof(HideInInspector), false)) continue;
-					string key = t.Name + "." + f.Name;
-					if (Skip.Contains(key)) continue;
-					object v = f.GetValue(c);
-					var ft = f.FieldType;
-					if (ft.IsArray && IsObj(ft.GetElementType()))
-					{
-						var a = (Array)v ?? Array.CreateInstance(ft.GetElementType(), Lengths.TryGetValue(key, out int n) ? n : SeatCount);
-						for (int i = 0; i < a.Length; i++)
-							if (a.GetValue(i) == null) a.SetValue(Make(ft.GetElementType(), key, f.Name + i, c, b, depth), i);
-						f.SetValue(c, a);
-					}
-					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObj(ft.GetGenericArguments()[0]))
-					{
-						if (v == null) f.SetValue(c, Activator.CreateInstance(ft));
-					}
-					else if (IsObj(ft) && (v == null || (v is UnityEngine.Object o && !o)))
-						f.SetValue(c, Make(ft, key, f.Name, c, b, depth));
-				}
+				FillFields(c, t, c, b, depth);
 		}
 	}
+
+	/// <summary>The serialized fields of a component, or of a [Serializable] class that it holds (Unity creates those).</summary>
+	static void FillFields(object target, Type t, Component c, Build b, int depth)
+	{
+		foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+		{
+			bool serialized = (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false);
+			if (!serialized || f.IsDefined(typeof(HideInInspector), false)) continue;
+			string key = t.Name + "." + f.Name;
+			if (Skip.Contains(key)) continue;
+			object v = f.GetValue(target);
+			var ft = f.FieldType;
+			if (ft.IsArray && IsObj(ft.GetElementType()))
+			{
+				if (ManagerArrays.TryGetValue(key, out var ms))
+				{
+					f.SetValue(target, ms.Select(m => SharedOf(T(m), c, b)?.gameObject).ToArray());
+					continue;
+				}
+				var a = (Array)v ?? Array.CreateInstance(ft.GetElementType(), Lengths.TryGetValue(key, out int n) ? n : SeatCount);
+				for (int i = 0; i < a.Length; i++)
+					if (a.GetValue(i) == null) a.SetValue(Make(ft.GetElementType(), key, f.Name + i, c, b, depth), i);
+				f.SetValue(target, a);
+			}
+			else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObj(ft.GetGenericArguments()[0]))
+			{
+				if (v == null) f.SetValue(target, Activator.CreateInstance(ft));
+			}
+			else if (IsObj(ft))
+			{
+				if (v == null || (v is UnityEngine.Object o && !o)) f.SetValue(target, Make(ft, key, f.Name, c, b, depth));
+			}
+			else if (ft.IsArray && IsSerializable(ft.GetElementType()) && depth < 2)
+			{
+				var a = (Array)v ?? Array.CreateInstance(ft.GetElementType(), Lengths.TryGetValue(key, out int n) ? n : SeatCount);
+				for (int i = 0; i < a.Length; i++)
+				{
+					if (a.GetValue(i) == null) a.SetValue(Activator.CreateInstance(ft.GetElementType()), i);
+					FillFields(a.GetValue(i), ft.GetElementType(), c, b, depth + 1);
+				}
+				f.SetValue(target, a);
+			}
+			else if (IsSerializable(ft) && depth < 2)
+			{
+				if (v == null) f.SetValue(target, v = Activator.CreateInstance(ft));
+				FillFields(v, ft, c, b, depth + 1);
+			}
+		}
+	}
+
+	static bool IsSerializable(Type t) => t.IsClass && t.Assembly == Game && !IsObj(t)
+		&& t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null;
 
 	static bool IsObj(Type t) => typeof(UnityEngine.Object).IsAssignableFrom(t);
 
@@ -326,6 +412,8 @@ public static class Start
 			return root;
 		if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && IsShared(ft))
 			return SharedOf(ft, owner, b);
+		if (ft == typeof(GameObject) && ItemPrefabs.TryGetValue(key, out var item))
+			return Prefab(key, name, item);
 		if (ft == typeof(GameObject) && FieldComps.TryGetValue(key, out var comps) && IsShared(T(comps[0])))
 			return SharedOf(T(comps[0]), owner, b).gameObject;
 

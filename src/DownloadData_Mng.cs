@@ -548,7 +548,7 @@ public class DownloadData_Mng : MonoBehaviour
 
 	public UnityEngine.Object LoadResourceFile(eBundleFolderType eFolderType, string strFileName)
 	{
-		UnityEngine.Object ResObj = null;
+		UnityEngine.Object ResObj = Resources.Load(string.Format("{0}/{1}", eFolderType, strFileName));
 
 		CXmlTableInfo tableInfo = GetTableInfo(eFolderType, strFileName);
 
