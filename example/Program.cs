@@ -89,19 +89,32 @@ public static class Host
 			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 			return "[host] key " + arg;
 		}
-		if (arg != null && arg.StartsWith("= ")) return Type(parts[0], arg.Substring(2));
+		if (arg != null && (arg == "=" || arg.StartsWith("= "))) return Type(parts[0], arg.Substring(1).Trim());   // "=" alone empties it
+		// "call Component.Method a b": a method of a component on a closed panel of the shown screen (as a
+		// button elsewhere on it would call), with several arguments; its result is printed.
+		bool call = parts[0] == "call" && arg != null;
+		if (call) { parts = arg.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries); arg = parts.Length > 1 ? parts[1].Trim() : null; }
+		string[] args = arg == null ? new string[0] : call ? arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries) : new[] { arg };
 		int dot = parts[0].LastIndexOf('.');
 		if (dot < 0) return "[host] ? " + line;
 		string comp = parts[0].Substring(0, dot), method = parts[0].Substring(dot + 1);
-		var target = Engine.Behaviours().FirstOrDefault(b => b && b.GetType().Name == comp && b.gameObject.activeInHierarchy && b.enabled);
+		int nth = 1, hash = comp.IndexOf('#');    // "PGItem#2.ClickToggle": the second live one (a row of a list)
+		if (hash > 0) { nth = int.Parse(comp.Substring(hash + 1)); comp = comp.Substring(0, hash); }
+		var target = Engine.Behaviours().Where(b => b && b.GetType().Name == comp && (b.gameObject.activeInHierarchy && b.enabled
+			|| call && b.transform.parent != null && b.transform.parent.gameObject.activeInHierarchy)).Skip(nth - 1).FirstOrDefault();
 		if (target == null) return null;
 		var mi = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-			.Where(m => m.Name == method && m.GetParameters().Length <= 1)
-			.OrderBy(m => (m.GetParameters().Length == 1) == (arg != null) ? 0 : 1).FirstOrDefault();
+			.Where(m => m.Name == method && (m.GetParameters().Length <= 1 || m.GetParameters().Length == args.Length))
+			.OrderBy(m => m.GetParameters().Length == args.Length ? 0 : 1).FirstOrDefault();
 		if (mi == null) return "[host] " + comp + " has no handler " + method;
 		var ps = mi.GetParameters();
-		object[] values = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
+		object[] values = ps.Length == 0 ? null : ps.Length == 1 ? new[] { Convert(arg, ps[0].ParameterType) }
+			: ps.Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
 		UIToggle.current = Tab();                 // tab handlers read the toggle that turned on (NGUI's onChange)
+		if (call)
+			try { return "[host] called " + line + " -> " + mi.Invoke(target, values); }
+			catch (TargetInvocationException e) { return "[host] " + line + " threw " + e.InnerException; }
+			finally { UIToggle.current = null; }
 		try { mi.Invoke(target, values); }
 		catch (TargetInvocationException e) { return "[host] " + line + " threw " + e.InnerException; }
 		finally { UIToggle.current = null; }
@@ -127,8 +140,12 @@ public static class Host
 		string comp = target.Substring(0, dot), field = target.Substring(dot + 1);
 		var owner = Engine.Behaviours().FirstOrDefault(b => b && b.GetType().Name == comp && b.gameObject.activeInHierarchy);
 		if (owner == null) return null;
-		var f = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		if (!(f?.GetValue(owner) is UIInput input)) return "[host] " + comp + " has no input field " + field;
+		int at = field.IndexOf('[');                // "OptionManager.toggle[0] = false" sets a toggle of an array
+		var f = owner.GetType().GetField(at < 0 ? field : field.Substring(0, at), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		object v = f?.GetValue(owner);
+		if (at >= 0 && v is Array a) v = a.GetValue(int.Parse(field.Substring(at + 1).TrimEnd(']')));
+		if (v is UIToggle toggle) { toggle.value = bool.Parse(text); return "[host] set " + target + " = " + toggle.value; }
+		if (!(v is UIInput input)) return "[host] " + comp + " has no input field " + field;
 		input.value = text;
 		return "[host] typed into " + target;
 	}
@@ -143,10 +160,12 @@ public static class Host
 
 	static readonly Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
 	static readonly Dictionary<UILabel, string> texts = new Dictionary<UILabel, string>();
+	static bool fullScreen;
 
 	/// <summary>Prints the screens and panels switched on or off, and the texts of visible labels that changed.</summary>
 	public static void Report()
 	{
+		if (Screen.fullScreen != fullScreen) Console.WriteLine("[window] full screen " + ((fullScreen = Screen.fullScreen) ? "on" : "off"));
 		foreach (var kv in Start.Scene)
 			Switched(kv.Value, kv.Key, true);
 		foreach (var (go, path) in Start.Panels)

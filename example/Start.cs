@@ -23,9 +23,9 @@ public static class Start
 		("B_Game_Scene", new[] { "GameMain", "PlayersInfo", "CardPMgr", "CardSelect", "DealState", "BetMents", "ButtonMgr",
 			"TimerBet", "TimerChoice", "PTurnMark", "CeremonyMgr", "ChipsMgr", "ChipsTower", "UIGround", "JokboLevel",
 			"JokboScrollList", "Panel_Chat", "Panel_Effect", "P_Emoticon", "P_Activecon", "B_ProfileManager",
-			"Panel_Game_UserProfile", "PANEL_SEND_INVITE" }),
+			"Panel_Game_UserProfile", "PANEL_SEND_INVITE", "C_Invite_Manager" }),
 		("C_Game_Scene", new[] { "C_GameMain", "C_Cardmanager", "C_Special_Popup", "C_ProfileManager", "C_Invite_Manager",
-			"P_Emoticon_Capsa" }),
+			"P_Emoticon_Capsa", "RollingNumber" }),
 	};
 
 	// Scene objects that live through the whole run (each its own scene root), created active before the roots.
@@ -60,6 +60,10 @@ public static class Start
 		["C_Cardmanager.Mini_Edge"] = new[] { "UISprite" },
 		["C_Cardmanager.Mini_Text"] = new[] { "UILabel" },
 		["C_Cardmanager.Result_Blind"] = new[] { "UISprite" },
+		["C_Cardmanager.Final_Result"] = new[] { "C_ResultAniEvent" },
+		["C_Cardmanager.Back_Hasil"] = new[] { "UILabel" },
+		["C_Cardmanager.Middle_Hasil"] = new[] { "UILabel" },
+		["C_Cardmanager.Front_Hasil"] = new[] { "UILabel" },
 		["C_GameMain.Chat_Input"] = new[] { "C_ChatInput" },
 		["C_GameMain.Chip_Ani"] = new[] { "ChipAniEvent" },
 		["C_GameMain.Invite_Msg"] = new[] { "Animator" },
@@ -69,12 +73,15 @@ public static class Start
 		["C_GameMain.s_exit"] = new[] { "UIButton" },
 		["C_GameMain.s_vol"] = new[] { "UIButton" },
 		["C_GameMain.s_window"] = new[] { "UIButton" },
+		["C_Player.ChatBalloon"] = new[] { "C_BalloonEvent" },
 		["C_Player.Obj_Emoticon"] = new[] { "Spine.Unity.SkeletonAnimation" },
 		["C_ResultAniEvent.L_Chip"] = new[] { "Animator" },
+		["C_ResultAniEvent.Stamp_Move"] = new[] { "Animator" },
 		["C_Special_Popup.Special_Chip_Ani"] = new[] { "ChipAniEvent" },
 		["Card._sprCard"] = new[] { "BoxCollider" },
 		["Card._sprCover"] = new[] { "BoxCollider" },
 		["CeremonyMgr.Chip_Ani"] = new[] { "ChipAniEvent" },
+		["CutRoundUI.m_usRoundLight"] = new[] { "TweenAlpha", "TweenRotation" },
 		["DealState.m_usRoundLight"] = new[] { "TweenAlpha", "TweenRotation" },
 		["EventNotiPopup.Edge"] = new[] { "Animator" },
 		["FortuneManager.Cookie_Item"] = new[] { "CookieItem" },
@@ -91,10 +98,12 @@ public static class Start
 		["MainHomePopupManager.P_Blind"] = new[] { "UIPanel", "UISprite" },
 		["MainHomeSocketProcess.m_TapCapsa"] = new[] { "UIToggle" },
 		["MainHomeSocketProcess.m_TapPendu"] = new[] { "UIToggle" },
+		["MiniSlotManager.Edge"] = new[] { "Animator" },
 		["MiniSlotManager.Slot_Num"] = new[] { "MiniSlotNum" },
 		["OptionManager.FaceBook_Connect_Btn"] = new[] { "BoxCollider", "UISprite" },
 		["OptionManager.ScrollView"] = new[] { "SpringPanel" },
 		["Panel_Chat.Chat_Input"] = new[] { "C_ChatInput" },
+		["Panel_Chat.m_ChattingBox"] = new[] { "C_BalloonEvent" },
 		["Panel_Game_UserProfile.usAvatar"] = new[] { "UITexture" },
 		["PChip.bliend"] = new[] { "UISprite" },
 		["PInfo.Obj_Emoticon"] = new[] { "Spine.Unity.SkeletonAnimation" },
@@ -109,8 +118,9 @@ public static class Start
 		["C_ProfileManager.acItem"] = new[] { "ActiveconItem" }, ["C_ProfileManager.acBuyItem"] = new[] { "ActiveconBuyItem" },
 		["C_ProfileManager.pageItem"] = new string[0], ["C_ProfileManager.pointItem"] = new[] { "UISprite" },
 		["C_Invite_Manager.inviteITEM"] = new[] { "C_Invite_Item" },
-		["ChipsTower.pChip"] = new[] { "PChip" },
+		["ChipsTower.pChip"] = new[] { "PChip", "UISprite" },
 		["EventNotiManager.Item"] = new[] { "eventNitoItem" },
+		["JokboScrollList.m_JokboItem"] = new[] { "JokboItem" },
 		["FriendsManager.F_GameItem"] = new[] { "F_GameItem" }, ["FriendsManager.F_SentItem"] = new[] { "SentFriendItem" },
 		["FriendsManager.F_RecvItem"] = new[] { "RecvFriendItem" },
 		["GiftBoxManager.giftITEM"] = new[] { "GiftListItem" }, ["GiftBoxManager.a_giftITEM"] = new[] { "GiftAllItem" },
@@ -165,6 +175,7 @@ public static class Start
 		["LoadingManager"] = new[] { "UIPanel" },
 		["LoadingProfileImage"] = new[] { "UITexture" },
 		["LobbyChannelItem"] = new[] { "UIToggle" },
+		["QbRollingNumbers"] = new[] { "UILabel" },
 		["MiniSlotNum"] = new[] { "Animator", "UISprite" },
 		["MoveActivecon"] = new[] { "Spine.Unity.SkeletonAnimation" },
 		["P_EmoticonItem"] = new[] { "UISprite" },
@@ -193,8 +204,25 @@ public static class Start
 	static readonly HashSet<string> Skip = new HashSet<string> { "C_Cardmanager.MY_CARD_OBJ", "C_Cardmanager.PLAY1_CARD_OBJ",
 		"C_Cardmanager.PLAY2_CARD_OBJ", "C_Cardmanager.PLAY3_CARD_OBJ" };
 
+	// The event that each skeleton's animations fire (named in the missing skeleton data), where a handler waits for it.
+	static readonly Dictionary<string, string> SpineEvents = new Dictionary<string, string>
+	{
+		["MiniSlotManager.Slot_Title"] = "minislot_title", ["MiniSlotManager.Slot_Edge"] = "minislot_edge",
+		["MiniSlotManager.Slot_Coin"] = "minislot_coin", ["MiniSlotManager.Slot_Hand"] = "minislot_hand",
+		["FortuneManager.Bg_Ani"] = "fortune_bg", ["FortuneManager.Title_Ani"] = "fortune_title", ["FortuneManager.Scroll_Ani"] = "fortune_scroll",
+		["PInfo.Obj_Emoticon"] = "emoticon_1", ["C_Player.Obj_Emoticon"] = "emoticon_1",
+		["ActiveconManager.Activecon_Spine"] = "activecon_1", ["ActiveconManager_Capsa.Activecon_Spine"] = "activecon_1",
+	};
+
+	// Children that the code finds by name under an object (transform.FindChild).
+	static readonly Dictionary<string, string[]> ChildNames = new Dictionary<string, string[]>
+	{
+		["BtnVisible.m_On"] = new[] { "L_Title_On", "L_Money", "L_Title" },
+	};
+
 	// Array lengths other than the default (seats: 5): indexed further, or labels whose names the code splits as "prefix:key".
-	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6, ["GameSceneManager.L_Language"] = 0 };
+	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6, ["MainHomeChannel.m_BetChack"] = 5, ["MainHomeChannelItem.m_PlayerIcon"] = 5, ["BetButtons.ulB_Title"] = 6, ["BetButtons.m_BtnVisible"] = 6,
+		["CutRoundUI.m_isAni"] = 3, ["CutRoundUI.m_ulRoundMark"] = 3, ["CutRoundUI.m_ulRoundCount"] = 3, ["CutRoundUI.m_usRoundLight"] = 3, ["GameSceneManager.L_Language"] = 0 };
 	const int SeatCount = 5;
 
 	// Types with a static instance of their own that still exist once per item or seat.
@@ -215,6 +243,7 @@ public static class Start
 	class Build
 	{
 		public readonly Dictionary<Type, Component> Shared = new Dictionary<Type, Component>();
+		public readonly Dictionary<(GameObject, Type), Component> InRoot = new Dictionary<(GameObject, Type), Component>();
 		public readonly Queue<(Component c, int depth)> Work = new Queue<(Component, int)>();
 		public int Count;
 		public bool Prefab;        // a prefab references no scene objects
@@ -266,19 +295,43 @@ public static class Start
 			var go = NewRoot(root);
 			Scene[root] = go;
 			foreach (var name in comps)
-				b.Shared[T(name)] = Add(Child(go, name), T(name), b, 0);
+				b.Shared[T(name)] = b.InRoot[(go, T(name))] = Add(Child(go, name), T(name), b, 0);
 		}
 		var gsmGo = NewRoot("GameSceneManager");
 		b.Shared[typeof(GameSceneManager)] = Add(gsmGo, typeof(GameSceneManager), b, 0);
 		Fill(b);
 		((LogoScene)b.Shared[typeof(LogoScene)]).logoSpine.AnimationName = "logo";   // the logo animation set up in the scene
+		((GameMain)b.Shared[typeof(GameMain)]).Logo_Mask.clipTexture = Resources.Load<Texture2D>("Images/Texture/Pendu_logo_En");   // the table logo set in the scene
+		// The rank ladder's rows are clones of its item, seven in view.
+		var ladder = (JokboScrollList)b.Shared[typeof(JokboScrollList)];
+		ladder.GetComponent<UIReuseGrid>().cellPrefab = ladder.m_JokboItem;
+		ladder.GetComponent<UIReuseGrid>().maxCellCount = 7;
+		// The slide-in panel shows the select pocket's cards, their colliders held from the scene.
+		foreach (var card in ((CardPMgr)b.Shared[typeof(CardPMgr)]).PPocketSelect._card)
+		{
+			card._boxCardCol = card._sprCard.GetComponent<BoxCollider>();
+			card._boxCoverCol = card._sprCover.GetComponent<BoxCollider>();
+			((CardSelect)b.Shared[typeof(CardSelect)]).m_Card.Add(card);
+		}
 		// Labels that ChangeLanguage translates, named "prefix:<ClientTEXT id>" as in the scene.
 		((GameSceneManager)b.Shared[typeof(GameSceneManager)]).L_Language = new[] { "Title:18", "Channel:1011" }
 			.Select(n => Child(Scene["MainHome_Scene"], n).AddComponent<UILabel>()).ToArray();
+		// The guest popup's nickname label is the label of its input field.
+		var login = (LoginManager)b.Shared[typeof(LoginManager)];
+		login.m_NameLabel = login.m_NameInput.label;
 		// The option toggles call their handlers when they change, as wired in the scene.
 		var opt = (OptionManager)b.Shared[typeof(OptionManager)];
 		string[] optHandlers = { "BlockRoom", "BlockFriend", "BlockAll", "OnClickFullScreen" };
 		for (int i = 0; i < optHandlers.Length; i++) EventDelegate.Add(opt.toggle[i].onChange, new EventDelegate(opt, optHandlers[i]));
+		// The main-home popups' edges carry their close clip, whose end event (Popup_End) reaches PopupAniEvent.
+		foreach (var name in new[] { "ProfileManager", "GiftBoxManager", "MessageManager", "FriendsManager", "OptionManager" })
+		{
+			var edge = (Animator)T(name).GetField("A_Edge").GetValue(b.Shared[T(name)]);
+			Add(edge.gameObject, T("PopupAniEvent"), b, 3);
+			edge.gameObject.AddComponent<PopupClip>();
+		}
+		var write = (WriteMessagePopup)b.Shared[typeof(WriteMessagePopup)];
+		write.I_Message.label = write.L_Message;   // the message input writes into L_Message, which getMessage sends
 		foreach (var go in order) go.SetActive(true);
 		gsmGo.SetActive(true);
 		Scene["Logo_Scene"].SetActive(true);
@@ -374,9 +427,26 @@ public static class Start
 					if (a.GetValue(i) == null) a.SetValue(Make(ft.GetElementType(), key, f.Name + i, c, b, depth), i);
 				f.SetValue(target, a);
 			}
-			else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObj(ft.GetGenericArguments()[0]))
+			else if (ft.IsArray && ft.GetElementType().IsValueType)   // flags and numbers: as many as the scene holds
 			{
-				if (v == null) f.SetValue(target, Activator.CreateInstance(ft));
+				if (v == null) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), Lengths.TryGetValue(key, out int n) ? n : 0));
+			}
+			else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))   // Unity creates serialized lists empty
+			{
+				if (v == null) f.SetValue(target, v = Activator.CreateInstance(ft));
+				var et = ft.GetGenericArguments()[0];
+				var list = (System.Collections.IList)v;
+				if (list.Count == 0 && Lengths.TryGetValue(key, out int n) && (IsObj(et) || IsSerializable(et)))   // lists the scene fills
+					for (int i = 0; i < n; i++)
+					{
+						object e = IsObj(et) ? Make(et, key, f.Name + i, c, b, depth) : Activator.CreateInstance(et);
+						if (!IsObj(et)) FillFields(e, et, c, b, depth + 1);
+						list.Add(e);
+					}
+			}
+			else if (ft == typeof(string))   // Unity's serializer never leaves a string null
+			{
+				if (v == null) f.SetValue(target, "");
 			}
 			else if (IsObj(ft))
 			{
@@ -427,6 +497,8 @@ public static class Start
 			Component made = ft == typeof(GameObject) || ft == typeof(Transform) || ft.IsAbstract ? null : Add(go, ft, b, depth + 1);
 			if (FieldComps.TryGetValue(key, out var cs))
 				foreach (var cn in cs) Add(go, T(cn), b, depth + 1);
+			if (go.GetComponent<Spine.Unity.SkeletonAnimation>() is Spine.Unity.SkeletonAnimation sk && SpineEvents.TryGetValue(key, out var ev)) sk.eventName = ev;
+			if (ChildNames.TryGetValue(key, out var kids)) foreach (var k in kids) Child(go, k);
 			if (ft == typeof(GameObject)) { Panels.Add((go, Path(go))); return go; }
 			return ft == typeof(Transform) ? go.transform : made;
 		}
@@ -437,7 +509,8 @@ public static class Start
 
 	static Component SharedOf(Type t, Component owner, Build b)
 	{
-		if (b.Shared.TryGetValue(t, out var c)) return c;
+		if (b.InRoot.TryGetValue((RootOf(owner.gameObject), t), out var c)) return c;   // a screen's own one first (the invite popup of each table)
+		if (b.Shared.TryGetValue(t, out c)) return c;
 		if (b.Prefab) return null;
 		c = Add(Child(RootOf(owner.gameObject), t.Name), t, b, 0);
 		b.Shared[t] = c;
@@ -450,5 +523,28 @@ public static class Start
 		for (var t = go.transform; t != null; t = t.parent) parts.Add(t.gameObject.name);
 		parts.Reverse();
 		return string.Join("/", parts);
+	}
+}
+
+/// <summary>A popup edge's close clip: once the animator's "on" turns false, the clip's end event fires
+/// 0.3 s later, as the animation event does in the scene.</summary>
+public class PopupClip : MonoBehaviour
+{
+	public string endEvent = "Popup_End";
+	Animator anim;
+	bool was;
+	float at = -1f;
+
+	void Update()
+	{
+		if (anim == null) anim = GetComponent<Animator>();
+		bool on = anim.GetBool("on");
+		if (was && !on) at = Time.time + 0.3f;
+		was = on;
+		if (at >= 0f && Time.time >= at)
+		{
+			at = -1f;
+			SendMessage(endEvent, SendMessageOptions.DontRequireReceiver);
+		}
 	}
 }

@@ -1071,9 +1071,9 @@ public class PANEL_FindPassword : MonoBehaviour
 
 		for (int i = 0; i < check.Length; i++)
 		{
-			// char.GetHashCode is compared against ASCII codes, so only plain ASCII letters,
+			// Each character code is compared against ASCII codes, so only plain ASCII letters,
 			// digits and the listed symbols pass.
-			int chCheck = check[i].GetHashCode();
+			int chCheck = check[i];
 
 			if( ((chCheck >= 97) && (chCheck <= 122)) ||		// 'a' ~ 'z'
 				((chCheck >= 48) && (chCheck <= 57))  ||		// 0 ~ 9
@@ -1113,7 +1113,7 @@ public class PANEL_FindPassword : MonoBehaviour
 
 		for (int i = 0; i < check.Length; i++)
 		{
-			int chCheck = check[i].GetHashCode();
+			int chCheck = check[i];
 
 			if( ((chCheck >= 97) && (chCheck <= 122)) ||		// 'a' ~ 'z'
 				((chCheck >= 48) && (chCheck <= 57))  ||		// 0 ~ 9

@@ -3107,7 +3107,7 @@ public class GameMain : MonoBehaviour
         }
         else if (rec.orgPacketNo == 9019)
         {//라이크 확인 처리
-            C_ProfileManager.Instance.RecvLike();
+            B_ProfileManager.Instance.RecvLike();
         }
         else if (rec.orgPacketNo == 9017)
         {

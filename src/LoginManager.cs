@@ -226,9 +226,6 @@ public class LoginManager : MonoBehaviour
 		//게스트 로긴
 		b_Guest = true;
 		LoginSocketProcess.Instance.Req_GuestLogin();
-
-		m_NameInput.value = string.Empty;
-		m_NameInput.isSelected = false;
 	}
 
 	public void OnGender_Male()
@@ -243,6 +240,8 @@ public class LoginManager : MonoBehaviour
 
 	public void OnClose()
 	{ 
+		m_NameInput.value = string.Empty;
+		m_NameInput.isSelected = false;
 		m_GuestPopupObj.SetActive (false);
 	}
 

@@ -163,7 +163,7 @@ public class PANRegister : MonoBehaviour
 
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i].GetHashCode();
+                    int nHash = container[i];
                                         
                     if ((nHash >= 97 && nHash <= 122) || // a ~ z
                         (nHash >= 48 && nHash <= 57) || // 0 ~ 9
@@ -192,7 +192,7 @@ public class PANRegister : MonoBehaviour
                 }
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i].GetHashCode();
+                    int nHash = container[i];
 
                     if (nHash >= 48 && nHash <= 57) // 전화번호는 숫자만
                     {
@@ -211,7 +211,7 @@ public class PANRegister : MonoBehaviour
                 }
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i].GetHashCode();
+                    int nHash = container[i];
 
                     if (nHash >= 48 && nHash <= 57) // 숫자만 가능
                     {
@@ -235,7 +235,7 @@ public class PANRegister : MonoBehaviour
 
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i].GetHashCode();
+                    int nHash = container[i];
                     
                     if ((nHash >= 97 && nHash <= 122) || // a ~ z
                         (nHash >= 48 && nHash <= 57) || // 0 ~ 9

@@ -241,6 +241,7 @@ namespace GameServer
 				}
 				PKMAKER.make_Byte(w, 0);
 			});
+			R.LevelUp(m_ps.Select(p => p.S.U));
 			foreach (P p in m_ps) if (R.Seats.Contains(p.S)) R.All(3516, w => R.Session_(p.S).get(w));
 			foreach (P p in m_ps) if (!p.S.Bot && p.S.U.Info != null) Common.UserInfo(p.S.U.Info, p.S.U);
 			int token = ++m_token;
@@ -248,7 +249,14 @@ namespace GameServer
 			{
 				if (token != m_token) return;
 				Running = false;
+				Sync((int)GSTEP.IS_CHANGE, 0);	// the table clears the hand (GameSync_IS_CHANGE), then waits for a start
 				Sync(0, 0);
+				// Players who booked their exit during the hand are sent out now (3543); their client answers with 3507.
+				foreach (Seat s in R.Seats.Where(s => s.Exit).ToList())
+				{
+					s.Exit = false;
+					s.Send(3543, w => { PKMAKER.make_Byte(w, 1); PKMAKER.make_String(w, s.U.Id); PKMAKER.make_String(w, string.Empty); });
+				}
 				// Bots that ran out of money leave; the table goes on if a bot holds the host seat.
 				foreach (Seat s in R.Seats.Where(s => s.Bot && s.U.Money < R.Ante * 10).ToList()) { s.U.Money = 5000000; }
 				Later.Run(5000, () => ChannelServer.AutoStart(R));

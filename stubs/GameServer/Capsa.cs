@@ -85,7 +85,7 @@ namespace GameServer
 				}
 				s.Send(5556, w => Jokbo_(p).get(w));
 			}
-			else if (id == 3536 || id == (int)IssueCode.CTS_GAMESYNC)
+			else if (id == (int)IssueCode.CTS_GAMESYNC)
 			{
 				int step = PKMAKER.get_Byte(b);
 				if (p == null || !Running) return;
@@ -115,6 +115,7 @@ namespace GameServer
 					PKMAKER.make_Byte(w, 7); PKMAKER.make_Int32(w, 0); PKMAKER.make_Int32(w, m_ps.Count);
 					foreach (P p in m_ps) Result_(p).get(w);
 				});
+				R.LevelUp(m_ps.Select(p => p.S.U));
 				for (int i = 0; i < steps.Count; i++)
 				{
 					int step = steps[i];

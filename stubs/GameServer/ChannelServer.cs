@@ -12,6 +12,7 @@ namespace GameServer
 		public User U;
 		public ChannelServer S;		// null for a bot
 		public int Serial;
+		public bool Exit;		// a leave booked during a Baduki hand (3544/3550), carried out by 3543 when the hand is over
 		public bool Bot { get { return S == null; } }
 		public void Send(int id, Action<ByteBuffer> fill = null) { if (S != null) S.C.Send(id, fill); }
 		public stUSERID Id_() { var s = new stUSERID(); s.szID = U.Id; s.nSERIAL = Serial; return s; }
@@ -41,6 +42,19 @@ namespace GameServer
 		public Seat Find(string id) { return Seats.FirstOrDefault(s => s.U.Id == id); }
 		public void All(int id, Action<ByteBuffer> fill = null) { foreach (Seat s in Seats.ToList()) s.Send(id, fill); }
 		public bool HasPeople { get { return Seats.Any(s => !s.Bot); } }
+
+		// Each hand played gives 100 experience; level n needs n * 100 to pass. Level-ups go to the table (9006).
+		public void LevelUp(IEnumerable<User> players)
+		{
+			var ups = new SerializableList<stLevelup>();
+			foreach (User u in players)
+			{
+				int pre = u.Lv;
+				for (u.Exp += 100; u.Exp >= u.Lv * 100; u.Lv++) u.Exp -= u.Lv * 100;
+				if (u.Lv != pre) { var l = new stLevelup(); l.userId = u.Id; l.preLevel = pre; l.afterLevel = u.Lv; ups.Add(l); }
+			}
+			if (ups.Count > 0) All(9006, w => ups.get(w));
+		}
 
 		public stGAMEROOMINFO Info_()
 		{
@@ -162,6 +176,7 @@ namespace GameServer
 					u.Info_().get(w); PKMAKER.make_String(w, Program.Host); PKMAKER.make_Int32(w, Lv); PKMAKER.make_Byte(w, Lv);
 					PKMAKER.make_String(w, Channels.ChannelName(Lv));
 				});
+				InfoServer.ChannelList(C);	// the common channel list: the lobby's channel tabs of this level
 				RoomList();
 				return;
 			}
@@ -173,7 +188,8 @@ namespace GameServer
 			else if (o == 19) C.Send(B + 20, w => Me.Info_().get(w));
 			else if (o == 16)
 			{
-				User t = State.Get(PKMAKER.get_String(b));
+				string who = PKMAKER.get_String(b);
+				User t = State.Get(who) ?? State.ByNick(who);	// the seat buttons send the nickname that the seat shows
 				if (t == null) C.Send(B + 18, w => PKMAKER.make_String(w, "No such user."));
 				else C.Send(B + 17, w => t.Info_().get(w));
 			}
@@ -207,8 +223,17 @@ namespace GameServer
 			else if (o == 507)
 			{
 				int flag = PKMAKER.get_Int32(b);
+				if (!Capsa && room != null && Seat != null && room.T.Running)
+				{
+					// During a hand the exit is booked, or the booking cancelled by a second press.
+					Seat me = Seat;
+					me.Exit = flag != 0 && !me.Exit;
+					C.Send(3544, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
+					room.All(3550, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
+					return;
+				}
 				Leave();
-				if (flag == 0) C.Send(B + 27, w => PKMAKER.make_String(w, string.Empty));
+				if (flag == 0 || flag == 1) C.Send(B + 27, w => PKMAKER.make_String(w, string.Empty));	// the table's exit button sends 1
 				else C.Send(B + 25, w => { PKMAKER.make_String(w, string.Empty); PKMAKER.make_String(w, Program.Host); PKMAKER.make_Int32(w, Program.InfoPort); PKMAKER.make_Int32(w, Program.LoginChannel); });
 			}
 			else if (o == 546 || (Capsa && id == (int)IssueCode.CTS_MOVEROOM))
@@ -276,9 +301,10 @@ namespace GameServer
 			}
 			else if ((Capsa ? id == 5551 : id == 3552) && room != null)
 			{
-				PKMAKER.get_Byte(b);
+				int type = PKMAKER.get_Byte(b);	// the user-info popup sends 1 for the yellow card, 2 for the red one
 				Seat t = room.Find(PKMAKER.get_String(b));
-				if (t != null && t.Bot && !room.T.Running) { room.Seats.Remove(t); PlayerLeft(room, t); }
+				if (t != null && type == 1) room.All(Capsa ? 5552 : 3553, w => PKMAKER.make_String(w, t.U.Nick + " has been given a yellow card."));
+				else if (t != null && t.Bot && !room.T.Running) { room.Seats.Remove(t); PlayerLeft(room, t); }
 				else C.Send(Capsa ? 5552 : 3553, w => PKMAKER.make_String(w, "The player cannot be sent away now."));
 			}
 			else if (Capsa ? id == 5553 : id == 3554)
@@ -291,7 +317,7 @@ namespace GameServer
 				Room r = Channels.OpenRoom(!Capsa, Lv, Me.Money);
 				C.Send(9040, w => { PKMAKER.make_Int32(w, r != null ? r.No : -1); PKMAKER.make_Int64(w, r != null ? r.Ante : Channels.Antes(Lv)[0]); });
 			}
-			else if (room != null && Seat != null && (o >= 522 || id == 3536))
+			else if (room != null && Seat != null && o >= 522 && o < 1000)   // table packets; 9xxx go to Common
 				room.T.Packet(Seat, id, b);
 			else if (!Common.Packet(C, Me, id, b, room != null))
 				Console.WriteLine("channel: no answer for " + id);

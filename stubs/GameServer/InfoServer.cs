@@ -23,7 +23,7 @@ namespace GameServer
 				PKMAKER.get_Int32(b); PKMAKER.get_Int32(b);
 				int os = PKMAKER.get_Byte(b);
 				string gcode = PKMAKER.get_String(b);
-				User u = State.Get(szID);
+				User u = State.Get(szID) ?? State.ByFb(szID);	// a Facebook login names the Facebook id
 				if (u == null || u.IsBot == 1 || (u.Pwd != szPWD && u.Token != szPWD))
 				{
 					C.Send(2004, w => { PKMAKER.make_String(w, szID); PKMAKER.make_String(w, "The login was not accepted. Please log in again."); });
@@ -118,12 +118,32 @@ namespace GameServer
 			c.Send(9051, w =>
 			{
 				PKMAKER.make_Int64(w, u.Money); PKMAKER.make_Int64(w, u.Cash);
-				PKMAKER.make_Int32(w, 0);	// notices
+				Notices().get(w);
 				var invited = new List<string>();
 				SerializeUtil.getString(invited, w);
 				State.GiftsOf(u).get(w);
 				State.Inbox(u).get(w);
 			});
+		}
+
+		// The event notices: an image notice that pops up on arrival (ACT 1, badge "new"), a page notice
+		// (kind 2, badge "maintenance") and an image notice in the list only (badge "time").
+		static SerializableList<stNotice> Notices()
+		{
+			var l = new SerializableList<stNotice>();
+			string web = "http://events.cardgame.example/";
+			int[,] rows = { { 1, 1, 1, 1 }, { 2, 0, 2, 2 }, { 3, 0, 1, 3 } };	// Index, ACT, Kind, Highlight
+			string[] titles = { "Welcome bonus", "Server maintenance", "Weekend event" };
+			for (int i = 0; i < 3; i++)
+			{
+				var n = new stNotice();
+				n.Index = rows[i, 0]; n.ACT = rows[i, 1]; n.Kind = rows[i, 2]; n.Highlight = rows[i, 3];
+				n.TitleEN = titles[i]; n.TitleID = titles[i] + " (ID)";
+				n.DescEN = "Notice " + n.Index; n.DescID = "Pemberitahuan " + n.Index;
+				n.URLEN = n.URLID = web + (n.Kind == 2 ? "notice" + n.Index + ".html" : "notice" + n.Index + ".png");
+				l.Add(n);
+			}
+			return l;
 		}
 
 		public static void ChannelList(Conn c)
@@ -163,8 +183,8 @@ namespace GameServer
 					if (g.ItemKind == (int)ITEM_KIND.ITEM_CASH) me.Cash += g.Value; else me.Money += g.Value;
 					State.Gifts.Remove(g);
 				}
+				// No 2009 here: the client adds the gifts to its own money when the fly effect ends (GiftEffAni.EndAni).
 				c.Send(9004, w => { PKMAKER.make_Int64(w, idx); PKMAKER.make_Int32(w, got.Count); foreach (Gift g in got) State.Gift_(g).get(w); });
-				UserInfo(c, me);
 			}
 			else if (id == (int)ClientGamePacket.S_USEFORTUNECOOKIES_REQ)
 			{
@@ -172,19 +192,19 @@ namespace GameServer
 				me.Fortune--;
 				long gain = 1000 * State.Rnd.Next(1, 11);
 				me.Money += gain;
-				c.Send(9008, w => PKMAKER.make_Int64(w, gain));
-				UserInfo(c, me);
+				c.Send(9008, w => PKMAKER.make_Int64(w, gain));	// the client adds it and asks for its info on closing
 			}
 			else if (id == (int)ClientGamePacket.S_USEMINISLOT_REQ)
 			{
-				if (me.MiniSlot <= 0) { Error(c, id, "No mini slot spins left. Please wait."); return true; }
+				if (me.MiniSlot <= 0 || me.MiniSlotWait() > 0) { Error(c, id, "No mini slot spins left. Please wait."); return true; }
 				me.MiniSlot--;
-				int[] n = new int[5];
-				for (int i = 0; i < 5; i++) n[i] = State.Rnd.Next(0, 10);
-				long total = 100L * n.Sum() + 1000;
+				me.MiniSlotAt = DateTime.Now.AddMinutes(10);
+				// The reels spell the total: four digits, then the last reel's zeros (MiniSlotNum.End_End), e.g. 1 2 3 4 0 = 12340.
+				int[] n = { State.Rnd.Next(1, 10), State.Rnd.Next(0, 10), State.Rnd.Next(0, 10), State.Rnd.Next(0, 10), 0 };
+				long total = (n[0] * 1000L + n[1] * 100 + n[2] * 10 + n[3]) * 10;
 				me.Money += total;
 				c.Send(9010, w => { foreach (int x in n) PKMAKER.make_Int32(w, x); PKMAKER.make_Int64(w, total); });
-				UserInfo(c, me);
+				Console.WriteLine("info: mini slot " + string.Join(" ", n) + " total " + total);	// the client asks for its info on closing
 			}
 			else if (id == (int)ClientGamePacket.S_FRIENDLIST_REQ)
 			{
@@ -205,7 +225,7 @@ namespace GameServer
 				{
 					// Bots accept at once; people get a pending request.
 					if (t.IsBot == 1) State.Befriend(me, t);
-					else if (!me.Friends.ContainsKey(t.Id)) { me.Friends[t.Id] = 1; t.Friends[me.Id] = 0; }
+					else if (!me.Friends.ContainsKey(t.Id)) { me.Friends[t.Id] = 0; t.Friends[me.Id] = 1; }
 				}
 				Success(c, id);
 			}
@@ -215,7 +235,7 @@ namespace GameServer
 				int accept = PKMAKER.get_Byte(b);
 				User t = State.Get(fid);
 				string err = string.Empty;
-				if (t == null || !me.Friends.ContainsKey(fid)) err = "No such friend request.";
+				if (t == null || !me.Friends.TryGetValue(fid, out int st) || st != 1) err = "No such friend request.";
 				else if (accept == 1) State.Befriend(me, t);
 				else { me.Friends.Remove(fid); t.Friends.Remove(me.Id); }
 				c.Send(9016, w => { PKMAKER.make_String(w, fid); PKMAKER.make_Byte(w, accept); PKMAKER.make_String(w, err); });
@@ -305,9 +325,13 @@ namespace GameServer
 					var h = new stPlayHistory();
 					h.gainChip = t.Gain; h.loseChip = t.Lose; h.playCntCS = t.PGame; h.winCntCS = t.PWin; h.loseCntCS = t.PLose;
 					h.playCntBaduki = t.BGame; h.winCntBaduki = t.BWin; h.loseCntBaduki = t.BLose;
+					h.bestJokboCS = t.BestP; h.bestJokboBaduki = t.BestB;
 					h.get(w);
 					h.get(w);
-					new SerializableList<stActivecon>().get(w);
+					var acs = new SerializableList<stActivecon>();
+					foreach (var a in t.Activecons)
+						acs.Add(new stActivecon { activeconIndex = a.Key, remainSeconds = Math.Max(0, (int)(a.Value - DateTime.Now).TotalSeconds) });
+					acs.get(w);
 				});
 			}
 			else if (id == (int)CSBaccarat.INSIDEPROTOCOL.PTCL_SAVEOPTION_REQ)

@@ -13,10 +13,12 @@ namespace GameServer
 			if (id == (int)PROTOCOL.SENDTYPE.PK_T_INFO_LOGINCONNECTREQUEST)
 			{
 				string szID = PKMAKER.get_String(b), szPWD = PKMAKER.get_String(b);
-				PKMAKER.get_Int32(b); PKMAKER.get_Int32(b); PKMAKER.get_Byte(b);
+				PKMAKER.get_Int32(b); int ver = PKMAKER.get_Int32(b); PKMAKER.get_Byte(b);
 				int kind = PKMAKER.get_Byte(b);
 				User u = kind == (int)LOGIN_KIND.FACEBOOK ? State.ByFb(szID) : State.Get(szID);
-				if (string.IsNullOrEmpty(szID))
+				if (ver < Program.MinVersion)
+					C.Send(1011, w => PKMAKER.make_String(w, "A new version of the game is out. Please update."));
+				else if (string.IsNullOrEmpty(szID))
 					Error(szID, "Please enter your ID.", 0);
 				else if (u == null && kind == (int)LOGIN_KIND.FACEBOOK)
 					Error(szID, "This Facebook account is not registered.", -1);
@@ -24,7 +26,7 @@ namespace GameServer
 					Error(szID, "The ID or password is not correct.", -2);
 				else
 				{
-					C.Send(1021, w => PKMAKER.make_Byte(w, 0));
+					C.Send(1021, w => PKMAKER.make_Byte(w, 1));	// openThirdPG: the web payment providers are open
 					C.Send(1003, w =>
 					{
 						PKMAKER.make_String(w, u.Id); PKMAKER.make_String(w, u.Pwd); PKMAKER.make_String(w, "cert-" + u.Id);

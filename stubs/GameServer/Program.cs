@@ -16,6 +16,7 @@ namespace GameServer
 	{
 		public static int WebPort = 8080, LoginPort = 9001, InfoPort = 9002, BadukiPort = 9003, CapsaPort = 9004;
 		public static int LoginChannel = 1;
+		public static int MinVersion = 0;	// logins from an older client version (gPTBuffer.thisVer) get the update message 1011
 		public const string Host = "127.0.0.1";
 
 		public static int Main(string[] args)
@@ -26,16 +27,18 @@ namespace GameServer
 			InfoPort = Port(args, "info", "GAME_INFO_PORT", InfoPort);
 			BadukiPort = Port(args, "baduki", "GAME_BADUKI_PORT", BadukiPort);
 			CapsaPort = Port(args, "capsa", "GAME_CAPSA_PORT", CapsaPort);
+			MinVersion = Port(args, "minver", "GAME_MIN_VERSION", MinVersion);
 			foreach (string a in args)
 				if (a.StartsWith("data=")) data = a.Substring(5);
 			if (string.IsNullOrEmpty(data)) data = FindData();
 			State.Load(data);
-			Channels.Seed();
+			if (Port(args, "seed", "GAME_SEED_ROOMS", 1) != 0) Channels.Seed();	// seed=0: no waiting bot tables (quick start then creates one)
 			Web.Start(WebPort, data);
 			Listen("login", LoginPort, () => new LoginServer());
 			Listen("info", InfoPort, () => new InfoServer());
 			Listen("baduki", BadukiPort, () => new ChannelServer(false));
 			Listen("capsa", CapsaPort, () => new ChannelServer(true));
+			Operator.Run();		// operator lines on standard input (Operator.cs); without input it just serves
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}

@@ -15,18 +15,22 @@ namespace GameServer
 		public long Money = 1000000, Cash = 100;
 		public int PGame, PWin, PLose, BGame, BWin, BLose;
 		public long Gain, Lose;
+		public int BestP, BestB;                                                        // best hands (Capsa_Jokbo_Info / BadukiValue_Result)
+		public List<KeyValuePair<int, DateTime>> Activecons = new List<KeyValuePair<int, DateTime>>();   // owned activecon, expiry
 		public string GameCode = "P0";
-		public Dictionary<string, int> Friends = new Dictionary<string, int>();	// id -> 0 request received, 1 request sent, 2 friend
+		public Dictionary<string, int> Friends = new Dictionary<string, int>();	// id -> 0 request sent, 1 request received, 2 friend (the client's friendStatus)
 		public HashSet<string> Blocked = new HashSet<string>();
 		public List<stGetPurchaseHistory> Purchases = new List<stGetPurchaseHistory>();
 		public Conn Info;	// open info-server connection, for pushes
+		public DateTime MiniSlotAt = DateTime.MinValue;	// the next free mini slot spin (10 minutes after a spin)
+		public int MiniSlotWait() { return Math.Max(0, (int)Math.Ceiling((MiniSlotAt - DateTime.Now).TotalSeconds)); }
 
 		public stUSERINFO Info_()
 		{
 			var s = new stUSERINFO();
 			s.szID = Id; s.szNick = Nick; s.nSEX = Sex; s.nMONEY = Money; s.nPGAME = PGame; s.nPWIN = PWin; s.nPLOSE = PLose;
 			s.nBGAME = BGame; s.nBWIN = BWin; s.nBLOSE = BLose; s.nEXP = Exp; s.nLV = Lv; s.nREMAIN_FORTUNE_CNT = Fortune;
-			s.nREMAIN_MINISLOT_CNT = MiniSlot; s.nREMAIN_MINISLOT_SECONDS = MiniSlot > 0 ? 0 : 3600; s.nLIKE_CNT = LikeCnt;
+			s.nREMAIN_MINISLOT_CNT = MiniSlot; s.nREMAIN_MINISLOT_SECONDS = MiniSlotWait(); s.nLIKE_CNT = LikeCnt;
 			s.szLANG = Lang; s.nBlockInviteGame = BlockInvite; s.nBLockRequestFriend = BlockFriend; s.nBlockMessageALL = BlockMsg;
 			s.nCASH = Cash; s.szFacebookID = FbId; s.nOSType = OsType; s.isBot = IsBot;
 			return s;
@@ -78,7 +82,11 @@ namespace GameServer
 				var b = Add("bot_" + (i + 1), "bot", bots[i]);
 				b.IsBot = 1; b.Money = 5000000; b.Lv = 5 + i; b.Sex = i % 2 + 1;
 			}
-			Add("test", "test", "Tester");
+			// The demo account has played a few hands and owns an activecon for three days.
+			var t = Add("test", "test", "Tester");
+			t.PGame = 5; t.PWin = 3; t.PLose = 2; t.BGame = 4; t.BWin = 1; t.BLose = 3; t.Gain = 250000; t.Lose = 120000;
+			t.BestP = (int)Capsa_Jokbo_Info.FLUSH; t.BestB = (int)BadukiValue_Result.A_MADE;
+			t.Activecons.Add(new KeyValuePair<int, DateTime>(1002, DateTime.Now.AddDays(3)));
 			try
 			{
 				string shop = dataDir == null ? null : Directory.GetFiles(dataDir, "ShopDATA.json", SearchOption.AllDirectories).FirstOrDefault();
@@ -95,11 +103,18 @@ namespace GameServer
 			Users[id] = u;
 			if (!id.StartsWith("bot_"))
 			{
-				// A new player starts with one friend, one pending request, a welcome message and a gift.
+				// A new player starts with one friend, two requests received and one sent, two messages and gifts.
 				Befriend(u, Users["bot_1"]);
-				u.Friends["bot_2"] = 0; Users["bot_2"].Friends[id] = 1;
+				u.Friends["bot_2"] = 1; Users["bot_2"].Friends[id] = 0;
+				u.Friends["bot_4"] = 1; Users["bot_4"].Friends[id] = 0;
+				u.Friends["bot_3"] = 0; Users["bot_3"].Friends[id] = 1;
 				Messages.Add(new Msg { Idx = NextIdx++, From = "bot_1", To = id, Text = "Welcome to the table!", Date = Now() });
+				Messages.Add(new Msg { Idx = NextIdx++, From = "bot_2", To = id, Text = "Shall we play a round?", Date = Now() });
 				Gifts.Add(new Gift { Idx = NextIdx++, To = id, From = "bot_1", Text = "Welcome gift", Kind = 0, ItemKind = (int)ITEM_KIND.ITEM_MONEY, ItemIndex = 0, Value = 50000 });
+				// Gifts with no text show the text of their kind (GIFT_TYPE).
+				Gifts.Add(new Gift { Idx = NextIdx++, To = id, From = "admin", Text = string.Empty, Kind = (int)GIFT_TYPE.GIFT_M_JOIN_MONEY, ItemKind = (int)ITEM_KIND.ITEM_MONEY, Value = 20000 });
+				Gifts.Add(new Gift { Idx = NextIdx++, To = id, From = "admin", Text = string.Empty, Kind = (int)GIFT_TYPE.GIFT_M_JOIN_CASH, ItemKind = (int)ITEM_KIND.ITEM_CASH, Value = 10 });
+				Gifts.Add(new Gift { Idx = NextIdx++, To = id, From = "admin", Text = string.Empty, Kind = (int)GIFT_TYPE.GIFT_M_CLEAR_QUEST, ItemKind = (int)ITEM_KIND.ITEM_CASH, Value = 5 });
 			}
 			return u;
 		}
