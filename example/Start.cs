@@ -104,7 +104,6 @@ public static class Start
 		["OptionManager.ScrollView"] = new[] { "SpringPanel" },
 		["Panel_Chat.Chat_Input"] = new[] { "C_ChatInput" },
 		["Panel_Chat.m_ChattingBox"] = new[] { "C_BalloonEvent" },
-		["Panel_Game_UserProfile.usAvatar"] = new[] { "UITexture" },
 		["PChip.bliend"] = new[] { "UISprite" },
 		["PInfo.Obj_Emoticon"] = new[] { "Spine.Unity.SkeletonAnimation" },
 		["UIGround.Chip_Ani"] = new[] { "ChipAniEvent" },
@@ -222,7 +221,8 @@ public static class Start
 
 	// Array lengths other than the default (seats: 5): indexed further, or labels whose names the code splits as "prefix:key".
 	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6, ["MainHomeChannel.m_BetChack"] = 5, ["MainHomeChannelItem.m_PlayerIcon"] = 5, ["BetButtons.ulB_Title"] = 6, ["BetButtons.m_BtnVisible"] = 6,
-		["CutRoundUI.m_isAni"] = 3, ["CutRoundUI.m_ulRoundMark"] = 3, ["CutRoundUI.m_ulRoundCount"] = 3, ["CutRoundUI.m_usRoundLight"] = 3, ["GameSceneManager.L_Language"] = 0 };
+		["CeremonyMgr.m_Card"] = 4, ["CeremonyMgr.m_Card_S_A"] = 4, ["CeremonyMgr.m_Card_S_Art"] = 4, ["CeremonyMgr.m_Card_S_Mark"] = 4,
+		["CeremonyMgr.m_Card_S_MarkArt"] = 4, ["CutRoundUI.m_isAni"] = 3, ["CutRoundUI.m_ulRoundMark"] = 3, ["CutRoundUI.m_ulRoundCount"] = 3, ["CutRoundUI.m_usRoundLight"] = 3, ["GameSceneManager.L_Language"] = 0 };
 	const int SeatCount = 5;
 
 	// Types with a static instance of their own that still exist once per item or seat.
@@ -255,6 +255,8 @@ public static class Start
 	/// <summary>The boot scene: ScreenSet loads "Logo" after 0.5 s, ScreenMgr sets up the screen.</summary>
 	public static void BuildBoot()
 	{
+		Engine.Reset();
+		Scene.Clear();
 		Engine.RegisterScene("Boot", () =>
 		{
 			var b = new Build();
@@ -302,6 +304,8 @@ public static class Start
 		Fill(b);
 		((LogoScene)b.Shared[typeof(LogoScene)]).logoSpine.AnimationName = "logo";   // the logo animation set up in the scene
 		((GameMain)b.Shared[typeof(GameMain)]).Logo_Mask.clipTexture = Resources.Load<Texture2D>("Images/Texture/Pendu_logo_En");   // the table logo set in the scene
+		var capsa = (C_GameMain)b.Shared[typeof(C_GameMain)];   // the Capsa seats' numbers set in the scene (0 = own seat)
+		for (int i = 0; i < capsa.Obj_Player.Length; i++) capsa.Obj_Player[i].GetComponent<C_Player>().Table_Idx = i;
 		// The rank ladder's rows are clones of its item, seven in view.
 		var ladder = (JokboScrollList)b.Shared[typeof(JokboScrollList)];
 		ladder.GetComponent<UIReuseGrid>().cellPrefab = ladder.m_JokboItem;

@@ -223,6 +223,10 @@ namespace GameServer
 			P win = live.OrderByDescending(p => Rank(p.Hand).Item1).ThenBy(p => Rank(p.Hand).Item2).FirstOrDefault() ?? m_ps[0];
 			long pot = Pot;
 			win.S.U.Money += pot;
+			// A made Third or better that wins a showdown takes the jackpot (the ceremony has skins for these three).
+			int rank = RankFull(win.Hand).Item1;
+			bool jackpot = live.Count > 1 && rank >= (int)JOKBO._MADE_TH;
+			if (jackpot) win.S.U.Money += State.Jackpot;
 			foreach (P p in m_ps)
 			{
 				p.S.U.BGame++;
@@ -239,8 +243,9 @@ namespace GameServer
 					r.stUSER = p.S.Id_(); r.nBET = p.Bet; r.nSIDE = 0; r.nRESULT = p == win ? pot - p.Bet : p.Bet; r.nRANK = p == win ? 1 : 2;
 					r.get(w);
 				}
-				PKMAKER.make_Byte(w, 0);
+				PKMAKER.make_Byte(w, jackpot ? 1 : 0);
 			});
+			if (jackpot) R.All(3545, w => { PKMAKER.make_String(w, win.S.U.Id); PKMAKER.make_Byte(w, rank); PKMAKER.make_Int64(w, State.Jackpot); });
 			R.LevelUp(m_ps.Select(p => p.S.U));
 			foreach (P p in m_ps) if (R.Seats.Contains(p.S)) R.All(3516, w => R.Session_(p.S).get(w));
 			foreach (P p in m_ps) if (!p.S.Bot && p.S.U.Info != null) Common.UserInfo(p.S.U.Info, p.S.U);

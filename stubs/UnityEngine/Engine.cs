@@ -70,6 +70,15 @@ namespace UnityEngine
 				if (!mb.m_Destroyed && mb.m_GameObject.activeInHierarchy) CallMessage(mb, "OnLevelWasLoaded", LoadedLevel);
 		}
 
+		/// Destroys every live object, the DontDestroyOnLoad ones too, with their coroutines and Invokes: a fresh start.
+		public static void Reset()
+		{
+			foreach (GameObject go in s_Objects.ToArray())
+				if (!go.m_Destroyed && go.m_Transform.m_Parent == null && !go.m_IsAsset) DestroyNow(go);
+			s_Coroutines.Clear(); s_Invokes.Clear(); s_PendingDestroy.Clear(); s_PendingScene = null;
+			Purge();
+		}
+
 		/// A prefab (or asset-bundle object) for Resources.Load and AssetBundle.LoadAsset. The object becomes an asset:
 		/// outside the scene (activeInHierarchy false, no messages, kept across LoadScene, not found by Find).
 		public static void RegisterPrefab(string path, GameObject prefab)

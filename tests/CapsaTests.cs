@@ -1,0 +1,69 @@
+// Capsa Susun table: swapping the middle and back rows (C_Cardmanager.ChangeCardLine) sends S_CARDMOVE 5555
+// with the origin and destination slot of each of the five card moves.
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+public class CapsaTests
+{
+	[Fact]
+	public void ChangingTheMiddleAndBackRowsSendsTheFiveSlotMoves()
+	{
+		Start.RegisterScenes();
+		Start.BuildBoot();
+		for (int i = 0; i < 60; i++) Engine.Step(1f / 60f);   // the boot scene loads the Logo scene after 0.5 s
+
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		try
+		{
+			Assert.True(GameSocket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+			using (TcpClient server = listener.AcceptTcpClient())
+			{
+				NetworkStream stream = server.GetStream();
+				stream.ReadTimeout = 5000;
+
+				// The table's Start lays out the card objects; then my seat holds the thirteen dealt cards.
+				gPTBuffer.Channel_serverIP = "127.0.0.1";            // the channel server joined before the table
+				Start.Scene["C_Game_Scene"].SetActive(true);
+				Engine.Step(1f / 60f);
+				C_Player me = C_GameMain.Instance.Obj_Player[0].GetComponent<C_Player>();
+				me.userJokbo = new CS.stCardAndJokbo();
+				for (int i = 0; i < 13; i++)
+				{
+					var card = new CS.stCARDINFO();
+					card.nCARDNUM = i; card.nCARDKIND = 1 + i % 4;
+					me.userJokbo.vtCard.Add(card);
+				}
+				me.nLIVE = 1;
+				me.isAvtive = true;
+				C_Cardmanager.Instance.PlayCardSet();            // deals my row cards, slots 0-12
+				for (int i = 0; i < 60; i++) Engine.Step(1f / 60f);
+
+				C_Cardmanager.Instance.ChangeCardLine();
+
+				Assert.True(GameSocket.ReadFrame(stream, out int id, out byte[] body));
+				Assert.Equal((int)CS.PK.S_CARDMOVE, id);
+				var b = new ByteBuffer();
+				b.put(body, 0, body.Length);
+				var moves = new SerializableList<CS.stCardMove>();
+				moves.set(new[] { b });
+				Assert.Equal(5, moves.Count);
+				for (int i = 0; i < 5; i++)
+				{
+					// The middle card of slot 3+i now holds back slot 8+i's serial and the back card 3+i's.
+					Assert.Equal(8 + i, (int)moves[i].byOrgCardIndex);
+					Assert.Equal(3 + i, (int)moves[i].byDstCardIndex);
+				}
+			}
+		}
+		finally
+		{
+			GameSocket.End();
+			listener.Stop();
+			gPTBuffer.Channel_serverIP = string.Empty;
+			if (Start.Scene.TryGetValue("C_Game_Scene", out var root)) root.SetActive(false);
+		}
+	}
+}
