@@ -35,6 +35,7 @@ namespace GameServer
 		public long Ante;
 		public int[] Rules = new int[5];
 		public string HostId;
+		public HashSet<string> Invited = new HashSet<string>();	// invited players enter without the password (the client does not keep it)
 		public List<Seat> Seats = new List<Seat>();
 		public Table T;
 		public int Base { get { return Capsa ? 5000 : 3000; } }
@@ -215,7 +216,7 @@ namespace GameServer
 				string pwd = PKMAKER.get_String(b);
 				Room r;
 				if (!Channels.Rooms.TryGetValue(no, out r) || r.Capsa != Capsa) C.Send(B + 504, w => PKMAKER.make_String(w, "The room no longer exists."));
-				else if (r.Pwd != string.Empty && r.Pwd != pwd) C.Send(B + 504, w => PKMAKER.make_String(w, "The password is not correct."));
+				else if (r.Pwd != string.Empty && r.Pwd != pwd && !r.Invited.Contains(Me.Id)) C.Send(B + 504, w => PKMAKER.make_String(w, "The password is not correct."));
 				else if (r.Seats.Count >= r.Max) C.Send(B + 504, w => PKMAKER.make_String(w, "there is no empty space."));
 				else if (Me.Money < r.Ante * 10) C.Send(B + 504, w => PKMAKER.make_String(w, "Not enough money for this table."));
 				else Join(r);
@@ -268,6 +269,7 @@ namespace GameServer
 					ChannelServer ts = Channels.Lobby.FirstOrDefault(s => s.Me == t && s.Seat == null);
 					if (ts == null || t.BlockInvite == 1) { C.Send(B + 512, w => PKMAKER.make_String(w, t.Nick + " cannot be invited now.")); return; }
 					Room r = room;
+					r.Invited.Add(t.Id);
 					ts.C.Send(B + 15, w =>
 					{
 						Me.Info_().get(w); PKMAKER.make_String(w, Channels.ChannelName(Lv)); PKMAKER.make_Int32(w, r.No); PKMAKER.make_String(w, r.Pwd);
