@@ -137,8 +137,9 @@ public class MainHomeChannel : MonoBehaviour
 	public float checkTime;
 	void Update()
 	{
-		// The room queue is drained only while the lobby is showing.
-		if (GameSceneManager.Instance.MainHomeType != MAIN_TYPE.LOBBY)
+		// The room queue is left alone while the lobby channel view is showing, so queued rooms
+		// wait until the screen changes.
+		if (GameSceneManager.Instance.MainHomeType == MAIN_TYPE.MAIN)
 			return;
 
 		checkTime += Time.deltaTime;

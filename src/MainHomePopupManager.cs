@@ -471,7 +471,7 @@ public class MainHomePopupManager : MonoBehaviour
             // lobby when no popup is open, and the other screens go back to the info screen.
             if (CheckShowPopup() == false)
             {
-                if(GameSceneManager.Instance.MainHomeType == MAIN_TYPE.LOBBY)
+                if(GameSceneManager.Instance.MainHomeType == MAIN_TYPE.MAIN)
                 {
 					//팝업이 하나도 없을 때, 게임종료하겠냐는 팝업을 띄움
                     Common_Popup.Instance.SetPopup(COMMON_POPUP.EXIT,GameSceneManager.Instance.LanguageConvert(2603),null);

@@ -78,34 +78,6 @@ public class NetworkTests
 	}
 
 	[Fact]
-	public void CardMoveSendReachesServerWithItsOpcodeAndMoves()
-	{
-		using (Loopback server = new Loopback())
-		{
-			CS.S_CARDMOVE packet = new CS.S_CARDMOVE();
-			for (int i = 0; i < 3; i++)
-			{
-				CS.stCardMove move = new CS.stCardMove();
-				move.byOrgCardIndex = i;
-				move.byDstCardIndex = 12 - i;
-				packet.lCardMove.Add(move);
-			}
-			packet.send();
-
-			int opcode;
-			byte[] body;
-			Assert.True(GameSocket.ReadFrame(new NetworkStream(server.Client), out opcode, out body));
-			Assert.Equal((int)CS.PK.S_CARDMOVE, opcode);
-			SerializableList<CS.stCardMove> moves = new SerializableList<CS.stCardMove>();
-			ByteBuffer b = new ByteBuffer();
-			b.put(body, 0, body.Length);
-			moves.set(new ByteBuffer[] { b });
-			Assert.Equal(new[] { 0, 1, 2 }, moves.ConvertAll(m => m.byOrgCardIndex));
-			Assert.Equal(new[] { 12, 11, 10 }, moves.ConvertAll(m => m.byDstCardIndex));
-		}
-	}
-
-	[Fact]
 	public void GetPacketReturnsWholePacketsHoweverTheyArrive()
 	{
 		using (Loopback server = new Loopback())

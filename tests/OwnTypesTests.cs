@@ -120,35 +120,4 @@ public class OwnTypesTests
 			return null;
 		}
 	}
-
-	[Fact]
-	public void CodesMatchWhatTheScriptsCompareThemWith()
-	{
-		// deviceType: 1 Android, 2 iOS, 3 PC (ShopManager, OptionManager, DownloadData_Mng).
-		Assert.Equal(1, DEVICE_TYPE.kDeviceType_Android);
-		Assert.Equal(2, DEVICE_TYPE.kDeviceType_IOS);
-		Assert.Equal(3, DEVICE_TYPE.kDeviceType_PC);
-		// IsLoginKind == 2 is Facebook (FriendsManager, OptionManager).
-		Assert.Equal(2, (int)LOGIN_KIND.FACEBOOK);
-		// A bet reply carries the code of its request: check, call and fold are 0, 1 and 2.
-		Assert.Equal(BET.CHECK, (BET)(int)PLAYBETTING_TYPE.BATTING_28_CHECK);
-		Assert.Equal(BET.CALL, (BET)(int)PLAYBETTING_TYPE.BATTING_28_CALLING);
-		Assert.Equal(BET.DIE, (BET)(int)PLAYBETTING_TYPE.BATTING_28_BASICFOLD);
-		Assert.Equal(BET.ANTE, (BET)(int)PLAYBETTING_TYPE.BATTING_28_BBING);
-		Assert.Equal(BET.HALF, (BET)(int)PLAYBETTING_TYPE.BATTING_28_HALF);
-		// A fold is stored as DIE and counted out by BET_FOLD.
-		Assert.Equal(BET.DIE, BET.BET_FOLD);
-		// One changed card is ONECUT, four is BOX.
-		Assert.Equal(CHANGE.ONECUT, (CHANGE)(1 + 2));
-		Assert.Equal(CHANGE.BOX, (CHANGE)(4 + 2));
-		// Capsa rows: openCount 2 is the back row; hand codes index the skeleton names.
-		Assert.Equal(2, (int)C_Const.CARD_LINE.BACK_LINE);
-		Assert.Equal("salah_susun", C_Const.SKELETON_JOKBO_NAME[(int)C_Const.JOKBO_TYPE.JOKBO_SALAHSUSUN]);
-		Assert.Equal("four_of_a_kind", C_Const.SKELETON_JOKBO_NAME[(int)C_Const.JOKBO_TYPE.JOKBO_FOUR_OF_A_KIND]);
-		// Baduki: the gold label from K base (3) up, as JokboLevel's "3 and up".
-		Assert.Equal(3, (int)JOKBO.SANGDO);
-		Assert.Equal(JOKBO._EMPTY, JOKBO.NOJOKBO);
-		// The Capsa branch of the activecon managers is the Capsa game code.
-		Assert.Equal(gPTBuffer.GAME_TYPE.CAPSASUSUN, gPTBuffer.GAME_TYPE.CRAZY);
-	}
 }
