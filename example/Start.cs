@@ -198,7 +198,8 @@ public static class Start
 	// Objects that start hidden (closed popups, the login fields that ConfigSetup shows).
 	static readonly HashSet<string> Hidden = new HashSet<string> { "Common_Popup.S_Edge", "LoginManager.Login_Edge",
 		"LoginManager.m_GuestPopupObj", "LogoScene.logoSpine", "WriteMessagePopup.SelectFriend_Obj", "WriteMessagePopup.S_Blind",
-		"MessageDetail.MsgDetail_Obj" };
+		"MessageDetail.MsgDetail_Obj", "MainHomePopupManager.Passward", "ShopManager.Purchase_Obj", "GiftBoxManager.All_Receive",
+		"MessageManager.Block_Popup", "FortuneManager.S_Blind", "MiniSlotManager.S_Blind", "GameLobbyRoomCreate.S_Create_Bg" };
 
 	// Filled by the code itself, so left as they are.
 	static readonly HashSet<string> Skip = new HashSet<string> { "C_Cardmanager.MY_CARD_OBJ", "C_Cardmanager.PLAY1_CARD_OBJ",
