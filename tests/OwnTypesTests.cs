@@ -10,6 +10,13 @@ using Xunit;
 // The engine stand-in is one process-wide frame loop, so tests that step it must not run at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+static class TestData
+{
+	// What the tests save (PlayerPrefs, the table cache) goes to a folder of their own, not the user's.
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void Init() { Engine.DataDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + System.Environment.ProcessId); }
+}
+
 public class AlarmReceiver : MonoBehaviour
 {
 	public List<int> calls = new List<int>();
