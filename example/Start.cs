@@ -199,7 +199,9 @@ public static class Start
 	static readonly HashSet<string> Hidden = new HashSet<string> { "Common_Popup.S_Edge", "LoginManager.Login_Edge",
 		"LoginManager.m_GuestPopupObj", "LogoScene.logoSpine", "WriteMessagePopup.SelectFriend_Obj", "WriteMessagePopup.S_Blind",
 		"MessageDetail.MsgDetail_Obj", "MainHomePopupManager.Passward", "ShopManager.Purchase_Obj", "GiftBoxManager.All_Receive",
-		"MessageManager.Block_Popup", "FortuneManager.S_Blind", "MiniSlotManager.S_Blind", "GameLobbyRoomCreate.S_Create_Bg" };
+		"MessageManager.Block_Popup", "FortuneManager.S_Blind", "MiniSlotManager.S_Blind", "GameLobbyRoomCreate.S_Create_Bg",
+		"C_Cardmanager.Special_Jokbo_Obj", "C_Special_Popup.Special_Popup_Edge", "C_Special_Popup.Special_Card", "C_Special_Popup.Special_User",
+		"C_Special_Popup.Bankrupt" };
 
 	// Filled by the code itself, so left as they are.
 	static readonly HashSet<string> Skip = new HashSet<string> { "C_Cardmanager.MY_CARD_OBJ", "C_Cardmanager.PLAY1_CARD_OBJ",
@@ -215,16 +217,18 @@ public static class Start
 		["ActiveconManager.Activecon_Spine"] = "activecon_1", ["ActiveconManager_Capsa.Activecon_Spine"] = "activecon_1",
 	};
 
-	// Children that the code finds by name under an object (transform.FindChild).
+	// Children that the code finds by name under an object (transform.FindChild); "name:Component" adds the component it takes.
 	static readonly Dictionary<string, string[]> ChildNames = new Dictionary<string, string[]>
 	{
 		["BtnVisible.m_On"] = new[] { "L_Title_On", "L_Money", "L_Title" },
+		["C_Special_Popup.Special_Card_Obj"] = new[] { "S_Text:UISprite", "S_SmollSimbol:UISprite", "S_BigSimbol:UISprite" },
 	};
 
 	// Array lengths other than the default (seats: 5): indexed further, or labels whose names the code splits as "prefix:key".
 	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6, ["MainHomeChannel.m_BetChack"] = 5, ["MainHomeChannelItem.m_PlayerIcon"] = 5, ["BetButtons.ulB_Title"] = 6, ["BetButtons.m_BtnVisible"] = 6,
 		["CeremonyMgr.m_Card"] = 4, ["CeremonyMgr.m_Card_S_A"] = 4, ["CeremonyMgr.m_Card_S_Art"] = 4, ["CeremonyMgr.m_Card_S_Mark"] = 4,
-		["CeremonyMgr.m_Card_S_MarkArt"] = 4, ["CutRoundUI.m_isAni"] = 3, ["CutRoundUI.m_ulRoundMark"] = 3, ["CutRoundUI.m_ulRoundCount"] = 3, ["CutRoundUI.m_usRoundLight"] = 3, ["GameSceneManager.L_Language"] = 0 };
+		["CeremonyMgr.m_Card_S_MarkArt"] = 4, ["CutRoundUI.m_isAni"] = 3, ["CutRoundUI.m_ulRoundMark"] = 3, ["CutRoundUI.m_ulRoundCount"] = 3, ["CutRoundUI.m_usRoundLight"] = 3, ["GameSceneManager.L_Language"] = 0,
+		["C_Special_Popup.Special_Card_Obj"] = 13 };
 	const int SeatCount = 5;
 
 	// Types with a static instance of their own that still exist once per item or seat.
@@ -504,7 +508,7 @@ public static class Start
 			if (FieldComps.TryGetValue(key, out var cs))
 				foreach (var cn in cs) Add(go, T(cn), b, depth + 1);
 			if (go.GetComponent<Spine.Unity.SkeletonAnimation>() is Spine.Unity.SkeletonAnimation sk && SpineEvents.TryGetValue(key, out var ev)) sk.eventName = ev;
-			if (ChildNames.TryGetValue(key, out var kids)) foreach (var k in kids) Child(go, k);
+			if (ChildNames.TryGetValue(key, out var kids)) foreach (var k in kids) { var kn = k.Split(':'); var kg = Child(go, kn[0]); if (kn.Length > 1) Add(kg, T(kn[1]), b, depth + 1); }
 			if (ft == typeof(GameObject)) { Panels.Add((go, Path(go))); return go; }
 			return ft == typeof(Transform) ? go.transform : made;
 		}

@@ -23,6 +23,7 @@ namespace GameServer
 		static readonly int[] Phases = { 3, 6, 9, 12, 15, 18, 21, 24 };	// GSTEP bets, changes, open
 		List<P> m_ps = new List<P>();
 		List<int[]> m_deck;
+		public static readonly Dictionary<string, List<int[]>> Rigged = new Dictionary<string, List<int[]>>();	// operator "deal <id> golf": that player's next hand
 		int m_phase, m_step, m_turn, m_token, m_sun;
 		long m_level;
 
@@ -39,9 +40,15 @@ namespace GameServer
 			m_deck = new List<int[]>();
 			for (int k = 1; k <= 4; k++) for (int n = 1; n <= 13; n++) m_deck.Add(new[] { n, k });
 			m_deck = m_deck.OrderBy(_ => State.Rnd.Next()).ToList();
+			foreach (P p in m_ps.Where(p => Rigged.ContainsKey(p.S.U.Id)))
+			{
+				foreach (int[] c in Rigged[p.S.U.Id]) p.Hand.Add(m_deck.Find(d => d[0] == c[0] && d[1] == c[1]));
+				m_deck.RemoveAll(d => p.Hand.Contains(d));
+				Rigged.Remove(p.S.U.Id);
+			}
 			foreach (P p in m_ps)
 			{
-				for (int i = 0; i < 4; i++) p.Hand.Add(Draw());
+				while (p.Hand.Count < 4) p.Hand.Add(Draw());
 				Pay(p, R.Ante);
 			}
 			m_step = 1;

@@ -1,6 +1,8 @@
 // Stand-in for the game's Capsa Susun table: the deal with the ranks of the rows (5526), the arranging
 // time (5537 steps 4-7) taking the client's card moves (S_CARDMOVE 5555) and answering the rows' state
 // (5556), the result (5541) and the line-by-line open (5537 steps 8-17). Bots keep the dealt rows.
+// The operator line `special <id>` deals that player a dragon (A to K) in the next hand: it is flagged
+// (nSpecialJokbo), takes SpecialPoint antes from each other player and opens with steps 14-15 (the popup).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,11 +16,12 @@ namespace GameServer
 			public Seat S;
 			public List<int[]> Cards = new List<int[]>();	// 13 cards {num 0..12 (A = 0), kind 1..4}: front 0-2, middle 3-7, back 8-12
 			public bool Done;
-			public long Result, Before;
+			public long Result, Before, SpecialMoney;
 			public List<CS.stLineResult>[] Lines = { new List<CS.stLineResult>(), new List<CS.stLineResult>(), new List<CS.stLineResult>() };
 		}
 
-		const int ArrangeMs = 60000;
+		const int ArrangeMs = 60000, SpecialPoint = 13;
+		public static HashSet<string> Rigged = new HashSet<string>();	// ids to get a dragon in their next deal
 		List<P> m_ps = new List<P>();
 		int m_token, m_left;
 
@@ -30,6 +33,9 @@ namespace GameServer
 			for (int k = 1; k <= 4; k++) for (int n = 0; n < 13; n++) deck.Add(new[] { n, k });
 			deck = deck.OrderBy(_ => State.Rnd.Next()).ToList();
 			m_ps = R.Seats.OrderBy(s => s.Serial).Take(4).Select(s => new P { S = s, Before = s.U.Money }).ToList();
+			int ri = m_ps.FindIndex(p => Rigged.Remove(p.S.U.Id));
+			var dragon = deck.GroupBy(c => c[0]).Select(g => g.First()).ToList();
+			if (ri >= 0) deck = deck.Except(dragon).Take(ri * 13).Concat(dragon).Concat(deck.Except(dragon).Skip(ri * 13)).ToList();
 			for (int i = 0; i < m_ps.Count; i++)
 				m_ps[i].Cards = deck.Skip(i * 13).Take(13).OrderBy(c => V(c[0])).ToList();
 			int token = ++m_token;
@@ -104,8 +110,9 @@ namespace GameServer
 			int token = ++m_token;
 			Sync(7, 0);
 			Score();
-			var steps = new[] { 8, 9, 10, 11, 12 }.ToList();
-			if (m_ps.Any(p => Enumerable.Range(0, 3).All(l => p.Lines[l].All(x => x.nLinePoint > 0)) && p.Lines[0].Count > 0)) steps.Add(13);
+			bool special = m_ps.Any(p => Special(p) != 0);
+			var steps = special ? new List<int> { 8, 14, 15 } : new[] { 8, 9, 10, 11, 12 }.ToList();
+			if (!special && m_ps.Any(p => Enumerable.Range(0, 3).All(l => p.Lines[l].All(x => x.nLinePoint > 0)) && p.Lines[0].Count > 0)) steps.Add(13);
 			steps.Add(16); steps.Add(17);
 			Later.Run(1000, () =>
 			{
@@ -136,12 +143,18 @@ namespace GameServer
 		// Each row against each opponent's row: one ante for the better row; all three rows double.
 		void Score()
 		{
-			foreach (P p in m_ps) { p.Result = 0; foreach (var l in p.Lines) l.Clear(); }
+			foreach (P p in m_ps) { p.Result = 0; p.SpecialMoney = 0; foreach (var l in p.Lines) l.Clear(); }
 			for (int i = 0; i < m_ps.Count; i++)
 				for (int j = 0; j < m_ps.Count; j++)
 				{
 					if (i == j) continue;
 					P a = m_ps[i], o = m_ps[j];
+					if (Special(a) != 0 || Special(o) != 0)
+					{	// a special hand wins outright, without the rows
+						long m = Math.Sign(Special(a) - Special(o)) * SpecialPoint * R.Ante;
+						a.SpecialMoney += m; a.Result += m;
+						continue;
+					}
 					int[] pts = new int[3];
 					for (int l = 0; l < 3; l++) pts[l] = Math.Sign(Compare(LineKey(a, l), LineKey(o, l)));
 					int mul = pts.All(x => x > 0) || pts.All(x => x < 0) ? 2 : 1;
@@ -167,8 +180,8 @@ namespace GameServer
 			r.stUSER.szID = p.S.U.Id; r.stUSER.nSERIAL = p.S.Serial;
 			r.vtFrontLineResult = p.Lines[0]; r.vtMiddleLineResult = p.Lines[1]; r.vtBackLineResult = p.Lines[2];
 			r.stMyCardAndJokbo = Jokbo_(p);
-			r.nRESULT = p.Result; r.nGainJackPotMoney = 0; r.nBeforeMoney = p.Before; r.nAfterMoney = p.S.U.Money;
-			r.nSpecialPoint = 0; r.bFailArrange = Valid(p) ? 0 : 1; r.nSpecialMoney = 0;
+			r.nRESULT = p.Result; r.nGainJackPotMoney = Math.Max(0, p.SpecialMoney); r.nBeforeMoney = p.Before; r.nAfterMoney = p.S.U.Money;
+			r.nSpecialPoint = Special(p) != 0 ? SpecialPoint : 0; r.bFailArrange = Valid(p) ? 0 : 1; r.nSpecialMoney = p.SpecialMoney;
 			return r;
 		}
 
@@ -186,6 +199,9 @@ namespace GameServer
 		// middle over back) loses every line.
 		static long[] LineKey(P p, int line) { return Valid(p) ? Eval(Row(p, line)) : new long[] { -1 }; }
 		static bool Valid(P p) { return Compare(Eval(Row(p, 2)), Eval(Row(p, 1))) >= 0 && Compare(Eval(Row(p, 1)), Eval(Row(p, 0))) >= 0; }
+
+		// The special hand (C_Const.SPECIAL_JOKBO) of the 13 cards: a dragon, one card of each number; else 0.
+		static int Special(P p) { return p.Cards.Select(c => c[0]).Distinct().Count() == 13 ? (int)C_Const.SPECIAL_JOKBO.JOKBO_DRAGON : 0; }
 
 		static int Compare(long[] a, long[] b)
 		{
@@ -236,7 +252,7 @@ namespace GameServer
 				else { j.nBackJokbo = (int)e[0]; j.vtBackJokbo = made; j.byIsBackArrange = ok ? 1 : 0; }
 			}
 			foreach (int[] c in p.Cards) { var s = new CS.stCARDINFO(); s.nCARDNUM = c[0]; s.nCARDKIND = c[1]; j.vtCard.Add(s); }
-			j.nSpecialJokbo = 0;
+			j.nSpecialJokbo = Special(p);
 			return j;
 		}
 	}

@@ -2,6 +2,8 @@
 // admin packets that every client handler table takes, 4001 (admin notice) and 4002 (admin disconnect).
 //   admin <text>        4001 {type 1, text} to every connected player (info and channel sockets)
 //   kick <id> <text>    4002 {id, text} to that player's sockets, which are then closed
+//   deal <id> golf      that player's next Baduki deal is A-2-3-4 of four suits (a made Golf, to reach the jackpot)
+//   special <id>        that player's next Capsa deal is a dragon, A to K (special hand, C_Special_Popup)
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,7 +34,18 @@ namespace GameServer
 								c.Close();
 							}
 					}
-					else if (p[0].Length > 0) Console.WriteLine("operator: admin <text> | kick <id> <text>");
+					else if (p[0] == "special" && p.Length == 2)
+					{
+						lock (State.Lock) CapsaTable.Rigged.Add(p[1].Trim());
+						Console.WriteLine("operator: " + p[1].Trim() + "'s next Capsa hand is a dragon");
+					}
+					else if (p[0] == "deal" && p.Length == 2 && p[1].EndsWith(" golf"))
+					{
+						string id = p[1].Substring(0, p[1].Length - 5).Trim();
+						lock (State.Lock) BadukiTable.Rigged[id] = new List<int[]> { new[] { 1, 1 }, new[] { 2, 2 }, new[] { 3, 3 }, new[] { 4, 4 } };
+						Console.WriteLine("operator: " + id + "'s next Baduki hand is golf");
+					}
+					else if (p[0].Length > 0) Console.WriteLine("operator: admin <text> | kick <id> <text> | deal <id> golf | special <id>");
 				}
 			}) { IsBackground = true };
 			t.Start();
