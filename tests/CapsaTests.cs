@@ -1,7 +1,5 @@
 // Capsa Susun table: swapping the middle and back rows (C_Cardmanager.ChangeCardLine) sends S_CARDMOVE 5555
 // with the origin and destination slot of each of the five card moves.
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -14,16 +12,10 @@ public class CapsaTests
 		Start.BuildBoot();
 		for (int i = 0; i < 60; i++) Engine.Step(1f / 60f);   // the boot scene loads the Logo scene after 0.5 s
 
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
 		try
 		{
-			Assert.True(GameSocket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
-			using (TcpClient server = listener.AcceptTcpClient())
+			using (Loopback server = new Loopback())
 			{
-				NetworkStream stream = server.GetStream();
-				stream.ReadTimeout = 5000;
-
 				// The table's Start lays out the card objects; then my seat holds the thirteen dealt cards.
 				gPTBuffer.Channel_serverIP = "127.0.0.1";            // the channel server joined before the table
 				Start.Scene["C_Game_Scene"].SetActive(true);
@@ -43,12 +35,10 @@ public class CapsaTests
 
 				C_Cardmanager.Instance.ChangeCardLine();
 
-				Assert.True(GameSocket.ReadFrame(stream, out int id, out byte[] body));
+				Assert.True(GameSocket.ReadFrame(server.Stream, out int id, out ByteBuffer[] body));
 				Assert.Equal((int)CS.PK.S_CARDMOVE, id);
-				var b = new ByteBuffer();
-				b.put(body, 0, body.Length);
 				var moves = new SerializableList<CS.stCardMove>();
-				moves.set(new[] { b });
+				moves.set(body);
 				Assert.Equal(5, moves.Count);
 				for (int i = 0; i < 5; i++)
 				{
@@ -60,8 +50,6 @@ public class CapsaTests
 		}
 		finally
 		{
-			GameSocket.End();
-			listener.Stop();
 			gPTBuffer.Channel_serverIP = string.Empty;
 			if (Start.Scene.TryGetValue("C_Game_Scene", out var root)) root.SetActive(false);
 		}

@@ -1,7 +1,5 @@
 // Table chat: CSlangFilter masks the words of Resources/Slang, and C_ChatInput.OnSubmit sends the
 // filtered line (S_SESSIONCHATMSG 3520) and nothing for a line of only markup.
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -27,46 +25,30 @@ public class ChatTests
 	public void ChatInputSendsTheFilteredLineAndNothingForOnlyMarkup()
 	{
 		Filter();
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		try
+		using (Loopback server = new Loopback())
 		{
-			Assert.True(GameSocket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
-			using (TcpClient server = listener.AcceptTcpClient())
-			{
-				NetworkStream stream = server.GetStream();
-				stream.ReadTimeout = 5000;
+			gPTBuffer.GAMECODE = gPTBuffer.GAME_TYPE.BADUKI;
+			var go = new GameObject("Chat_Input");
+			var input = go.AddComponent<UIInput>();
+			var label = new GameObject("label");
+			label.transform.parent = go.transform;
+			input.label = label.AddComponent<UILabel>();
+			var chat = go.AddComponent<C_ChatInput>();
+			chat.textList = new GameObject("textList").AddComponent<UITextList>();
+			Engine.Step(1f / 60f);              // Start finds the input
 
-				gPTBuffer.GAMECODE = gPTBuffer.GAME_TYPE.BADUKI;
-				var go = new GameObject("Chat_Input");
-				var input = go.AddComponent<UIInput>();
-				var label = new GameObject("label");
-				label.transform.parent = go.transform;
-				input.label = label.AddComponent<UILabel>();
-				var chat = go.AddComponent<C_ChatInput>();
-				chat.textList = new GameObject("textList").AddComponent<UITextList>();
-				Engine.Step(1f / 60f);              // Start finds the input
+			input.value = "[ff0000][-]";
+			chat.OnSubmit();
+			Assert.Equal("[ff0000][-]", input.value);   // nothing sent, the field keeps its text
 
-				input.value = "[ff0000][-]";
-				chat.OnSubmit();
-				Assert.Equal("[ff0000][-]", input.value);   // nothing sent, the field keeps its text
+			input.value = "you damn fool";
+			chat.OnSubmit();
+			Assert.Equal(string.Empty, input.value);
 
-				input.value = "you damn fool";
-				chat.OnSubmit();
-				Assert.Equal(string.Empty, input.value);
-
-				// The first packet on the wire is the filtered line.
-				Assert.True(GameSocket.ReadFrame(stream, out int id, out byte[] body));
-				Assert.Equal(3520, id);
-				var b = new ByteBuffer();
-				b.put(body, 0, body.Length);
-				Assert.Equal("you OOOO fool", PKMAKER.get_String(new[] { b }));
-			}
-		}
-		finally
-		{
-			GameSocket.End();
-			listener.Stop();
+			// The first packet on the wire is the filtered line.
+			Assert.True(GameSocket.ReadFrame(server.Stream, out int id, out ByteBuffer[] body));
+			Assert.Equal(3520, id);
+			Assert.Equal("you OOOO fool", PKMAKER.get_String(body));
 		}
 	}
 }

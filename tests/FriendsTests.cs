@@ -4,16 +4,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class FriendsTests
 {
-	static GameObject Child(GameObject parent, string name)
-	{
-		var go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
 	static FriendsManager Friends()
 	{
 		if (FBManager.Instance == null) new GameObject("FBManager").AddComponent<FBManager>();   // default pictures of the rows

@@ -4,16 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class LobbyTests
 {
-	static GameObject Child(GameObject parent, string name)
-	{
-		var go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
 	static MainHomeChannel Lobby()
 	{
 		var root = new GameObject("Lobby");

@@ -67,12 +67,9 @@ public class LoginTests
 			for (int i = 0; i < 30 * 2 && !server.Poll(0, SelectMode.SelectRead); i++) Step();
 
 			int opcode;
-			byte[] body;
-			Assert.True(GameSocket.ReadFrame(stream, out opcode, out body));
+			ByteBuffer[] req;
+			Assert.True(GameSocket.ReadFrame(stream, out opcode, out req));
 			Assert.Equal((int)PROTOCOL.SENDTYPE.PK_T_INFO_LOGINCONNECTREQUEST, opcode);
-			ByteBuffer b = new ByteBuffer();
-			b.put(body, 0, body.Length);
-			ByteBuffer[] req = new ByteBuffer[] { b };
 			Assert.Equal("tester7", PKMAKER.get_String(req));
 			Assert.Equal("pw1234", PKMAKER.get_String(req));
 			PKMAKER.get_Int32(req);                              // channel

@@ -3,7 +3,6 @@
 // and a dispatcher passes each packet to the handler registered for its id.
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -13,26 +12,6 @@ using Xunit;
 [Collection("GameSocket")]
 public class NetworkTests
 {
-	// A one-connection loopback server for the client under test.
-	sealed class Loopback : IDisposable
-	{
-		readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
-		public Socket Client;
-		public Loopback()
-		{
-			m_listener.Start();
-			Assert.True(GameSocket.Connect("127.0.0.1", ((IPEndPoint)m_listener.LocalEndpoint).Port));
-			Client = m_listener.AcceptSocket();
-			Client.NoDelay = true;
-		}
-		public void Dispose()
-		{
-			GameSocket.End();
-			Client.Close();
-			m_listener.Stop();
-		}
-	}
-
 	static List<S_Process.Packet> Receive(int count)
 	{
 		List<S_Process.Packet> got = new List<S_Process.Packet>();

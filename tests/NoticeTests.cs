@@ -3,16 +3,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class NoticeTests
 {
-	static T Child<T>(GameObject parent, string name) where T : Component
-	{
-		var go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go.AddComponent<T>();
-	}
-
 	static stNotice Notice(int index, int act, int kind, int highlight)
 	{
 		return new stNotice { Index = index, ACT = act, Kind = kind, Highlight = highlight, TitleEN = "title " + index,

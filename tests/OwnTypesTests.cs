@@ -1,21 +1,11 @@
 // The project's own helpers that the first commit missed: AniTickMgr's timed call and animations,
-// Config's saved settings under CONFIGIDX, and the codes that the scripts compare with numbers.
+// and Config's saved settings under CONFIGIDX.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Loader;
 using UnityEngine;
 using Xunit;
-
-// The engine stand-in is one process-wide frame loop, so tests that step it must not run at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-static class TestData
-{
-	// What the tests save (PlayerPrefs, the table cache) goes to a folder of their own, not the user's.
-	[System.Runtime.CompilerServices.ModuleInitializer]
-	internal static void Init() { Engine.DataDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + System.Environment.ProcessId); }
-}
 
 public class AlarmReceiver : MonoBehaviour
 {

@@ -3,16 +3,10 @@
 // payment is made with.
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class ShopTests
 {
-	static T Child<T>(GameObject parent, string name) where T : Component
-	{
-		var go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go.AddComponent<T>();
-	}
-
 	static CandyNormalItem Item()
 	{
 		new GameObject("DownloadData_Mng").AddComponent<DownloadData_Mng>();   // the item asks it for its icon

@@ -89,7 +89,7 @@ namespace GameServer
 		public virtual void Closed() { }
 	}
 
-	/// <summary>A client connection: reads framed requests and writes framed replies (see Wire.cs).</summary>
+	/// <summary>A client connection: reads framed requests and writes framed replies (GameSocket's framing).</summary>
 	public class Conn
 	{
 		readonly TcpClient m_client;
@@ -117,7 +117,7 @@ namespace GameServer
 				{
 					int id;
 					ByteBuffer[] body;
-					if (!Wire.Read(m_ns, out id, out body)) break;
+					if (!GameSocket.ReadFrame(m_ns, out id, out body)) break;
 					Console.WriteLine(Name + " <- " + id);
 					try { lock (State.Lock) S.Packet(id, body); }
 					catch (Exception e) { Console.WriteLine(Name + " error on " + id + ": " + e); }
@@ -136,7 +136,7 @@ namespace GameServer
 			if (!Open) return;
 			var b = new ByteBuffer();
 			if (fill != null) fill(b);
-			byte[] frame = Wire.Frame(id, b);
+			byte[] frame = GameSocket.Frame(id, b);
 			try
 			{
 				lock (m_lock) m_ns.Write(frame, 0, frame.Length);
