@@ -1,5 +1,5 @@
 // The host: points the web hosts and the game socket at this machine, builds the scenes (Start.cs),
-// runs the frame loop at 30 fps until quit, presses the buttons typed on standard input and prints
+// runs the frame loop at 30 fps until quit, presses the buttons and touches typed on standard input and prints
 // the texts of the visible labels that changed (the renderer's stand-in).
 using System;
 using System.Collections.Concurrent;
@@ -22,7 +22,7 @@ public static class Program
 		Host.PointAtThisMachine();
 		Start.RegisterScenes();
 		Start.BuildBoot();
-		Console.WriteLine("[host] type 'Component.Method [arg]' to press a button, 'Component.field = text' to fill an input, 'key Escape', 'wait 2' or 'quit'");
+		Console.WriteLine("[host] type 'Component.Method [arg]' to press a button, 'Component.field = text' to fill an input, 'key Escape', 'tap <object>', 'drag <object> <object>', 'wait 2' or 'quit'");
 
 		var lines = new ConcurrentQueue<string>();
 		var reader = new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) lines.Enqueue(l); }) { IsBackground = true };
@@ -69,7 +69,8 @@ public static class Host
 
 	/// <summary>
 	/// One typed line: "Component.Method [arg]" runs the handler on the live active component as NGUI's
-	/// EventDelegate would; "Component.field = text" fills an input; "key Escape" presses a key; "wait 2" waits seconds; "quit".
+	/// EventDelegate would; "Component.field = text" fills an input; "key Escape" presses a key; "tap a", "drag a b"
+	/// touch objects; "wait 2" waits seconds; "quit".
 	/// Returns what happened, or null while the component is not live.
 	/// </summary>
 	public static string Press(string line, out int waitFrames)
@@ -89,6 +90,7 @@ public static class Host
 			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 			return "[host] key " + arg;
 		}
+		if (parts[0] == "tap" || parts[0] == "drag") return Touch(parts[0] == "drag", arg.Split(' ', StringSplitOptions.RemoveEmptyEntries), out waitFrames);
 		if (arg != null && (arg == "=" || arg.StartsWith("= "))) return Type(parts[0], arg.Substring(1).Trim());   // "=" alone empties it
 		// "call Component.Method a b": a method of a component on a closed panel of the shown screen (as a
 		// button elsewhere on it would call), with several arguments; its result is printed.
@@ -119,6 +121,24 @@ public static class Host
 		catch (TargetInvocationException e) { return "[host] " + line + " threw " + e.InnerException; }
 		finally { UIToggle.current = null; }
 		return "[host] pressed " + line;
+	}
+
+	/// <summary>"tap MY_CARD/CARD_3" touches the object at the end of that path that a touch can hit (an enabled collider)
+	/// and lifts; "drag MY_CARD/CARD_3 MY_CARD/CARD_8" presses the first, moves onto the second over ten frames, holds and lifts.</summary>
+	static string Touch(bool drag, string[] names, out int waitFrames)
+	{
+		waitFrames = 0;
+		var at = names.Select(n => UnityEngine.Object.FindObjectsOfType<Collider>().FirstOrDefault(c => c.enabled && ("/" + Start.Path(c.gameObject)).EndsWith("/" + n))).ToArray();
+		if (at.Length != (drag ? 2 : 1) || at.Any(c => c == null)) return null;
+		Camera cam = UICamera.currentCamera;
+		Vector2 from = cam.WorldToScreenPoint(at[0].transform.position), to = cam.WorldToScreenPoint(at[drag ? 1 : 0].transform.position);
+		var frames = new List<Touch> { new Touch { position = from, phase = TouchPhase.Began } };
+		for (int i = 1; drag && i <= 10; i++) frames.Add(new Touch { position = Vector2.Lerp(from, to, i / 10f), deltaPosition = (to - from) / 10f, phase = TouchPhase.Moved });
+		frames.Add(new Touch { position = to, phase = TouchPhase.Stationary });
+		frames.Add(new Touch { position = to, phase = TouchPhase.Ended });
+		Engine.TouchScreen(frames.ToArray());
+		waitFrames = frames.Count;
+		return "[host] " + (drag ? "drag " : "tap ") + string.Join(" ", names) + " at " + from + (drag ? " to " + to : "");
 	}
 
 	static UIToggle tab;

@@ -201,7 +201,7 @@ public static class Start
 		"MessageDetail.MsgDetail_Obj", "MainHomePopupManager.Passward", "ShopManager.Purchase_Obj", "GiftBoxManager.All_Receive",
 		"MessageManager.Block_Popup", "FortuneManager.S_Blind", "MiniSlotManager.S_Blind", "GameLobbyRoomCreate.S_Create_Bg",
 		"C_Cardmanager.Special_Jokbo_Obj", "C_Special_Popup.Special_Popup_Edge", "C_Special_Popup.Special_Card", "C_Special_Popup.Special_User",
-		"C_Special_Popup.Bankrupt" };
+		"C_Special_Popup.Bankrupt", "C_Cardmanager.CardSet" };
 
 	// Filled by the code itself, so left as they are.
 	static readonly HashSet<string> Skip = new HashSet<string> { "C_Cardmanager.MY_CARD_OBJ", "C_Cardmanager.PLAY1_CARD_OBJ",
@@ -224,11 +224,11 @@ public static class Start
 		["C_Special_Popup.Special_Card_Obj"] = new[] { "S_Text:UISprite", "S_SmollSimbol:UISprite", "S_BigSimbol:UISprite" },
 	};
 
-	// Array lengths other than the default (seats: 5): indexed further, or labels whose names the code splits as "prefix:key".
+	// Array lengths other than the default (seats: 5): indexed further, the Capsa table's four seats, or labels whose names the code splits as "prefix:key".
 	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6, ["MainHomeChannel.m_BetChack"] = 5, ["MainHomeChannelItem.m_PlayerIcon"] = 5, ["BetButtons.ulB_Title"] = 6, ["BetButtons.m_BtnVisible"] = 6,
 		["CeremonyMgr.m_Card"] = 4, ["CeremonyMgr.m_Card_S_A"] = 4, ["CeremonyMgr.m_Card_S_Art"] = 4, ["CeremonyMgr.m_Card_S_Mark"] = 4,
 		["CeremonyMgr.m_Card_S_MarkArt"] = 4, ["CutRoundUI.m_isAni"] = 3, ["CutRoundUI.m_ulRoundMark"] = 3, ["CutRoundUI.m_ulRoundCount"] = 3, ["CutRoundUI.m_usRoundLight"] = 3, ["GameSceneManager.L_Language"] = 0,
-		["C_Special_Popup.Special_Card_Obj"] = 13 };
+		["C_Special_Popup.Special_Card_Obj"] = 13, ["C_GameMain.Obj_Player"] = 4 };
 	const int SeatCount = 5;
 
 	// Types with a static instance of their own that still exist once per item or seat.
@@ -310,6 +310,9 @@ public static class Start
 		Fill(b);
 		((LogoScene)b.Shared[typeof(LogoScene)]).logoSpine.AnimationName = "logo";   // the logo animation set up in the scene
 		((GameMain)b.Shared[typeof(GameMain)]).Logo_Mask.clipTexture = Resources.Load<Texture2D>("Images/Texture/Pendu_logo_En");   // the table logo set in the scene
+		// NGUI's UI camera, the roots unscaled: orthographic, a unit a pixel, seeing from z -10 to 10.
+		var cam = ((GameSceneManager)b.Shared[typeof(GameSceneManager)]).camera;
+		cam.orthographic = true; cam.orthographicSize = Screen.height / 2f; cam.nearClipPlane = -10f; cam.farClipPlane = 10f;
 		var capsa = (C_GameMain)b.Shared[typeof(C_GameMain)];   // the Capsa seats' numbers set in the scene (0 = own seat)
 		for (int i = 0; i < capsa.Obj_Player.Length; i++) capsa.Obj_Player[i].GetComponent<C_Player>().Table_Idx = i;
 		// The rank ladder's rows are clones of its item, seven in view.
@@ -497,6 +500,12 @@ public static class Start
 		if (ft == typeof(GameObject) && FieldComps.TryGetValue(key, out var comps) && IsShared(T(comps[0])))
 			return SharedOf(T(comps[0]), owner, b).gameObject;
 
+		if (key == "C_Card.card_collider")   // on the card itself (GetClickedObject takes the hit object), over the area CheckCollider takes
+		{
+			var box = (BoxCollider)Add(owner.gameObject, ft, b, depth);
+			box.size = new Vector3(2 * C_Const.CARD_CHECK_W, 2 * C_Const.CARD_CHECK_H, 1f);
+			return box;
+		}
 		if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
 		{
 			var parent = owner.gameObject;

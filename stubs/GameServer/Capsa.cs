@@ -1,6 +1,7 @@
 // Stand-in for the game's Capsa Susun table: the deal with the ranks of the rows (5526), the arranging
 // time (5537 steps 4-7) taking the client's card moves (S_CARDMOVE 5555) and answering the rows' state
-// (5556), the result (5541) and the line-by-line open (5537 steps 8-17). Bots keep the dealt rows.
+// (5556), the result (5541) and the line-by-line open (5537 steps 8-17); a booked exit is taken at the
+// hand's end (5542). Bots keep the dealt rows.
 // The operator line `special <id>` deals that player a dragon (A to K) in the next hand: it is flagged
 // (nSpecialJokbo), takes SpecialPoint antes from each other player and opens with steps 14-15 (the popup).
 using System;
@@ -20,7 +21,7 @@ namespace GameServer
 			public List<CS.stLineResult>[] Lines = { new List<CS.stLineResult>(), new List<CS.stLineResult>(), new List<CS.stLineResult>() };
 		}
 
-		const int ArrangeMs = 60000, SpecialPoint = 13;
+		const int ArrangeMs = 50000, SpecialPoint = 13;	// the arranging time: the client's gauge (C_GameMain.Max_Gauge_Time, 50 s)
 		public static HashSet<string> Rigged = new HashSet<string>();	// ids to get a dragon in their next deal
 		List<P> m_ps = new List<P>();
 		int m_token, m_left;
@@ -108,6 +109,7 @@ namespace GameServer
 		void EndArrange()
 		{
 			int token = ++m_token;
+			foreach (P p in m_ps) p.Done = true;	// a client's step 7 after the clock's end does not end it again
 			Sync(7, 0);
 			Score();
 			bool special = m_ps.Any(p => Special(p) != 0);
@@ -133,6 +135,8 @@ namespace GameServer
 					if (token != m_token) return;
 					Running = false;
 					Sync(0, 0);
+					// Players who booked their exit during the hand are sent out now (5542); their client answers with 5507.
+					foreach (Seat s in R.Seats.Where(s => s.Exit).ToList()) { s.Exit = false; s.Send(5542, w => { PKMAKER.make_Byte(w, 1); PKMAKER.make_String(w, s.U.Id); PKMAKER.make_String(w, string.Empty); }); }
 					foreach (P p in m_ps) if (!p.S.Bot && p.S.U.Info != null) Common.UserInfo(p.S.U.Info, p.S.U);
 					foreach (Seat s in R.Seats.Where(s => s.Bot && s.U.Money < R.Ante * 10)) s.U.Money = 5000000;
 					Later.Run(5000, () => ChannelServer.AutoStart(R));

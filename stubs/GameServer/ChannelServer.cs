@@ -12,7 +12,7 @@ namespace GameServer
 		public User U;
 		public ChannelServer S;		// null for a bot
 		public int Serial;
-		public bool Exit;		// a leave booked during a Baduki hand (3544/3550), carried out by 3543 when the hand is over
+		public bool Exit;		// a leave booked during a hand (Baduki 3544/3550, Capsa 5543/5549), carried out by 3543/5542 when the hand is over
 		public bool Bot { get { return S == null; } }
 		public void Send(int id, Action<ByteBuffer> fill = null) { if (S != null) S.C.Send(id, fill); }
 		public stUSERID Id_() { var s = new stUSERID(); s.szID = U.Id; s.nSERIAL = Serial; return s; }
@@ -94,7 +94,7 @@ namespace GameServer
 
 		public static Room Create(bool capsa, int lv, string name, string pwd, long ante)
 		{
-			var r = new Room { No = s_next++, Capsa = capsa, Lv = lv, Name = name, Pwd = pwd ?? string.Empty, Ante = ante };
+			var r = new Room { No = s_next++, Capsa = capsa, Lv = lv, Name = name, Pwd = pwd ?? string.Empty, Ante = ante, Max = capsa ? 4 : 5 };	// the Capsa table has four seats
 			r.T = capsa ? (Table)new CapsaTable() : new BadukiTable();
 			r.T.R = r;
 			Rooms[r.No] = r;
@@ -205,7 +205,7 @@ namespace GameServer
 				if (pan <= 0) pan = Channels.Antes(Lv)[0];
 				if (Me.Money < pan * 10) { C.Send(B + 11, w => PKMAKER.make_String(w, "Not enough money for this table.")); return; }
 				Room r = Channels.Create(Capsa, Lv, string.IsNullOrEmpty(name) ? Me.Nick + "'s table" : name, pwd, pan);
-				r.Max = max >= 2 && max <= 5 ? max : 5;
+				r.Max = Math.Min(r.Max, max >= 2 ? max : 5);
 				r.Rules = rules;
 				r.HostId = Me.Id;
 				Join(r);
@@ -224,13 +224,13 @@ namespace GameServer
 			else if (o == 507)
 			{
 				int flag = PKMAKER.get_Int32(b);
-				if (!Capsa && room != null && Seat != null && room.T.Running)
+				if (room != null && Seat != null && room.T.Running)
 				{
 					// During a hand the exit is booked, or the booking cancelled by a second press.
 					Seat me = Seat;
 					me.Exit = flag != 0 && !me.Exit;
-					C.Send(3544, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
-					room.All(3550, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
+					C.Send(Capsa ? 5543 : 3544, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
+					room.All(Capsa ? 5549 : 3550, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
 					return;
 				}
 				Leave();
@@ -244,6 +244,7 @@ namespace GameServer
 				Room to = Channels.Rooms.Values.FirstOrDefault(r => r != from && r.Capsa == Capsa && r.Lv == Lv && r.Pwd == string.Empty && r.Seats.Count < r.Max)
 					?? Channels.Create(Capsa, Lv, Me.Nick + "'s table", string.Empty, from != null ? from.Ante : Channels.Antes(Lv)[0]);
 				if (to.HostId == null || to.Find(to.HostId) == null) to.HostId = Me.Id;
+				if (Capsa && from != null) C.Send(5506, w => { PKMAKER.make_String(w, Me.Id); PKMAKER.make_String(w, from.HostId ?? string.Empty); });	// the mover's own leave clears its table
 				C.Send(Capsa ? 5546 : 3547, w => PKMAKER.make_String(w, "You moved to table " + to.No + "."));
 				Join(to);
 			}
@@ -346,9 +347,10 @@ namespace GameServer
 				foreach (int x in r.Rules) PKMAKER.make_Byte(w, x);
 				PKMAKER.make_Int64(w, r.Ante * 10); PKMAKER.make_Int64(w, r.Ante * 100000); PKMAKER.make_Int64(w, r.Ante);
 			});
-			C.Send(B + 503, w => { PKMAKER.make_Int32(w, r.Seats.Count); foreach (Seat s in r.Seats) r.Session_(s).get(w); });
 			Seat me = Seat;
-			r.All(B + 505, w => r.Session_(me).get(w));
+			if (Capsa) r.All(B + 505, w => r.Session_(me).get(w));	// the Capsa table places the others from the own seat (C_GameMain.SetOtherPlayerJoin)
+			C.Send(B + 503, w => { PKMAKER.make_Int32(w, r.Seats.Count); foreach (Seat s in r.Seats) r.Session_(s).get(w); });
+			if (!Capsa) r.All(B + 505, w => r.Session_(me).get(w));
 			Channels.Lobbies(Capsa, Lv, B + 14, w => r.Info_().get(w));
 			if (r.Seats.Count == 1)
 			{

@@ -106,6 +106,9 @@ namespace UnityEngine
 		/// Input.GetKeyDown(key) is true during the next frame (GetKeyUp the frame after).
 		public static void PressKey(KeyCode key) { Input.s_Pending.Add(key); }
 
+		/// The finger's touches over the next frames, one a frame (Input.touchCount / GetTouch).
+		public static void TouchScreen(params Touch[] frames) { foreach (Touch t in frames) Input.s_Fingers.Enqueue(t); }
+
 		/// All live behaviours (active or not), for the host's button dispatch.
 		public static IEnumerable<MonoBehaviour> Behaviours()
 		{

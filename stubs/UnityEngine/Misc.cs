@@ -111,7 +111,9 @@ namespace UnityEngine
 	{
 		internal static HashSet<KeyCode> s_Pending = new HashSet<KeyCode>();
 		static HashSet<KeyCode> s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
-		internal static void BeginFrame() { s_Up = s_Down; s_Down = s_Pending; s_Pending = new HashSet<KeyCode>(); }
+		internal static Queue<Touch> s_Fingers = new Queue<Touch>();	// the host's touches, one a frame
+		static Touch[] s_Touches = new Touch[0];
+		internal static void BeginFrame() { s_Up = s_Down; s_Down = s_Pending; s_Pending = new HashSet<KeyCode>(); s_Touches = s_Fingers.Count > 0 ? new[] { s_Fingers.Dequeue() } : new Touch[0]; }
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
 		public static bool GetKey(KeyCode key) { return s_Down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
@@ -130,9 +132,9 @@ namespace UnityEngine
 		public static float GetAxisRaw(string name) { return 0f; }
 		public static Vector3 mousePosition { get; set; } = new Vector3(640f, 360f, 0f);
 		public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
-		public static int touchCount { get { return 0; } }
-		public static Touch[] touches { get { return new Touch[0]; } }
-		public static Touch GetTouch(int index) { return new Touch(); }
+		public static int touchCount { get { return s_Touches.Length; } }
+		public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
+		public static Touch GetTouch(int index) { return s_Touches[index]; }
 		public static bool multiTouchEnabled { get; set; }
 		public static bool touchSupported { get { return false; } }
 		public static Vector3 acceleration { get { return Vector3.zero; } }
@@ -374,7 +376,7 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public Bounds bounds { get { BoxCollider b = this as BoxCollider; return b == null ? new Bounds(transform.position, Vector3.zero) : new Bounds(transform.TransformPoint(b.center), Vector3.Scale(b.size, transform.lossyScale)); } }
 		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
 	}
 	public class BoxCollider : Collider
@@ -407,13 +409,17 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// Nothing is rendered or simulated, so rays hit nothing.
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
+		// Nothing is simulated: a ray hits the nearest enabled collider of an active object whose bounds it crosses.
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -1) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -1)
+		{
+			hitInfo = new RaycastHit();
+			float d;
+			foreach (Collider c in Object.FindObjectsOfType<Collider>())
+				if (c.enabled && (layerMask & 1 << c.gameObject.layer) != 0 && c.bounds.IntersectRay(ray, out d) && d <= maxDistance && (hitInfo.collider == null || d < hitInfo.distance))
+					hitInfo = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
+			return hitInfo.collider != null;
+		}
 		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) { return new RaycastHit[0]; }
 	}
 

@@ -298,6 +298,18 @@ namespace UnityEngine
 		public void Expand(float amount) { extents += new Vector3(amount, amount, amount) * 0.5f; }
 		public bool Contains(Vector3 p) { Vector3 a = min, b = max; return p.x >= a.x && p.y >= a.y && p.z >= a.z && p.x <= b.x && p.y <= b.y && p.z <= b.z; }
 		public bool Intersects(Bounds o) { return min.x <= o.max.x && max.x >= o.min.x && min.y <= o.max.y && max.y >= o.min.y && min.z <= o.max.z && max.z >= o.min.z; }
+		public bool IntersectRay(Ray ray, out float distance)
+		{
+			float near = 0f, far = float.PositiveInfinity;	// the ray's stretch inside each pair of faces
+			for (int i = 0; i < 3; i++)
+			{
+				float o = ray.origin[i], d = ray.direction[i];
+				if (d == 0f) { if (o < min[i] || o > max[i]) far = -1f; continue; }
+				near = Math.Max(near, Math.Min((min[i] - o) / d, (max[i] - o) / d)); far = Math.Min(far, Math.Max((min[i] - o) / d, (max[i] - o) / d));
+			}
+			distance = near;
+			return near <= far;
+		}
 	}
 
 	public struct Ray

@@ -298,12 +298,25 @@ public class UITextList : MonoBehaviour
 	}
 }
 
-/// <summary>An item that can be dragged and dropped; a release with no surface puts it back.</summary>
+/// <summary>An item that can be dragged and dropped: pressed by the first touch (the event camera's ray hits
+/// its collider), it follows the finger while enabled; a release with no surface puts it back.</summary>
 public class UIDragDropItem : MonoBehaviour
 {
 	protected Transform mParent;
+	bool mPressed;
 
 	protected virtual void Start() { mParent = transform.parent; }
+
+	protected virtual void Update()
+	{
+		if (Input.touchCount == 0) return;
+		Touch t = Input.GetTouch(0);
+		Camera cam = UICamera.currentCamera;
+		RaycastHit hit;
+		if (t.phase == TouchPhase.Began) mPressed = Physics.Raycast(cam.ScreenPointToRay(t.position), out hit) && hit.collider.gameObject == gameObject;
+		else if (mPressed && t.phase == TouchPhase.Moved) transform.position += cam.ScreenToWorldPoint(t.position) - cam.ScreenToWorldPoint(t.position - t.deltaPosition);
+		else if (t.phase == TouchPhase.Ended) mPressed = false;
+	}
 
 	protected virtual void OnDragDropRelease(GameObject surface)
 	{
