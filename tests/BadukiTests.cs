@@ -1,46 +1,13 @@
-// A Baduki table (GameMain) as the start builds it: the deal (3523) turns each dealt card into its card frame
+// A Baduki table (GameMain) as the start builds it (TestKit.BadukiTable): the deal (3523) turns each dealt card into its card frame
 // (number and suit), and a fold (3528 with BET.DIE) greys that player's cards.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class BadukiTests
 {
-	static void Step(float seconds)
-	{
-		for (int i = 0; i < (int)(seconds * 60); i++) Engine.Step(1f / 60f);
-	}
-
-	// A packet as GameSocket hands it to S_Process: the id and the body the server wrote.
-	static void Receive(int id, Action<ByteBuffer> write)
-	{
-		var body = new ByteBuffer();
-		write(body);
-		var p = new S_Process.Packet();
-		p.m_iData[(int)EPacketSize.TYPE] = id;
-		p.m_iData[(int)EPacketSize.SIZE] = body._nAddPos;
-		p.m_bytebuffer[0] = body;
-		S_Process.Instance.PacketList.Add(p);
-	}
-
-	static stUSERID Id(string id, int serial)
-	{
-		var u = new stUSERID();
-		u.szID = id; u.nSERIAL = serial;
-		return u;
-	}
-
-	static stSESSIONUSERINFO Seat(string id, string nick, int serial, int host, int bot)
-	{
-		var s = new stSESSIONUSERINFO();
-		s.stUSER = Id(id, serial); s.nISHOST = host; s.szUSERIP = "127.0.0.1";
-		s.stUserInfo = new stUSERINFO();
-		s.stUserInfo.szID = id; s.stUserInfo.szNick = nick; s.stUserInfo.nMONEY = 1000000; s.stUserInfo.szLANG = "En";
-		s.stUserInfo.szFacebookID = string.Empty; s.stUserInfo.isBot = bot;
-		return s;
-	}
-
 	static stDIVIDCARD Hand(stUSERID who, int[,] cards)
 	{
 		var d = new stDIVIDCARD();
@@ -65,71 +32,45 @@ public class BadukiTests
 	[Fact]
 	public void DealtCardsShowTheirNumberAndSuitAndAFoldGreysThatHand()
 	{
-		Host.PointAtThisMachine();
-		Start.RegisterScenes();
-		Start.BuildBoot();
-		for (int i = 0; i < 60 * 30 && !(Start.Scene.TryGetValue("Server_Scene", out var s) && s.activeSelf); i++)
-			Engine.Step(1f / 60f);
-
-		// What the lobby leaves behind when the channel server answers the join with 3502.
-		gPTBuffer.GAMECODE = gPTBuffer.GAME_TYPE.BADUKI;
-		gPTBuffer.Channel_serverIP = "127.0.0.1";
-		gPTBuffer.stMyInfo.szID = "test";
-		gPTBuffer.stMyInfo.szNick = "Tester";
-		gPTBuffer.stMyInfo.szLANG = "En";
-		var room = new ByteBuffer();
-		PKMAKER.make_Int32(room, 3); PKMAKER.make_String(room, "Table"); PKMAKER.make_String(room, string.Empty);
-		PKMAKER.make_Byte(room, 2); PKMAKER.make_Byte(room, 5); PKMAKER.make_Byte(room, 0); PKMAKER.make_Byte(room, 0);
-		PKMAKER.make_Byte(room, 1); PKMAKER.make_Byte(room, 0); PKMAKER.make_Int32(room, 0);
-		for (int i = 0; i < 5; i++) PKMAKER.make_Byte(room, 0);
-		PKMAKER.make_Int64(room, 10000); PKMAKER.make_Int64(room, 100000000); PKMAKER.make_Int64(room, 1000);
-		gPTBuffer.intoRoomInfo = new R_INTOSESSIONOK(new[] { room });
-		GameSceneManager.Instance.RightNowSceneMove(SCENE_LEVEL.MAINHOME);   // the way to the table (its managers wake there)
-		Step(0.2f);
-		GameSceneManager.Instance.RightNowSceneMove(SCENE_LEVEL.GAME);
-		Step(0.5f);
-
-		stSESSIONUSERINFO me = Seat("test", "Tester", 0, 1, 0), bot = Seat("bot_1", "Agus", 1, 0, 1);
-		Receive(3503, w => { PKMAKER.make_Int32(w, 2); me.get(w); bot.get(w); });
-		Receive(3505, w => me.get(w));
-		Step(0.5f);
-
-		// The deal: mine are the 3 of kind 1, the 12 of kind 2, the ace of kind 3 and the 13 of kind 4 (frame (kind - 1) * 13 + number);
-		// the bot's come face down.
-		Receive(3523, w =>
+		using (Loopback server = BadukiTable(out stSESSIONUSERINFO me, out stSESSIONUSERINFO bot))
 		{
-			PKMAKER.make_Byte(w, 1); PKMAKER.make_Int32(w, 0); PKMAKER.make_Int32(w, 0); me.stUSER.get(w);
-			PKMAKER.make_Int64(w, 1000); PKMAKER.make_Int64(w, 2000); PKMAKER.make_Int64(w, 0);
-			new stCHANGE_INFO().get(w);
-			PKMAKER.make_Int32(w, 2); Bet(me.stUSER, 1000).get(w); Bet(bot.stUSER, 1000).get(w);
-			PKMAKER.make_Int32(w, 2);
-			Hand(me.stUSER, new[,] { { 3, 1 }, { 12, 2 }, { 1, 3 }, { 13, 4 } }).get(w);
-			Hand(bot.stUSER, new[,] { { 0, 0 }, { 0, 0 }, { 0, 0 }, { 0, 0 } }).get(w);
-			PKMAKER.make_Int32(w, 0);
-		});
-		Step(2f);
+			// The deal: mine are the 3 of kind 1, the 12 of kind 2, the ace of kind 3 and the 13 of kind 4 (frame (kind - 1) * 13 + number);
+			// the bot's come face down.
+			Receive(3523, w =>
+			{
+				PKMAKER.make_Byte(w, 1); PKMAKER.make_Int32(w, 0); PKMAKER.make_Int32(w, 0); me.stUSER.get(w);
+				PKMAKER.make_Int64(w, 1000); PKMAKER.make_Int64(w, 2000); PKMAKER.make_Int64(w, 0);
+				new stCHANGE_INFO().get(w);
+				PKMAKER.make_Int32(w, 2); Bet(me.stUSER, 1000).get(w); Bet(bot.stUSER, 1000).get(w);
+				PKMAKER.make_Int32(w, 2);
+				Hand(me.stUSER, new[,] { { 3, 1 }, { 12, 2 }, { 1, 3 }, { 13, 4 } }).get(w);
+				Hand(bot.stUSER, new[,] { { 0, 0 }, { 0, 0 }, { 0, 0 }, { 0, 0 } }).get(w);
+				PKMAKER.make_Int32(w, 0);
+			});
+			Step(2f);
 
-		CardPocket mine = CardPMgr.Instance.PPocket[0];
-		Assert.Equal(new[] { 3, 25, 27, 52 }, mine.GetAllCardFrame());
-		Card[] cards = { CardOf(mine, 0), CardOf(mine, 1), CardOf(mine, 2), CardOf(mine, 3) };
-		Assert.Equal(new[] { "ig_card_t_b_3", "ig_card_t_r_12", "ig_card_t_r_1", "ig_card_t_b_13" },
-			Array.ConvertAll(cards, c => c.m_Card_S_Mark.spriteName));
-		Assert.Equal(new[] { "ig_card_s_c", "ig_card_s_h", "ig_card_s_d", "ig_card_s_s" },
-			Array.ConvertAll(cards, c => c.m_Card_S_MarkArt.spriteName));
-		Assert.Equal("ig_card_b_r_q", cards[1].m_Card_S_Art.spriteName);
+			CardPocket mine = CardPMgr.Instance.PPocket[0];
+			Assert.Equal(new[] { 3, 25, 27, 52 }, mine.GetAllCardFrame());
+			Card[] cards = { CardOf(mine, 0), CardOf(mine, 1), CardOf(mine, 2), CardOf(mine, 3) };
+			Assert.Equal(new[] { "ig_card_t_b_3", "ig_card_t_r_12", "ig_card_t_r_1", "ig_card_t_b_13" },
+				Array.ConvertAll(cards, c => c.m_Card_S_Mark.spriteName));
+			Assert.Equal(new[] { "ig_card_s_c", "ig_card_s_h", "ig_card_s_d", "ig_card_s_s" },
+				Array.ConvertAll(cards, c => c.m_Card_S_MarkArt.spriteName));
+			Assert.Equal("ig_card_b_r_q", cards[1].m_Card_S_Art.spriteName);
 
-		// The bot folds: its cards turn grey (level 2) and face down.
-		int botSeat = GameMain.Instance.GetPlayerNFromID("bot_1");
-		Assert.NotEqual(-1, botSeat);
-		Receive(3528, w => { bot.stUSER.get(w); PKMAKER.make_Byte(w, 3); PKMAKER.make_Byte(w, (int)BET.DIE); Bet(bot.stUSER, 1000).get(w); });
-		Step(0.5f);
-		CardPocket his = CardPMgr.Instance.PPocket[botSeat];
-		for (int i = 0; i < 4; i++)
-		{
-			Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 1f), CardOf(his, i).m_Card_S_Mark.color);
-			Assert.Equal(53, his.GetCardFrame(i));
+			// The bot folds: its cards turn grey (level 2) and face down.
+			int botSeat = GameMain.Instance.GetPlayerNFromID("bot_1");
+			Assert.NotEqual(-1, botSeat);
+			Receive(3528, w => { bot.stUSER.get(w); PKMAKER.make_Byte(w, 3); PKMAKER.make_Byte(w, (int)BET.DIE); Bet(bot.stUSER, 1000).get(w); });
+			Step(0.5f);
+			CardPocket his = CardPMgr.Instance.PPocket[botSeat];
+			for (int i = 0; i < 4; i++)
+			{
+				Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 1f), CardOf(his, i).m_Card_S_Mark.color);
+				Assert.Equal(53, his.GetCardFrame(i));
+			}
+			Assert.Equal(new Color(1f, 1f, 1f, 1f), cards[0].m_Card_S_Mark.color);
 		}
-		Assert.Equal(new Color(1f, 1f, 1f, 1f), cards[0].m_Card_S_Mark.color);
 	}
 
 	static Card CardOf(CardPocket pocket, int pos) => pocket._card[pos];

@@ -2,32 +2,14 @@
 // ClickSaveButton makes GameSceneManager.LanguageConvert give the other language's text, and the next start
 // (GameSceneManager.Start reading the saved settings again) keeps it.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class OptionsTests
 {
-	static void Step(float seconds)
-	{
-		for (int i = 0; i < (int)(seconds * 60); i++) Engine.Step(1f / 60f);
-	}
-
-	// The downloaded tables (src/Data/json) as the loading screen leaves them: copied beside the player, then read by
-	// AssetBundleManager's own LoadingJasonFile, whose loaders each read their file at once.
-	static void LoadTables([CallerFilePath] string here = "")
-	{
-		AssetBundleManager abm = AssetBundleManager.Instance;
-		foreach (string name in abm.LoadJsonFile)
-			abm.writeStringToFile(File.ReadAllText(Path.Combine(Path.GetDirectoryName(here), "..", "src", "Data", "json", name)), name);
-		var run = (IEnumerator)typeof(AssetBundleManager).GetMethod("LoadingJasonFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(abm, null);
-		run.MoveNext();
-	}
-
 	[Fact]
 	public void LanguageSwitchedInOptionsChangesConvertedTextAndComesBackAtNextStart()
 	{
