@@ -1,5 +1,7 @@
 // The lobby's stake filter: MainHomeChannel's check boxes (OnChack1st..5st) and GameRoomAddAndSort show only
-// the rooms of the ticked stakes over the room list that the channel server sent.
+// the rooms of the ticked stakes over the room list that the channel server sent. Entering a table: the room-create
+// popup and Req_MakeRoom put the chosen name, password, stake and rules into the make-room request (3010), and a
+// locked room (3012) asks for its password before the join (3501).
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -100,5 +102,50 @@ public class LobbyTests
 		Assert.Equal(6, Shown(lobby).Length);
 		Assert.Equal(6, lobby.m_ChannelItemObj.Select(o => o.GetComponent<MainHomeChannelItem>().m_RoomInfo.nNO).Distinct().Count());
 		Object.Destroy(lobby.gameObject);
+	}
+
+	static long[] Rules(ByteBuffer[] r) => new long[] { PKMAKER.get_Byte(r), PKMAKER.get_Byte(r), PKMAKER.get_Byte(r),
+		PKMAKER.get_Byte(r), PKMAKER.get_Byte(r), PKMAKER.get_Byte(r), PKMAKER.get_Int64(r) };
+
+	[Fact]
+	public void MakeRoomSendsTheChosenRoomAndALockedRoomAsksForItsPassword()
+	{
+		gPTBuffer.GAMECODE = gPTBuffer.GAME_TYPE.BADUKI;
+		gPTBuffer.m_AnteList = new List<stANTE_INFO> { new stANTE_INFO { nANTE = 100, nINDEX = 1 }, new stANTE_INFO { nANTE = 200, nINDEX = 2 } };
+		using (Loopback server = MainHome())
+		{
+			GameLobbyRoomCreate create = GameLobbyRoomCreate.Instance;
+			create.AnteSetting();
+			create.m_BetRoomName.value = "Lucky table";
+			create.m_BetRoomPasword.value = "7788";
+			create.BetSelect2();
+			create.OnRoomMake();
+			ByteBuffer[] req = server.Next(3010);
+			Assert.Equal("Lucky table", PKMAKER.get_String(req));
+			Assert.Equal("7788", PKMAKER.get_String(req));
+			Assert.Equal(new long[] { gPTBuffer.MAX_USER, 2, 0, 0, 0, 0, 200 }, Rules(req));   // seats, rules 1-5, stake
+
+			// A room with a second rule: Req_MakeRoom passes nRULE2 on (the slip mended there).
+			MainHomeSocketProcess.Instance.Req_MakeRoom(new S_ROOMCREATE { szNAME = "Quick", nMAX = 5, nRULE1 = 1, nRULE2 = 3, nPANMONEY = 100 });
+			req = server.Next(3010);
+			Assert.Equal("Quick", PKMAKER.get_String(req));
+			PKMAKER.get_String(req);
+			Assert.Equal(new long[] { 5, 1, 3, 0, 0, 0, 100 }, Rules(req));
+
+			stGAMEROOMINFO locked = Room(7, 100);
+			locked.nOPEN = 0;
+			Receive(3012, w => locked.get(w));
+			Step(0.1f);
+			var row = MainHomeChannel.Instance.m_ChannelItemObj.Single(o => o.GetComponent<MainHomeChannelItem>().m_RoomInfo.nNO == 7);
+			Assert.True(row.GetComponent<MainHomeChannelItem>().m_Lock.activeSelf);
+			row.GetComponent<MainHomeChannelItem>().OnRoomJoin();
+			MainHomePopupManager popups = MainHomePopupManager.Instance;
+			Assert.True(popups.Passward.gameObject.activeSelf);
+			popups.I_PW.value = "7788";
+			popups.PasswordOK();
+			req = server.Next(3501);
+			Assert.Equal(7, PKMAKER.get_Int32(req));
+			Assert.Equal("7788", PKMAKER.get_String(req));
+		}
 	}
 }
