@@ -100,9 +100,11 @@ public static class Host
 		int dot = parts[0].LastIndexOf('.');
 		if (dot < 0) return "[host] ? " + line;
 		string comp = parts[0].Substring(0, dot), method = parts[0].Substring(dot + 1);
-		int nth = 1, hash = comp.IndexOf('#');    // "PGItem#2.ClickToggle": the second live one (a row of a list)
-		if (hash > 0) { nth = int.Parse(comp.Substring(hash + 1)); comp = comp.Substring(0, hash); }
-		var target = Engine.Behaviours().Where(b => b && b.GetType().Name == comp && (b.gameObject.activeInHierarchy && b.enabled
+		// "PGItem#2.ClickToggle": the second live one (a row of a list); "UIButtonMessage#PPocket0/_card1/_sprCard.OnClick": the one on that object
+		int nth = 1, hash = comp.IndexOf('#');
+		string at = null;
+		if (hash > 0) { at = comp.Substring(hash + 1); comp = comp.Substring(0, hash); if (int.TryParse(at, out nth)) at = null; else nth = 1; }
+		var target = Engine.Behaviours().Where(b => b && b.GetType().Name == comp && (at == null || Start.Path(b.gameObject).EndsWith("/" + at)) && (b.gameObject.activeInHierarchy && b.enabled
 			|| call && b.transform.parent != null && b.transform.parent.gameObject.activeInHierarchy)).Skip(nth - 1).FirstOrDefault();
 		if (target == null) return null;
 		var mi = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
@@ -110,8 +112,9 @@ public static class Host
 			.OrderBy(m => m.GetParameters().Length == args.Length ? 0 : 1).FirstOrDefault();
 		if (mi == null) return "[host] " + comp + " has no handler " + method;
 		var ps = mi.GetParameters();
-		object[] values = ps.Length == 0 ? null : ps.Length == 1 ? new[] { Convert(arg, ps[0].ParameterType) }
-			: ps.Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+		object[] values;
+		try { values = ps.Length == 0 ? null : ps.Length == 1 ? new[] { Convert(arg, ps[0].ParameterType) } : ps.Select((p, i) => Convert(args[i], p.ParameterType)).ToArray(); }
+		catch (Exception e) { return "[host] " + line + ": the argument can't be passed (" + e.Message + ")"; }
 		UIToggle.current = Tab();                 // tab handlers read the toggle that turned on (NGUI's onChange)
 		if (call)
 			try { return "[host] called " + line + " -> " + mi.Invoke(target, values); }

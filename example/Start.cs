@@ -320,12 +320,21 @@ public static class Start
 		ladder.GetComponent<UIReuseGrid>().cellPrefab = ladder.m_JokboItem;
 		ladder.GetComponent<UIReuseGrid>().maxCellCount = 7;
 		// The slide-in panel shows the select pocket's cards, their colliders held from the scene.
-		foreach (var card in ((CardPMgr)b.Shared[typeof(CardPMgr)]).PPocketSelect._card)
+		var pockets = (CardPMgr)b.Shared[typeof(CardPMgr)];
+		foreach (var card in pockets.PPocketSelect._card)
 		{
 			card._boxCardCol = card._sprCard.GetComponent<BoxCollider>();
 			card._boxCoverCol = card._sprCover.GetComponent<BoxCollider>();
 			((CardSelect)b.Shared[typeof(CardSelect)]).m_Card.Add(card);
 		}
+		// Each card sprite's UIButtonMessage sends the clicked sprite to its pocket's OnCardClick, as wired in the scene.
+		foreach (var pocket in pockets.PPocket.Append(pockets.PPocketSelect))
+			foreach (var card in pocket._card)
+			{
+				var click = card._sprCard.gameObject.AddComponent<UIButtonMessage>();
+				click.target = pocket.gameObject;
+				click.functionName = "OnCardClick";
+			}
 		// Labels that ChangeLanguage translates, named "prefix:<ClientTEXT id>" as in the scene.
 		((GameSceneManager)b.Shared[typeof(GameSceneManager)]).L_Language = new[] { "Title:18", "Channel:1011" }
 			.Select(n => Child(Scene["MainHome_Scene"], n).AddComponent<UILabel>()).ToArray();

@@ -126,9 +126,9 @@ public class PInfo : MonoBehaviour
 		ulGoldMoney.text = Function.GetMoney (money, false, false );
 		usGoldMark.enabled = true;
 
-		// Every seat writes its amount into the local player's stored money, not only the local
-		// seat.
-		gPTBuffer.stMyInfo.nMONEY = saveMoney;
+		// Only the local player's seat keeps its amount as the stored money.
+		if (UserId == gPTBuffer.stMyInfo.szID)
+			gPTBuffer.stMyInfo.nMONEY = saveMoney;
 	}
 	
 	public void AllinCheck(int aPlayer ,long aMoney){

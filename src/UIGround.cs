@@ -115,6 +115,7 @@ public class UIGround : MonoBehaviour {
 	// =========================================
     public void SetRoomTitle(string title)
     {
+		uRoomTitle.text = title;
     }
 
     public void SetRoomAnte(string nAnte)

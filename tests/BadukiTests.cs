@@ -1,5 +1,6 @@
-// A Baduki table (GameMain) as the start builds it (TestKit.BadukiTable): the deal (3523) turns each dealt card into its card frame
-// (number and suit), and a fold (3528 with BET.DIE) greys that player's cards.
+// A Baduki table (GameMain) as the start builds it (TestKit.BadukiTable): the join (3502) titles the table, the deal (3523)
+// turns each dealt card into its card frame (number and suit), a fold (3528 with BET.DIE) greys that player's cards, and
+// only the player's own seat is kept as the player's money.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,10 +31,12 @@ public class BadukiTests
 	}
 
 	[Fact]
-	public void DealtCardsShowTheirNumberAndSuitAndAFoldGreysThatHand()
+	public void TitleDealtCardsAFoldAndOwnMoney()
 	{
 		using (Loopback server = BadukiTable(out stSESSIONUSERINFO me, out stSESSIONUSERINFO bot))
 		{
+			Assert.Equal("Table  [4" + GTEXT.get(GTEXTIDX.T_W_RoomNUM) + "]", UIGround.Instance.uRoomTitle.text);   // room no. 3 counted from 1
+
 			// The deal: mine are the 3 of kind 1, the 12 of kind 2, the ace of kind 3 and the 13 of kind 4 (frame (kind - 1) * 13 + number);
 			// the bot's come face down.
 			Receive(3523, w =>
@@ -70,6 +73,7 @@ public class BadukiTests
 				Assert.Equal(53, his.GetCardFrame(i));
 			}
 			Assert.Equal(new Color(1f, 1f, 1f, 1f), cards[0].m_Card_S_Mark.color);
+			Assert.Equal(1000000 - 1000, gPTBuffer.stMyInfo.nMONEY);   // mine less the ante, not the bot's stack
 		}
 	}
 

@@ -87,13 +87,17 @@ static class TestKit
 		gPTBuffer.stMyInfo.szID = "test";
 		gPTBuffer.stMyInfo.szNick = "Tester";
 		gPTBuffer.stMyInfo.szLANG = "En";
-		var room = new ByteBuffer();
-		PKMAKER.make_Int32(room, 3); PKMAKER.make_String(room, "Table"); PKMAKER.make_String(room, string.Empty);
-		PKMAKER.make_Byte(room, 2); PKMAKER.make_Byte(room, 5); PKMAKER.make_Byte(room, 0); PKMAKER.make_Byte(room, 0);
-		PKMAKER.make_Byte(room, 1); PKMAKER.make_Byte(room, 0); PKMAKER.make_Int32(room, 0);
-		for (int i = 0; i < 5; i++) PKMAKER.make_Byte(room, 0);
-		PKMAKER.make_Int64(room, 10000); PKMAKER.make_Int64(room, 100000000); PKMAKER.make_Int64(room, 1000);
-		gPTBuffer.intoRoomInfo = new R_INTOSESSIONOK(new[] { room });
+		Action<ByteBuffer> room = w =>
+		{
+			PKMAKER.make_Int32(w, 3); PKMAKER.make_String(w, "Table"); PKMAKER.make_String(w, string.Empty);
+			PKMAKER.make_Byte(w, 2); PKMAKER.make_Byte(w, 5); PKMAKER.make_Byte(w, 0); PKMAKER.make_Byte(w, 0);
+			PKMAKER.make_Byte(w, 1); PKMAKER.make_Byte(w, 0); PKMAKER.make_Int32(w, 0);
+			for (int i = 0; i < 5; i++) PKMAKER.make_Byte(w, 0);
+			PKMAKER.make_Int64(w, 10000); PKMAKER.make_Int64(w, 100000000); PKMAKER.make_Int64(w, 1000);
+		};
+		var into = new ByteBuffer();
+		room(into);
+		gPTBuffer.intoRoomInfo = new R_INTOSESSIONOK(new[] { into });
 		GameSceneManager.Instance.RightNowSceneMove(SCENE_LEVEL.GAME);
 		Step(0.5f);
 
@@ -107,6 +111,8 @@ static class TestKit
 			return s;
 		}
 		stSESSIONUSERINFO mine = me = Seat("test", "Tester", 0, 1, 0), his = bot = Seat("bot_1", "Agus", 1, 0, 1);
+		his.stUserInfo.nMONEY = 5000000;
+		Receive(3502, room);                   // the channel server's join answer (titles the table)
 		Receive(3503, w => { PKMAKER.make_Int32(w, 2); mine.get(w); his.get(w); });
 		Receive(3505, w => mine.get(w));
 		Step(0.5f);

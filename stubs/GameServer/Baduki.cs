@@ -15,11 +15,13 @@ namespace GameServer
 			public List<int[]> Hand = new List<int[]>();	// {num 1..13 (A = 1), kind 1..4}
 			public bool Live = true, Acted;
 			public long Bet, Race, StartMoney;
-			public int RaceCnt;
+			public int RaceCnt = Races;	// raises left in this betting round: ButtonMgr offers ante, half and double while it is above 0
 			public int[] Changes = new int[6];
 		}
 
-		const int BetTime = 15000, ChangeTime = 15000, OpenTime = 10000;
+		const int BetTime = 15000, ChangeTime = 15000, OpenTime = 10000, Races = 2;
+		// 3530's nTIME: Card.ChangeCardAni swaps in 0.7 of it (ms), and GameMain sorts the hand 0.6 s after 3530, so the swap ends before.
+		const int SwapTime = 800;
 		static readonly int[] Phases = { 3, 6, 9, 12, 15, 18, 21, 24 };	// GSTEP bets, changes, open
 		List<P> m_ps = new List<P>();
 		List<int[]> m_deck;
@@ -59,7 +61,7 @@ namespace GameServer
 				Change_(v).get(w);
 				PKMAKER.make_Int32(w, m_ps.Count); foreach (P p in m_ps) UserBet_(p).get(w);
 				PKMAKER.make_Int32(w, m_ps.Count); foreach (P p in m_ps) Divid_(p, p == v).get(w);
-				Cards(w, Candidates());
+				Cards(w, Candidates(v));
 			});
 			foreach (P p in m_ps) Jokbo(p);
 			m_phase = -1;
@@ -68,7 +70,6 @@ namespace GameServer
 		}
 
 		int[] Draw() { int[] c = m_deck[0]; m_deck.RemoveAt(0); return c; }
-		List<int[]> Candidates() { return m_deck.Take(4).ToList(); }
 		void Pay(P p, long amount) { amount = Math.Max(0, Math.Min(amount, p.S.U.Money)); p.S.U.Money -= amount; p.Bet += amount; p.Race += amount; }
 		void Sync(int step, int time) { m_step = step; R.All(3537, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, time); }); }
 		List<P> Live { get { return m_ps.Where(p => p.Live && R.Seats.Contains(p.S)).ToList(); } }
@@ -81,7 +82,7 @@ namespace GameServer
 			int step = Phases[m_phase];
 			Sync(step, step == 24 ? OpenTime : step % 6 == 3 ? BetTime : ChangeTime);
 			m_level = 0;
-			foreach (P p in m_ps) { p.Acted = false; p.Race = 0; }
+			foreach (P p in m_ps) { p.Acted = false; p.Race = 0; p.RaceCnt = Races; }
 			m_turn = m_sun;
 			Turn(true);
 		}
@@ -116,7 +117,7 @@ namespace GameServer
 				R.All(3539, w =>
 				{
 					PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, BetTime); PKMAKER.make_Byte(w, 0); sun.Id_().get(w);
-					PKMAKER.make_Int64(w, Pot); PKMAKER.make_Int64(w, m_level); p.S.Id_().get(w); PKMAKER.make_Byte(w, m_level == 0 ? 1 : 0);
+					PKMAKER.make_Int64(w, Pot); PKMAKER.make_Int64(w, m_level); p.S.Id_().get(w); PKMAKER.make_Byte(w, m_level == 0 && m_ps.Any(q => q.Acted && q.Live) ? 1 : 0);	// 1: a check was made
 					UserBet_(p).get(w);
 				});
 			// Bots act after a moment; a player who lets the clock run out folds (bet), passes (change) or opens.
@@ -125,7 +126,7 @@ namespace GameServer
 			{
 				if (token != m_token || !Running) return;
 				if (step == 24) Open(p, 1);
-				else if (step % 6 == 0) { if (p.S.Bot) ChangeCards(p, BotDiscards(p)); else Pass(p); }
+				else if (step % 6 == 0) { if (p.S.Bot) ChangeCards(p, Candidates(p)); else Pass(p); }
 				else Bet(p, p.S.Bot ? (m_level > p.Race ? (int)BET.CALL : (int)BET.CHECK) : (int)BET.DIE);
 			});
 		}
@@ -151,7 +152,7 @@ namespace GameServer
 				for (int i = 0; i < n; i++) { var c = new stCARDINFO(); c.set(b); give.Add(new[] { c.nCARDNUM, c.nCARDKIND }); }
 				ChangeCards(p, give);
 			}
-			else if (id == 3531 && m_step % 6 == 0) Pass(p);
+			else if (id == 3531 && m_step % 6 == 0 && m_step != 24) Pass(p);
 			else if (id == 3534 && m_step == 24)
 			{
 				PKMAKER.get_Byte(b);
@@ -168,10 +169,10 @@ namespace GameServer
 				case BET.DIE: p.Live = false; break;
 				case BET.CHECK: if (call > 0) { stat = (int)BET.CALL; Pay(p, call); } break;
 				case BET.CALL: Pay(p, call); break;
-				case BET.ANTE: m_level += R.Ante; Pay(p, m_level - p.Race); p.RaceCnt++; break;
-				case BET.DOUBLE: m_level += Math.Max(R.Ante, m_level); Pay(p, m_level - p.Race); p.RaceCnt++; break;
-				case BET.HALF: m_level += Math.Max(R.Ante, (pot + call) / 2); Pay(p, m_level - p.Race); p.RaceCnt++; break;
-				case BET.QUARTER: m_level += Math.Max(R.Ante, (pot + call) / 4); Pay(p, m_level - p.Race); p.RaceCnt++; break;
+				case BET.ANTE: m_level += R.Ante; Pay(p, m_level - p.Race); p.RaceCnt--; break;
+				case BET.DOUBLE: m_level += Math.Max(R.Ante, m_level); Pay(p, m_level - p.Race); p.RaceCnt--; break;
+				case BET.HALF: m_level += Math.Max(R.Ante, (pot + call) / 2); Pay(p, m_level - p.Race); p.RaceCnt--; break;
+				case BET.QUARTER: m_level += Math.Max(R.Ante, (pot + call) / 4); Pay(p, m_level - p.Race); p.RaceCnt--; break;
 				case BET.ALLIN: Pay(p, p.S.U.Money); m_level = Math.Max(m_level, p.Race); break;
 				default: Pay(p, call); stat = (int)BET.CALL; break;
 			}
@@ -196,12 +197,13 @@ namespace GameServer
 			}
 			int round = (m_step - 6) / 6;
 			p.Changes[round * 2] = 1; p.Changes[round * 2 + 1] = give.Count;
+			Console.WriteLine("baduki: " + p.S.U.Id + " changes " + Names(give) + " for " + Names(got));
 			p.Acted = true;
 			int step = m_step;
 			foreach (P v in m_ps) v.S.Send(3530, w =>
 			{
-				PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, ChangeTime); p.S.Id_().get(w); Change_(p).get(w);
-				Cards(w, v == p ? give : Hidden(give.Count)); Cards(w, v == p ? got : Hidden(got.Count)); Cards(w, v == p ? Candidates() : new List<int[]>());
+				PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, SwapTime); p.S.Id_().get(w); Change_(p).get(w);
+				Cards(w, v == p ? give : Hidden(give.Count)); Cards(w, v == p ? got : Hidden(got.Count)); Cards(w, v == p ? Candidates(p) : new List<int[]>());
 			});
 			Jokbo(p);
 			Turn(false);
@@ -210,6 +212,7 @@ namespace GameServer
 		void Pass(P p)
 		{
 			p.Acted = true;
+			p.Changes[(m_step - 6) / 6 * 2] = 1;	// the round is marked with no cards changed: the pass badge
 			int step = m_step;
 			R.All(3532, w => { p.S.Id_().get(w); PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, ChangeTime); Change_(p).get(w); });
 			Turn(false);
@@ -263,6 +266,8 @@ namespace GameServer
 				Running = false;
 				Sync((int)GSTEP.IS_CHANGE, 0);	// the table clears the hand (GameSync_IS_CHANGE), then waits for a start
 				Sync(0, 0);
+				Seat host = R.Find(R.HostId);	// a player hosting is told the sun at step 0, which brings back the start button (SetSunProcess)
+				if (host != null && !host.Bot) R.All(3538, w => host.Id_().get(w));
 				// Players who booked their exit during the hand are sent out now (3543); their client answers with 3507.
 				foreach (Seat s in R.Seats.Where(s => s.Exit).ToList())
 				{
@@ -316,7 +321,8 @@ namespace GameServer
 		static string Key(List<int[]> set) { return string.Concat(set.Select(c => c[0]).OrderByDescending(x => x).Select(x => x.ToString("00"))); }
 		static string Face(int n) { return n == 13 ? "K" : n == 12 ? "Q" : n == 11 ? "J" : n == 1 ? "A" : n.ToString(); }
 
-		List<int[]> BotDiscards(P p)
+		// The change candidates (3523, 3530) and a bot's discards: the cards outside the best set, and high ones.
+		List<int[]> Candidates(P p)
 		{
 			List<int[]> keep = RankFull(p.Hand).Item3;
 			return p.Hand.Where(c => !keep.Contains(c) || c[0] >= 10).ToList();
@@ -328,6 +334,7 @@ namespace GameServer
 			p.S.Send(3533, w => { p.S.Id_().get(w); PKMAKER.make_String(w, r.Item2); PKMAKER.make_Byte(w, r.Item1); });
 		}
 
+		static string Names(List<int[]> cards) { return string.Join(" ", cards.Select(c => c[0] + "/" + c[1])); }
 		static List<int[]> Hidden(int n) { return Enumerable.Range(0, n).Select(_ => new[] { 0, 0 }).ToList(); }
 
 		static void Cards(ByteBuffer w, List<int[]> cards)
