@@ -115,6 +115,10 @@ public static class Host
 		object[] values;
 		try { values = ps.Length == 0 ? null : ps.Length == 1 ? new[] { Convert(arg, ps[0].ParameterType) } : ps.Select((p, i) => Convert(args[i], p.ParameterType)).ToArray(); }
 		catch (Exception e) { return "[host] " + line + ": the argument can't be passed (" + e.Message + ")"; }
+		var toggle = call ? null : Engine.Behaviours().OfType<UIToggle>().FirstOrDefault(t => t.gameObject.activeInHierarchy && t.onChange.Exists(d => d.target == target && d.methodName == method));
+		if (toggle)                               // a tab of the scene: its click, which switches the group's previous tab off
+			try { toggle.OnClick(); return "[host] pressed " + line; }
+			catch (TargetInvocationException e) { return "[host] " + line + " threw " + e.InnerException; }
 		UIToggle.current = Tab();                 // tab handlers read the toggle that turned on (NGUI's onChange)
 		if (call)
 			try { return "[host] called " + line + " -> " + mi.Invoke(target, values); }

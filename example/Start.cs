@@ -201,7 +201,13 @@ public static class Start
 		"MessageDetail.MsgDetail_Obj", "MainHomePopupManager.Passward", "ShopManager.Purchase_Obj", "GiftBoxManager.All_Receive",
 		"MessageManager.Block_Popup", "FortuneManager.S_Blind", "MiniSlotManager.S_Blind", "GameLobbyRoomCreate.S_Create_Bg",
 		"C_Cardmanager.Special_Jokbo_Obj", "C_Special_Popup.Special_Popup_Edge", "C_Special_Popup.Special_Card", "C_Special_Popup.Special_User",
-		"C_Special_Popup.Bankrupt", "C_Cardmanager.CardSet" };
+		"C_Special_Popup.Bankrupt", "C_Cardmanager.CardSet", "MiniSlotManager.Edge", "FortuneManager.Spine_Obj" };
+
+	// The popups' tab bars as wired in the scene: per manager, groups of handlers ('|' between groups), a toggle each under
+	// its edge, the first one on; NGUI's group switches the previous tab off, calling its handler with UIToggle.current off.
+	static readonly Dictionary<string, string> Tabs = new Dictionary<string, string> { ["ShopManager"] = "Tab_Chip Tab_Candy Tab_Activecon",
+		["MessageManager"] = "InBox SendBox BlockBox", ["FriendsManager"] = "FaceBookTab GameFriendTab|SentTab RecvTab" };
+	static int tabGroup;
 
 	// Filled by the code itself, so left as they are.
 	static readonly HashSet<string> Skip = new HashSet<string> { "C_Cardmanager.MY_CARD_OBJ", "C_Cardmanager.PLAY1_CARD_OBJ",
@@ -228,7 +234,7 @@ public static class Start
 	static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> { ["BetButtons.uMenu"] = 6, ["MainHomeChannel.m_BetChack"] = 5, ["MainHomeChannelItem.m_PlayerIcon"] = 5, ["BetButtons.ulB_Title"] = 6, ["BetButtons.m_BtnVisible"] = 6,
 		["CeremonyMgr.m_Card"] = 4, ["CeremonyMgr.m_Card_S_A"] = 4, ["CeremonyMgr.m_Card_S_Art"] = 4, ["CeremonyMgr.m_Card_S_Mark"] = 4,
 		["CeremonyMgr.m_Card_S_MarkArt"] = 4, ["CutRoundUI.m_isAni"] = 3, ["CutRoundUI.m_ulRoundMark"] = 3, ["CutRoundUI.m_ulRoundCount"] = 3, ["CutRoundUI.m_usRoundLight"] = 3, ["GameSceneManager.L_Language"] = 0,
-		["C_Special_Popup.Special_Card_Obj"] = 13, ["C_GameMain.Obj_Player"] = 4 };
+		["C_Special_Popup.Special_Card_Obj"] = 13, ["C_GameMain.Obj_Player"] = 4, ["MainHomeInterface_New.Chip_Ani"] = 12, ["MainHomeInterface_New.m_CommaArray"] = 3 };
 	const int SeatCount = 5;
 
 	// Types with a static instance of their own that still exist once per item or seat.
@@ -308,6 +314,7 @@ public static class Start
 		var gsmGo = NewRoot("GameSceneManager");
 		b.Shared[typeof(GameSceneManager)] = Add(gsmGo, typeof(GameSceneManager), b, 0);
 		Fill(b);
+		AddTabs(b);
 		((LogoScene)b.Shared[typeof(LogoScene)]).logoSpine.AnimationName = "logo";   // the logo animation set up in the scene
 		((GameMain)b.Shared[typeof(GameMain)]).Logo_Mask.clipTexture = Resources.Load<Texture2D>("Images/Texture/Pendu_logo_En");   // the table logo set in the scene
 		// NGUI's UI camera, the roots unscaled: orthographic, a unit a pixel, seeing from z -10 to 10.
@@ -341,6 +348,8 @@ public static class Start
 		// The guest popup's nickname label is the label of its input field.
 		var login = (LoginManager)b.Shared[typeof(LoginManager)];
 		login.m_NameLabel = login.m_NameInput.label;
+		var popups = (MainHomePopupManager)b.Shared[typeof(MainHomePopupManager)];
+		popups.L_NickName = popups.Label_NickName.label;   // and so is the first-login popup's
 		// The option toggles call their handlers when they change, as wired in the scene.
 		var opt = (OptionManager)b.Shared[typeof(OptionManager)];
 		string[] optHandlers = { "BlockRoom", "BlockFriend", "BlockAll", "OnClickFullScreen" };
@@ -352,6 +361,7 @@ public static class Start
 			Add(edge.gameObject, T("PopupAniEvent"), b, 3);
 			edge.gameObject.AddComponent<PopupClip>();
 		}
+		((GameLobbyRoomCreate)b.Shared[typeof(GameLobbyRoomCreate)]).S_Create_Bg.gameObject.AddComponent<PopupClip>().endEvent = null;   // the room-create popup's close clip switches it off
 		var write = (WriteMessagePopup)b.Shared[typeof(WriteMessagePopup)];
 		write.I_Message.label = write.L_Message;   // the message input writes into L_Message, which getMessage sends
 		foreach (var go in order) go.SetActive(true);
@@ -366,9 +376,27 @@ public static class Start
 		var go = NewRoot(name);
 		foreach (var c in comps) b.Shared[T(c)] = Add(go, T(c), b, 0);
 		Fill(b);
+		AddTabs(b);
 		Engine.RegisterPrefab(path, go);
 		go.SetActive(true);                        // so that its clones start active
 		return go;
+	}
+
+	static void AddTabs(Build b)
+	{
+		foreach (var kv in Tabs)
+			if (b.Shared.TryGetValue(T(kv.Key), out var m))
+				foreach (var bar in kv.Value.Split('|').Select(g => g.Split(' ')))
+				{
+					tabGroup++;
+					foreach (var h in bar)
+					{
+						var t = Child(((Component)m.GetType().GetField("A_Edge").GetValue(m)).gameObject, h).AddComponent<UIToggle>();
+						t.group = tabGroup;
+						t.startsActive = h == bar[0];
+						EventDelegate.Add(t.onChange, new EventDelegate((MonoBehaviour)m, h));
+					}
+				}
 	}
 
 	static GameObject NewRoot(string name)
@@ -555,7 +583,7 @@ public static class Start
 }
 
 /// <summary>A popup edge's close clip: once the animator's "on" turns false, the clip's end event fires
-/// 0.3 s later, as the animation event does in the scene.</summary>
+/// 0.3 s later, as the animation event does in the scene; with no end event the clip switches its object off.</summary>
 public class PopupClip : MonoBehaviour
 {
 	public string endEvent = "Popup_End";
@@ -572,7 +600,8 @@ public class PopupClip : MonoBehaviour
 		if (at >= 0f && Time.time >= at)
 		{
 			at = -1f;
-			SendMessage(endEvent, SendMessageOptions.DontRequireReceiver);
+			if (endEvent == null) gameObject.SetActive(false);
+			else SendMessage(endEvent, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

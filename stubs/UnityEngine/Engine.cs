@@ -616,11 +616,15 @@ namespace UnityEngine
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
 			{
 				IList l = (IList)Activator.CreateInstance(t);
-				foreach (object x in (IList)v) l.Add(Remap(x, map, false));
+				foreach (object x in (IList)v) l.Add(Remap(x, map, deep));
 				return l;
 			}
 			if (deep && t.IsClass && t != typeof(string) && t.IsDefined(typeof(SerializableAttribute), false))
-				return s_MemberwiseClone.Invoke(v, null);
+			{
+				object copy = s_MemberwiseClone.Invoke(v, null);   // its references into the original point at the clone too
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) f.SetValue(copy, Remap(f.GetValue(copy), map, false));
+				return copy;
+			}
 			return v;
 		}
 

@@ -8,6 +8,7 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>A call to run on a UI event: either a method of a live component, named, or a delegate.</summary>
+[Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
