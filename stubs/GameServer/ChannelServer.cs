@@ -351,7 +351,7 @@ namespace GameServer
 			if (Capsa) r.All(B + 505, w => r.Session_(me).get(w));	// the Capsa table places the others from the own seat (C_GameMain.SetOtherPlayerJoin)
 			C.Send(B + 503, w => { PKMAKER.make_Int32(w, r.Seats.Count); foreach (Seat s in r.Seats) r.Session_(s).get(w); });
 			if (!Capsa) r.All(B + 505, w => r.Session_(me).get(w));
-			Channels.Lobbies(Capsa, Lv, B + 14, w => r.Info_().get(w));
+			Channels.Lobbies(Capsa, Lv, B + (r.Seats.Count == 1 ? 12 : 14), w => r.Info_().get(w));	// a room just created is new to the lobbies (3012), which update only the rooms they hold (3014)
 			if (r.Seats.Count == 1)
 			{
 				// Alone at the table: a bot sits down.
@@ -370,6 +370,7 @@ namespace GameServer
 			var seat = new Seat { U = bot, Serial = serial };
 			r.Seats.Add(seat);
 			r.All(r.Base + 505, w => r.Session_(seat).get(w));
+			Channels.Lobbies(r.Capsa, r.Lv, r.Base + 14, w => r.Info_().get(w));
 			Later.Run(3000, () => AutoStart(r));
 		}
 
