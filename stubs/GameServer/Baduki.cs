@@ -237,11 +237,7 @@ namespace GameServer
 			int rank = RankFull(win.Hand).Item1;
 			bool jackpot = live.Count > 1 && rank >= (int)JOKBO._MADE_TH;
 			if (jackpot) win.S.U.Money += State.Jackpot;
-			foreach (P p in m_ps)
-			{
-				p.S.U.BGame++;
-				if (p == win) { p.S.U.BWin++; p.S.U.Gain += pot - p.Bet; } else { p.S.U.BLose++; p.S.U.Lose += p.Bet; }
-			}
+			foreach (P p in m_ps) p.S.U.Hand(false, p == win, p == win ? pot - p.Bet : p.Bet, p.Live ? RankFull(p.Hand).Item1 : 0);	// a folded hand is no best hand
 			Sync(28, 0);
 			R.All(3542, w =>
 			{

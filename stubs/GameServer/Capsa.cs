@@ -173,8 +173,9 @@ namespace GameServer
 			foreach (P p in m_ps)
 			{
 				p.S.U.Money = Math.Max(0, p.S.U.Money + p.Result);
-				p.S.U.PGame++;
-				if (p.Result > 0) { p.S.U.PWin++; p.S.U.Gain += p.Result; } else { p.S.U.PLose++; p.S.U.Lose -= p.Result; }
+				// The best hand (Capsa_Jokbo_Info): a special hand, else the back row's grade; a fouled hand has none
+				int best = Special(p) != 0 ? Special(p) + (int)Capsa_Jokbo_Info.ROYAL_STRAIGHT_FLUSH : Valid(p) ? (int)Eval(Row(p, 2))[0] + (int)Capsa_Jokbo_Info.HIGH_CARD : 0;
+				p.S.U.Hand(true, p.Result > 0, Math.Abs(p.Result), best);
 			}
 		}
 

@@ -29,6 +29,11 @@ namespace GameServer
 					C.Send(2004, w => { PKMAKER.make_String(w, szID); PKMAKER.make_String(w, "The login was not accepted. Please log in again."); });
 					return;
 				}
+				if (u.Info != null && u.Info.Open)
+				{
+					C.Send(2004, w => { PKMAKER.make_String(w, szID); PKMAKER.make_String(w, "This account is already connected."); });
+					return;
+				}
 				m_user = u;
 				u.Info = C;
 				u.OsType = os;
@@ -327,7 +332,7 @@ namespace GameServer
 					h.playCntBaduki = t.BGame; h.winCntBaduki = t.BWin; h.loseCntBaduki = t.BLose;
 					h.bestJokboCS = t.BestP; h.bestJokboBaduki = t.BestB;
 					h.get(w);
-					h.get(w);
+					t.Day.get(w);
 					var acs = new SerializableList<stActivecon>();
 					foreach (var a in t.Activecons)
 						acs.Add(new stActivecon { activeconIndex = a.Key, remainSeconds = Math.Max(0, (int)(a.Value - DateTime.Now).TotalSeconds) });
@@ -379,7 +384,7 @@ namespace GameServer
 			if (!State.Shop.TryGetValue(index, out item)) msg = "No such item.";
 			else
 			{
-				// Price_Kind / Goods_Kind in ShopDATA.json: 0 real money, 1 in-game money, 2 cash (candy).
+				// Price_Kind / Goods_Kind in ShopDATA.json: 0 real money, 1 in-game money, 2 cash (candy); Goods_Kind 3 an activecon.
 				long price = (long)item["Price_Value"];
 				int priceKind = (int)item["Price_Kind"], goodsKind = (int)item["Goods_Kind"];
 				if (priceKind == 0) msg = "This item is sold for real money only.";
@@ -389,8 +394,15 @@ namespace GameServer
 					if (priceKind == 2) me.Cash -= price; else me.Money -= price;
 					long goods = (long)item["Goods_Value"];
 					if (goodsKind == 2) me.Cash += goods; else if (goodsKind == 1) me.Money += goods;
+					else if (goodsKind == 3)
+					{	// an activecon (Goods_Index) for Goods_Value days, added to the days left of one owned
+						int ac = (int)item["Goods_Index"];
+						DateTime from = me.Activecons.Where(a => a.Key == ac).Select(a => a.Value).Append(DateTime.Now).Max();
+						me.Activecons.RemoveAll(a => a.Key == ac);
+						me.Activecons.Add(new KeyValuePair<int, DateTime>(ac, from.AddDays(goods)));
+					}
 					var p = new stGetPurchaseHistory();
-					p.strRegData = State.Now(); p.iShopItemIndex = index; p.iPriceMonetary = (int)item["Price_Monetary"]; p.iPrice = price; p.iPgKind = (int)item["PG"];
+					p.strRegData = State.Now(); p.iShopItemIndex = index; p.iPriceMonetary = (int)item["Price_Monetary"]; p.iPrice = price; p.iPgKind = -1;	// -1: bought in the game, no payment provider
 					me.Purchases.Add(p);
 					msg = "Purchase complete.";
 				}

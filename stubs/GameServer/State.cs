@@ -16,6 +16,9 @@ namespace GameServer
 		public int PGame, PWin, PLose, BGame, BWin, BLose;
 		public long Gain, Lose;
 		public int BestP, BestB;                                                        // best hands (Capsa_Jokbo_Info / BadukiValue_Result)
+		stPlayHistory m_day = new stPlayHistory();
+		DateTime m_dayOf = DateTime.Today;
+		public stPlayHistory Day { get { if (m_dayOf != DateTime.Today) { m_day = new stPlayHistory(); m_dayOf = DateTime.Today; } return m_day; } }	// today's hands (the profile's Today tab)
 		public List<KeyValuePair<int, DateTime>> Activecons = new List<KeyValuePair<int, DateTime>>();   // owned activecon, expiry
 		public string GameCode = "P0";
 		public Dictionary<string, int> Friends = new Dictionary<string, int>();	// id -> 0 request sent, 1 request received, 2 friend (the client's friendStatus)
@@ -34,6 +37,15 @@ namespace GameServer
 			s.szLANG = Lang; s.nBlockInviteGame = BlockInvite; s.nBLockRequestFriend = BlockFriend; s.nBlockMessageALL = BlockMsg;
 			s.nCASH = Cash; s.szFacebookID = FbId; s.nOSType = OsType; s.isBot = IsBot;
 			return s;
+		}
+
+		// A hand played (BadukiTable.Result, CapsaTable.Score): the counts of all time and of today, the chips won or lost, the best hands.
+		public void Hand(bool capsa, bool win, long chips, int jokbo)
+		{
+			stPlayHistory d = Day;
+			if (capsa) { PGame++; d.playCntCS++; if (win) { PWin++; d.winCntCS++; } else { PLose++; d.loseCntCS++; } BestP = Math.Max(BestP, jokbo); d.bestJokboCS = Math.Max(d.bestJokboCS, jokbo); }
+			else { BGame++; d.playCntBaduki++; if (win) { BWin++; d.winCntBaduki++; } else { BLose++; d.loseCntBaduki++; } BestB = Math.Max(BestB, jokbo); d.bestJokboBaduki = Math.Max(d.bestJokboBaduki, jokbo); }
+			if (win) { Gain += chips; d.gainChip += chips; } else { Lose += chips; d.loseChip += chips; }
 		}
 
 		public stFriend Friend_(long idx)
@@ -85,7 +97,6 @@ namespace GameServer
 			// The demo account has played a few hands and owns an activecon for three days.
 			var t = Add("test", "test", "Tester");
 			t.PGame = 5; t.PWin = 3; t.PLose = 2; t.BGame = 4; t.BWin = 1; t.BLose = 3; t.Gain = 250000; t.Lose = 120000;
-			t.BestP = (int)Capsa_Jokbo_Info.FLUSH; t.BestB = (int)BadukiValue_Result.A_MADE;
 			t.Activecons.Add(new KeyValuePair<int, DateTime>(1002, DateTime.Now.AddDays(3)));
 			try
 			{
