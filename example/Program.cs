@@ -104,7 +104,7 @@ public static class Host
 		int nth = 1, hash = comp.IndexOf('#');
 		string at = null;
 		if (hash > 0) { at = comp.Substring(hash + 1); comp = comp.Substring(0, hash); if (int.TryParse(at, out nth)) at = null; else nth = 1; }
-		var target = Engine.Behaviours().Where(b => b && b.GetType().Name == comp && (at == null || Start.Path(b.gameObject).EndsWith("/" + at)) && (b.gameObject.activeInHierarchy && b.enabled
+		var target = Engine.Behaviours().Where(b => b && b.GetType().Name == comp && (at == null || EndsAt(b.gameObject, at)) && (b.gameObject.activeInHierarchy && b.enabled
 			|| call && b.transform.parent != null && b.transform.parent.gameObject.activeInHierarchy)).Skip(nth - 1).FirstOrDefault();
 		if (target == null) return null;
 		var mi = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
@@ -130,12 +130,15 @@ public static class Host
 		return "[host] pressed " + line;
 	}
 
+	/// <summary>Whether the object's path ends with that one ("PPocket0/_card1/_sprCard").</summary>
+	static bool EndsAt(GameObject go, string path) { return ("/" + Start.Path(go)).EndsWith("/" + path); }
+
 	/// <summary>"tap MY_CARD/CARD_3" touches the object at the end of that path that a touch can hit (an enabled collider)
 	/// and lifts; "drag MY_CARD/CARD_3 MY_CARD/CARD_8" presses the first, moves onto the second over ten frames, holds and lifts.</summary>
 	static string Touch(bool drag, string[] names, out int waitFrames)
 	{
 		waitFrames = 0;
-		var at = names.Select(n => UnityEngine.Object.FindObjectsOfType<Collider>().FirstOrDefault(c => c.enabled && ("/" + Start.Path(c.gameObject)).EndsWith("/" + n))).ToArray();
+		var at = names.Select(n => UnityEngine.Object.FindObjectsOfType<Collider>().FirstOrDefault(c => c.enabled && EndsAt(c.gameObject, n))).ToArray();
 		if (at.Length != (drag ? 2 : 1) || at.Any(c => c == null)) return null;
 		Camera cam = UICamera.currentCamera;
 		Vector2 from = cam.WorldToScreenPoint(at[0].transform.position), to = cam.WorldToScreenPoint(at[drag ? 1 : 0].transform.position);

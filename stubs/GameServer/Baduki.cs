@@ -264,12 +264,7 @@ namespace GameServer
 				Sync(0, 0);
 				Seat host = R.Find(R.HostId);	// a player hosting is told the sun at step 0, which brings back the start button (SetSunProcess)
 				if (host != null && !host.Bot) R.All(3538, w => host.Id_().get(w));
-				// Players who booked their exit during the hand are sent out now (3543); their client answers with 3507.
-				foreach (Seat s in R.Seats.Where(s => s.Exit).ToList())
-				{
-					s.Exit = false;
-					s.Send(3543, w => { PKMAKER.make_Byte(w, 1); PKMAKER.make_String(w, s.U.Id); PKMAKER.make_String(w, string.Empty); });
-				}
+				SendOutBooked(3543);
 				// Bots that ran out of money leave; the table goes on if a bot holds the host seat.
 				foreach (Seat s in R.Seats.Where(s => s.Bot && s.U.Money < R.Ante * 10).ToList()) { s.U.Money = 5000000; }
 				Later.Run(5000, () => ChannelServer.AutoStart(R));

@@ -135,8 +135,7 @@ namespace GameServer
 					if (token != m_token) return;
 					Running = false;
 					Sync(0, 0);
-					// Players who booked their exit during the hand are sent out now (5542); their client answers with 5507.
-					foreach (Seat s in R.Seats.Where(s => s.Exit).ToList()) { s.Exit = false; s.Send(5542, w => { PKMAKER.make_Byte(w, 1); PKMAKER.make_String(w, s.U.Id); PKMAKER.make_String(w, string.Empty); }); }
+					SendOutBooked(5542);
 					foreach (P p in m_ps) if (!p.S.Bot && p.S.U.Info != null) Common.UserInfo(p.S.U.Info, p.S.U);
 					foreach (Seat s in R.Seats.Where(s => s.Bot && s.U.Money < R.Ante * 10)) s.U.Money = 5000000;
 					Later.Run(5000, () => ChannelServer.AutoStart(R));

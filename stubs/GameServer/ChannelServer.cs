@@ -25,6 +25,16 @@ namespace GameServer
 		public abstract void Start();
 		public abstract void Packet(Seat s, int id, ByteBuffer[] b);
 		public virtual void Left(Seat s) { }
+
+		// Players who booked their exit during the hand are sent out when it is over (Baduki 3543, Capsa 5542); their client answers with 3507/5507.
+		protected void SendOutBooked(int id)
+		{
+			foreach (Seat s in R.Seats.Where(s => s.Exit).ToList())
+			{
+				s.Exit = false;
+				s.Send(id, w => { PKMAKER.make_Byte(w, 1); PKMAKER.make_String(w, s.U.Id); PKMAKER.make_String(w, string.Empty); });
+			}
+		}
 	}
 
 	public class Room
