@@ -361,6 +361,9 @@ public static class Start
 			Add(edge.gameObject, T("PopupAniEvent"), b, 3);
 			edge.gameObject.AddComponent<PopupClip>();
 		}
+		var notice = ((EventNotiPopup)b.Shared[typeof(EventNotiPopup)]).Edge;   // the event notice's ends with EventNotiPopup_End
+		notice.AddComponent<PopupAniEvent>();
+		notice.AddComponent<PopupClip>().endEvent = "EventNotiPopup_End";
 		((GameLobbyRoomCreate)b.Shared[typeof(GameLobbyRoomCreate)]).S_Create_Bg.gameObject.AddComponent<PopupClip>().endEvent = null;   // the room-create popup's close clip switches it off
 		var write = (WriteMessagePopup)b.Shared[typeof(WriteMessagePopup)];
 		write.I_Message.label = write.L_Message;   // the message input writes into L_Message, which getMessage sends
@@ -377,6 +380,11 @@ public static class Start
 		foreach (var c in comps) b.Shared[T(c)] = Add(go, T(c), b, 0);
 		Fill(b);
 		AddTabs(b);
+		if (b.Shared.TryGetValue(typeof(ShopManager), out var shop))   // the shop's edge ends its close clip with ShopPopupCloseEnd
+		{
+			((ShopManager)shop).A_Edge.gameObject.AddComponent<PopupAniEvent>();
+			((ShopManager)shop).A_Edge.gameObject.AddComponent<PopupClip>().endEvent = "ShopPopupCloseEnd";
+		}
 		Engine.RegisterPrefab(path, go);
 		go.SetActive(true);                        // so that its clones start active
 		return go;

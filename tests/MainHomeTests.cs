@@ -1,6 +1,6 @@
 // The main home: MainHomeSocketProcess.Baduki() / Capsasusun() ask for the other game (2048's request) and its reply
-// switches the game that the main home shows; Escape with no popup open asks to quit, and the admin notice (4001)
-// shows its text.
+// switches the game that the main home shows; Escape with no popup open (the shop closed by its button) asks to
+// quit, and the admin notice (4001) shows its text.
 using UnityEngine;
 using Xunit;
 using static TestKit;
@@ -40,6 +40,11 @@ public class MainHomeTests
 		using (Loopback server = MainHome())
 		{
 			Common_Popup popup = Common_Popup.Instance;
+			MainHomePopupManager.Instance.ClickShopPopup();
+			Step(0.5f);
+			ShopManager.Instance.CloseAniStart();              // its close clip ends by putting the shop away
+			Step(0.5f);
+			Assert.False(ShopManager.Instance.Shop_Blind.gameObject.activeSelf);
 			Assert.False(popup.S_Edge.activeSelf);
 			Engine.PressKey(KeyCode.Escape);
 			Step(0.1f);

@@ -1,5 +1,6 @@
 // The event notices of 9051: EventNotiManager.SetEventNoti makes a row per notice with the badge that its
-// Highlight asks for, and opens the notices marked ACT 1 in EventNotiPopup, one at a time in list order.
+// Highlight asks for, and opens the notices marked ACT 1 in EventNotiPopup, one at a time in list order: closing
+// one ends its close clip, which opens the next.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,37 +8,26 @@ using static TestKit;
 
 public class NoticeTests
 {
+	static string Image(int index) => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "notice" + index + ".png");
+
 	static stNotice Notice(int index, int act, int kind, int highlight)
 	{
 		return new stNotice { Index = index, ACT = act, Kind = kind, Highlight = highlight, TitleEN = "title " + index,
-			DescEN = "desc " + index, URLEN = "file:///nonexistent/notice" + index + ".png" };
+			DescEN = "desc " + index, URLEN = "file://" + Image(index) };
 	}
 
 	[Fact]
 	public void NoticeListGivesRowsBadgesAndPopups()
 	{
+		foreach (int i in new[] { 2, 4 }) System.IO.File.WriteAllBytes(Image(i), new byte[] { 137, 80, 78, 71 });
+		using Loopback server = MainHome();
 		gPTBuffer.stMyInfo.szLANG = "En";
-
-		var popupGo = new GameObject("EventNotiPopup");
-		var popup = popupGo.AddComponent<EventNotiPopup>();
-		popup.Edge = Child<Animator>(popupGo, "Edge").gameObject;
-		popup.S_Blind = Child<UISprite>(popupGo, "S_Blind");
-		popup.T_mainImg = Child<UITexture>(popupGo, "T_mainImg");
-		popup.S_Blind.gameObject.SetActive(false);
-
-		var root = new GameObject("EventNotiManager");
-		var manager = root.AddComponent<EventNotiManager>();
-		manager.Grid = Child<UIGrid>(root, "Grid");
-		manager.ScrollView = Child<UIScrollView>(root, "ScrollView");
-		var row = new GameObject("Item");
-		var item = row.AddComponent<eventNitoItem>();
-		item.L_Title = Child<UILabel>(row, "L_Title");
-		item.L_Content = Child<UILabel>(row, "L_Content");
-		item.S_Highlight = Child<UISprite>(row, "S_Highlight");
-		manager.Item = row;
+		EventNotiManager manager = EventNotiManager.Instance;
+		EventNotiPopup popup = EventNotiPopup.Instance;
 
 		var list = new SerializableList<stNotice> { Notice(1, 0, 2, 0), Notice(2, 1, 1, 1), Notice(3, 0, 1, 2), Notice(4, 1, 1, 3) };
 		manager.SetEventNoti(list);
+		Step(0.1f);
 
 		var rows = manager.m_EventNoticeItemObj.Select(o => o.GetComponent<eventNitoItem>()).ToArray();
 		Assert.Equal(new[] { 1, 2, 3, 4 }, rows.Select(r => r.getIndex()).ToArray());
@@ -46,11 +36,17 @@ public class NoticeTests
 		Assert.Equal(new[] { false, true, true, true }, rows.Select(r => r.S_Highlight.gameObject.activeSelf).ToArray());
 		Assert.Equal(new[] { "mh_event_new", "mh_event_maintenance", "mh_event_time" }, rows.Skip(1).Select(r => r.S_Highlight.spriteName).ToArray());
 
-		// The first notice marked ACT 1 is open; the second waits until the next ShowPopupList.
+		// The first notice marked ACT 1 is open; closing it opens the second, closing that leaves none.
 		Assert.True(popup.S_Blind.gameObject.activeSelf);
 		Assert.Equal(2, popup.Index);
-		manager.ShowPopupList();
+		popup.ClosePopup();
+		Step(0.5f);
 		Assert.Equal(4, popup.Index);
-		Assert.Equal("file:///nonexistent/notice4.png", popup.URL);
+		Assert.True(popup.S_Blind.gameObject.activeSelf);
+		Assert.Equal("file://" + Image(4), popup.URL);
+		popup.ClosePopup();
+		Step(0.5f);
+		Assert.False(popup.S_Blind.gameObject.activeSelf);
+		Assert.Null(popup.T_mainImg.mainTexture);
 	}
 }

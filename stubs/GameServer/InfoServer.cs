@@ -132,12 +132,12 @@ namespace GameServer
 		}
 
 		// The event notices: an image notice that pops up on arrival (ACT 1, badge "new"), a page notice
-		// (kind 2, badge "maintenance") and an image notice in the list only (badge "time").
+		// (kind 2, badge "maintenance") in the list only and a second image notice that pops up after the first (badge "time").
 		static SerializableList<stNotice> Notices()
 		{
 			var l = new SerializableList<stNotice>();
 			string web = "http://events.cardgame.example/";
-			int[,] rows = { { 1, 1, 1, 1 }, { 2, 0, 2, 2 }, { 3, 0, 1, 3 } };	// Index, ACT, Kind, Highlight
+			int[,] rows = { { 1, 1, 1, 1 }, { 2, 0, 2, 2 }, { 3, 1, 1, 3 } };	// Index, ACT, Kind, Highlight
 			string[] titles = { "Welcome bonus", "Server maintenance", "Weekend event" };
 			for (int i = 0; i < 3; i++)
 			{

@@ -76,7 +76,7 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { List<T> l = new List<T>(); Collect(this, l, false, false); return l.ToArray(); }
 		public Component[] GetComponents(Type type) { List<Component> l = new List<Component>(); foreach (Component c in m_Components) if (!c.m_Destroyed && type.IsInstanceOfType(c)) l.Add(c); return l.ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-		public T GetComponentInChildren<T>(bool includeInactive) { List<T> l = new List<T>(); Collect(this, l, true, includeInactive); return l.Count > 0 ? l[0] : default(T); }
+		public T GetComponentInChildren<T>(bool includeInactive) { List<T> l = new List<T>(); Collect(this, l, true, includeInactive, true); return l.Count > 0 ? l[0] : default(T); }
 		public Component GetComponentInChildren(Type type) { Component[] a = GetComponentsInChildren(type, false); return a.Length > 0 ? a[0] : null; }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { List<T> l = new List<T>(); Collect(this, l, true, includeInactive); return l.ToArray(); }
@@ -105,9 +105,10 @@ namespace UnityEngine
 			return l.ToArray();
 		}
 
-		static void Collect<T>(GameObject go, List<T> list, bool children, bool includeInactive)
+		// searchSelf: the object that GetComponentInChildren is called on is searched even when inactive, as in Unity.
+		static void Collect<T>(GameObject go, List<T> list, bool children, bool includeInactive, bool searchSelf = false)
 		{
-			if (!includeInactive && children && !go.activeInHierarchy) return;
+			if (!includeInactive && children && !searchSelf && !go.activeInHierarchy) return;
 			foreach (Component c in go.m_Components) if (!c.m_Destroyed && c is T) list.Add((T)(object)c);
 			if (!children) return;
 			foreach (Transform t in go.m_Transform.m_Children) Collect(t.m_GameObject, list, true, includeInactive);
