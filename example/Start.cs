@@ -361,7 +361,7 @@ public static class Start
 			Add(edge.gameObject, T("PopupAniEvent"), b, 3);
 			edge.gameObject.AddComponent<PopupClip>();
 		}
-		var notice = ((EventNotiPopup)b.Shared[typeof(EventNotiPopup)]).Edge;   // the event notice's ends with EventNotiPopup_End
+		var notice = ((EventNotiPopup)b.Shared[typeof(EventNotiPopup)]).Edge;   // the event notice's edge ends its close clip with EventNotiPopup_End
 		notice.AddComponent<PopupAniEvent>();
 		notice.AddComponent<PopupClip>().endEvent = "EventNotiPopup_End";
 		((GameLobbyRoomCreate)b.Shared[typeof(GameLobbyRoomCreate)]).S_Create_Bg.gameObject.AddComponent<PopupClip>().endEvent = null;   // the room-create popup's close clip switches it off
