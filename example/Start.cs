@@ -356,20 +356,21 @@ public static class Start
 		for (int i = 0; i < optHandlers.Length; i++) EventDelegate.Add(opt.toggle[i].onChange, new EventDelegate(opt, optHandlers[i]));
 		// The main-home popups' edges carry their close clip, whose end event (Popup_End) reaches PopupAniEvent.
 		foreach (var name in new[] { "ProfileManager", "GiftBoxManager", "MessageManager", "FriendsManager", "OptionManager" })
-		{
-			var edge = (Animator)T(name).GetField("A_Edge").GetValue(b.Shared[T(name)]);
-			Add(edge.gameObject, T("PopupAniEvent"), b, 3);
-			edge.gameObject.AddComponent<PopupClip>();
-		}
-		var notice = ((EventNotiPopup)b.Shared[typeof(EventNotiPopup)]).Edge;   // the event notice's edge ends its close clip with EventNotiPopup_End
-		notice.AddComponent<PopupAniEvent>();
-		notice.AddComponent<PopupClip>().endEvent = "EventNotiPopup_End";
+			CloseClip(((Animator)T(name).GetField("A_Edge").GetValue(b.Shared[T(name)])).gameObject, "Popup_End");
+		CloseClip(((EventNotiPopup)b.Shared[typeof(EventNotiPopup)]).Edge, "EventNotiPopup_End");   // the event notice's edge
 		((GameLobbyRoomCreate)b.Shared[typeof(GameLobbyRoomCreate)]).S_Create_Bg.gameObject.AddComponent<PopupClip>().endEvent = null;   // the room-create popup's close clip switches it off
 		var write = (WriteMessagePopup)b.Shared[typeof(WriteMessagePopup)];
 		write.I_Message.label = write.L_Message;   // the message input writes into L_Message, which getMessage sends
 		foreach (var go in order) go.SetActive(true);
 		gsmGo.SetActive(true);
 		Scene["Logo_Scene"].SetActive(true);
+	}
+
+	/// <summary>A popup edge's close clip, whose end event reaches the PopupAniEvent beside it.</summary>
+	static void CloseClip(GameObject edge, string endEvent)
+	{
+		edge.AddComponent<PopupAniEvent>();
+		edge.AddComponent<PopupClip>().endEvent = endEvent;
 	}
 
 	/// <summary>A blank prefab carrying the given components, registered as an asset (outside the scene).</summary>
@@ -380,11 +381,8 @@ public static class Start
 		foreach (var c in comps) b.Shared[T(c)] = Add(go, T(c), b, 0);
 		Fill(b);
 		AddTabs(b);
-		if (b.Shared.TryGetValue(typeof(ShopManager), out var shop))   // the shop's edge ends its close clip with ShopPopupCloseEnd
-		{
-			((ShopManager)shop).A_Edge.gameObject.AddComponent<PopupAniEvent>();
-			((ShopManager)shop).A_Edge.gameObject.AddComponent<PopupClip>().endEvent = "ShopPopupCloseEnd";
-		}
+		if (b.Shared.TryGetValue(typeof(ShopManager), out var shop))   // the shop's edge
+			CloseClip(((ShopManager)shop).A_Edge.gameObject, "ShopPopupCloseEnd");
 		Engine.RegisterPrefab(path, go);
 		go.SetActive(true);                        // so that its clones start active
 		return go;
