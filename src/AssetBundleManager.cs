@@ -72,6 +72,10 @@ public class AssetBundleManager : MonoBehaviour {
             downLoadPath = temp.text;
             StartCoroutine(CheckJsonMD5(downLoadPath));
         }
+        else
+        {
+            StartCoroutine("LoadPath");
+        }
     }
 
     public IEnumerator CheckJsonMD5(string path)
@@ -98,16 +102,16 @@ public class AssetBundleManager : MonoBehaviour {
             // 파일이 없으면.
             if (json == null)
             {
-                writeStringToFile(json_data_txt, LoadJsonFile[fileIdx] + ".md5");
-                StartCoroutine(LoadJson(path, LoadJsonFile[fileIdx]));
+                yield return StartCoroutine(LoadJson(path, LoadJsonFile[fileIdx]));
+                writeStringToFile(temp.text, LoadJsonFile[fileIdx] + ".md5");
             }
             else
             {
                 // 파일 존재하면 md5 값 체크.
                 if (json_data_txt != json)
                 {
-                    writeStringToFile(json_data_txt, LoadJsonFile[fileIdx] + ".md5");
-                    StartCoroutine(LoadJson(path, LoadJsonFile[fileIdx]));
+                    yield return StartCoroutine(LoadJson(path, LoadJsonFile[fileIdx]));
+                    writeStringToFile(temp.text, LoadJsonFile[fileIdx] + ".md5");
                 }
 
                 ++ fileIdx;
@@ -147,17 +151,17 @@ public class AssetBundleManager : MonoBehaviour {
 
     IEnumerator LoadingJasonFile()
     {
-        StartCoroutine(LoadLanguageJson(LoadJsonFile[0]));
-        StartCoroutine(LoadLocalJson(LoadJsonFile[1]));
-        StartCoroutine(LoadItemKindJson(LoadJsonFile[3]));
-        StartCoroutine(LoadPGJson(LoadJsonFile[4]));
-        StartCoroutine(LoadShopJson(LoadJsonFile[5]));
-        StartCoroutine(LoadMonetaryJson(LoadJsonFile[6]));
-        StartCoroutine(LoadRoomNameJson(LoadJsonFile[7]));
-        StartCoroutine(LoadEmoticonJson(LoadJsonFile[8]));
-        StartCoroutine(LoadInviteRewardJson(LoadJsonFile[9]));
-        StartCoroutine(LoadBasicJson(LoadJsonFile[10]));
-        StartCoroutine(LoadClientTextJson(LoadJsonFile[2]));
+        yield return StartCoroutine(LoadLanguageJson(LoadJsonFile[0]));
+        yield return StartCoroutine(LoadLocalJson(LoadJsonFile[1]));
+        yield return StartCoroutine(LoadItemKindJson(LoadJsonFile[3]));
+        yield return StartCoroutine(LoadPGJson(LoadJsonFile[4]));
+        yield return StartCoroutine(LoadShopJson(LoadJsonFile[5]));
+        yield return StartCoroutine(LoadMonetaryJson(LoadJsonFile[6]));
+        yield return StartCoroutine(LoadRoomNameJson(LoadJsonFile[7]));
+        yield return StartCoroutine(LoadEmoticonJson(LoadJsonFile[8]));
+        yield return StartCoroutine(LoadInviteRewardJson(LoadJsonFile[9]));
+        yield return StartCoroutine(LoadBasicJson(LoadJsonFile[10]));
+        yield return StartCoroutine(LoadClientTextJson(LoadJsonFile[2]));
         
         yield return null;
 

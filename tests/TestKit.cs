@@ -50,14 +50,14 @@ static class TestKit
 	}
 
 	// The downloaded tables (src/Data/json) as the loading screen leaves them: copied beside the player, then read by
-	// AssetBundleManager's own LoadingJasonFile, whose loaders each read their file at once.
+	// AssetBundleManager's own LoadingJasonFile, run up to the frame after its loaders, each of which reads its file at once.
 	internal static void LoadTables([CallerFilePath] string here = "")
 	{
 		AssetBundleManager abm = AssetBundleManager.Instance;
 		foreach (string name in abm.LoadJsonFile)
 			abm.writeStringToFile(File.ReadAllText(Path.Combine(Path.GetDirectoryName(here), "..", "src", "Data", "json", name)), name);
 		var run = (IEnumerator)typeof(AssetBundleManager).GetMethod("LoadingJasonFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(abm, null);
-		run.MoveNext();
+		while (run.MoveNext() && run.Current != null) { }
 	}
 
 	// The main home as a login leaves it: the start's "Logo" scene, the socket on a loopback server, the main home
