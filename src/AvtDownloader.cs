@@ -53,12 +53,14 @@ public class AvtDownloader : MonoBehaviour
         if (wMyAvt.error == null)
         {
             //texture에 고스트 또는 블럭 처리가 되어서 내려오는 경우 이미지를 강제로 라오딩하기 위한 부분
-            if (wMyAvt.texture.width != 8 || wMyAvt.texture.height != 8)
+            Texture2D downloaded = wMyAvt.texture;
+            if (downloaded.width != 8 || downloaded.height != 8)
             {
-                tex.material.mainTexture = wMyAvt.texture;
+                tex.material.mainTexture = downloaded;
             }
             else
             {
+                Destroy(downloaded);
                 if (sex == 1)
                 {
                     tex.material.mainTexture = (Texture)Resources.Load("BASE_PHOTO_M");
