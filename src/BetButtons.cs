@@ -207,7 +207,7 @@ public class BetButtons : MonoBehaviour
             uMenu[(int)BUTTON_IMDEX.CALL].gameObject.SetActive(true);
             uMenu[(int)BUTTON_IMDEX.CHECK].gameObject.SetActive(false);
             GS_BtnVisible(onOff, 3);
-            GS_BtnVisible(!onOff, 1);
+            GS_BtnVisible(onOff, 1);
         }
         uMenu[(int)BUTTON_IMDEX.CHECK].enabled = onOff;
     }
