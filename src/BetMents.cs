@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 using Spine.Unity;
 
 
@@ -24,6 +25,7 @@ public class BetMents : MonoBehaviour
     public SkeletonAnimation[] m_SKFoldMark;
 
     int betPlayer;
+    private Queue<int> m_BetMoneyQueue = new Queue<int>();
     /// <summary>
     /// The most recently marked seat. The shared Spine event handlers act on this seat, so starting
     /// a mark for another seat before an event fires sends that event to the wrong seat.
@@ -299,14 +301,16 @@ public class BetMents : MonoBehaviour
         ulBetMoney[aPlayer].gameObject.SetActive(true);
         ulBetMoney[aPlayer].text = Function.GetMoney(aMoney, false, false);
 
-        // Only one pending seat is stored, so two bets within 0.5 s hide only the later seat's
-        // amount, and the earlier one stays visible.
+        // Pending seats are queued in bet order, so each amount hides 0.5 s after its own bet.
         betPlayer = aPlayer;
+        m_BetMoneyQueue.Enqueue(aPlayer);
         Invoke("OffBetMoneu", 0.5f);
     }
 
     private void OffBetMoneu()
     {
+        if (m_BetMoneyQueue.Count > 0)
+            betPlayer = m_BetMoneyQueue.Dequeue();
         ulBetMoney[betPlayer].gameObject.SetActive(false);
     }
 
