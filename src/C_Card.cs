@@ -249,6 +249,9 @@ public class C_Card : MonoBehaviour
         TweenEnd(tweenmove);
         TweenEnd(tweenscale);
         TweenEnd(tweenalpha);
+        foreach (UITweener t in this.GetComponents<UITweener>())
+            if (t is TweenPosition || t is TweenScale || t is TweenAlpha)
+                TweenEnd(t);
         this.transform.localPosition = new Vector3(x, y, z);
         this.SetDepth(55);
         this.transform.localScale = new Vector3(1, 1, 1);
