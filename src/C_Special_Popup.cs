@@ -97,7 +97,8 @@ public class C_Special_Popup : MonoBehaviour
 		this.Jackpot_spine.gameObject.GetComponent<MeshRenderer>().sortingOrder = 54;
 		this.Chip.sortingOrder = 55;
 		Jackpot_spine.state.SetAnimation(0, "instant_jackpot_start", false);
-		// This handler is added on every open, so repeated opens stack extra JackpotAniEnd calls.
+		// The handler is removed before it is added, so repeated opens keep a single JackpotAniEnd call.
+		Jackpot_spine.state.Event -= JackpotAniEnd;
 		Jackpot_spine.state.Event += JackpotAniEnd;
 
 		int cnt = 1;
