@@ -215,7 +215,7 @@ public class DownloadData_Mng : MonoBehaviour
 
 		while(m_eBundleDownState != eBundleDownState.Complete)
 		{
-			if(m_eBundleDownState == eBundleDownState.Fail) yield break;
+			if(m_eBundleDownState == eBundleDownState.Fail || m_eBundleDownState == eBundleDownState.TimeOut) yield break;
 			yield return new WaitForSeconds(m_fCheckTime);
 		}
 		yield return true;
@@ -316,7 +316,7 @@ public class DownloadData_Mng : MonoBehaviour
 		
 		while(m_eBundleDownState != eBundleDownState.Complete)
 		{
-			if(m_eBundleDownState == eBundleDownState.Fail) yield break;
+			if(m_eBundleDownState == eBundleDownState.Fail || m_eBundleDownState == eBundleDownState.TimeOut) yield break;
 			yield return new WaitForSeconds(m_fCheckTime);
 		}
 
@@ -385,7 +385,7 @@ public class DownloadData_Mng : MonoBehaviour
 		
 		while(m_eBundleDownState != eBundleDownState.Complete)
 		{
-			if(m_eBundleDownState == eBundleDownState.Fail) yield break;
+			if(m_eBundleDownState == eBundleDownState.Fail || m_eBundleDownState == eBundleDownState.TimeOut) yield break;
 			yield return new WaitForSeconds(m_fCheckTime);
 		}
 
@@ -519,7 +519,7 @@ public class DownloadData_Mng : MonoBehaviour
 
 		while(m_eBundleDownState != eBundleDownState.Complete)
 		{
-			if(m_eBundleDownState == eBundleDownState.Fail) yield break;
+			if(m_eBundleDownState == eBundleDownState.Fail || m_eBundleDownState == eBundleDownState.TimeOut) yield break;
 			yield return new WaitForSeconds(m_fCheckTime);
 		}
 		yield return true;
@@ -576,9 +576,9 @@ public class DownloadData_Mng : MonoBehaviour
 		for(int iCnt = 0; iCnt < eBundleType.Length; iCnt ++)
 		{
 			CXmlElementInfo info = XmlTableDataMgr._Inst.GetXmlElementInfo((eBundleSceneType)(int)eBundleType[iCnt]);
+			listCurCount.Add(iMaxCount);
 			if(info != null)
 			{
-				listCurCount.Add(iMaxCount);
 				iMaxCount += info.m_iMaxCount;
 			}
 		}
