@@ -121,7 +121,7 @@ public class EventNotiManager : MonoBehaviour
 			EventNotiPopup.Instance.ClosePopup();
 		}
 
-		if(showPopupList.Count > 0)
+		if(showPopupList.Count > 0 && EventNotiPopup.Instance != null)
 		{
 			// Kinds other than 0 and 1 are dropped from the queue without showing.
 			if(showPopupList[0].Kind == 0 || showPopupList[0].Kind == 1)
@@ -160,11 +160,15 @@ public class EventNotiManager : MonoBehaviour
 
 	public void SetEventNoticeRefresh()
 	{
-		// Refreshes items by position, assuming m_EventNoticeItemObj lines up one to one with
-		// eventNotiList.
-		for(int i=0; i < eventNotiList.Count; i++)
+		// Refreshes each live item with the notice that has the same index.
+		for(int i=0; i < l_eventnoti.Count; i++)
 		{
-			m_EventNoticeItemObj[i].GetComponent<eventNitoItem>().UpdateUI(eventNotiList[i]);
+			eventNitoItem eItem = l_eventnoti[i].GetComponent<eventNitoItem>();
+			for(int j=0; j < eventNotiList.Count; j++)
+			{
+				if(eventNotiList[j].Index == eItem.getIndex())
+					eItem.UpdateUI(eventNotiList[j]);
+			}
 		}
 	}
 }
