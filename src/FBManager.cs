@@ -158,10 +158,16 @@ public class FBManager : MonoBehaviour
 
         LoadingManager.Instance.CloseLoding ();
         IDictionary<string, object> data = result.ResultDictionary;
+        if (!string.IsNullOrEmpty(result.Error) || data == null || !data.ContainsKey("id") || !data.ContainsKey("name"))
+        {
+            LogOut();
+            return;
+        }
         facebookInfo.id =  System.Convert.ToInt64 (data["id"]);
         facebookInfo.name = data["name"].ToString();
         
-        string szGender = data["gender"].ToString();
+        object objGender;
+        string szGender = (data.TryGetValue("gender", out objGender) && objGender != null) ? objGender.ToString() : string.Empty;
         if (szGender.Equals("male"))
         {
             facebookInfo.gender = 1;
