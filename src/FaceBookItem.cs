@@ -14,7 +14,7 @@ public class FaceBookItem : UIReuseScrollViewItem {
     public UILabel L_Name;
     public UILabel L_Invite;
 
-    private int iCurrIndex;
+    private int iCurrIndex = -1;
     private string id;
     private string facebookName;
     private string pictureUrl;
@@ -100,6 +100,7 @@ public class FaceBookItem : UIReuseScrollViewItem {
         L_Invite.text = GameSceneManager.Instance.LanguageConvert(5);
 
         // With no picture URL, the male default image is used.
+        StopCoroutine("LoadingProfileImg");
         if(string.IsNullOrEmpty(pictureUrl))
         {
             T_Img.mainTexture = FBManager.Instance.D_Male;
