@@ -31,11 +31,9 @@ public class GTEXT {
 				char[] iDelimiter2 = { ',', '\t' };
 				string b = pas[i];
 				string[] pas1 = b.Split( iDelimiter2, 2, System.StringSplitOptions.RemoveEmptyEntries );
-				// A line with no separator leaves one part, so indexing [1] throws. Blank text
-				// after trimming is skipped, which shifts every later index down.
-				string readText = pas1[1].Trim();
-				if ( readText == string.Empty )
-					continue;
+				// A line with no separator, or with blank text after trimming, is kept as an empty
+				// entry, so later indices stay in line order.
+				string readText = pas1.Length > 1 ? pas1[1].Trim() : string.Empty;
 
 				ltext.Add( readText );
 			}
