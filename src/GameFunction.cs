@@ -30,7 +30,7 @@ public class GameFunction : MonoBehaviour
 
         //만
         string szMan = ((int)(convertMoney % 10000)).ToString();
-        if (szMan != "0")
+        if (szMan != "0" || convertMoney == 0)
         {
             retValue = szMan;
         }
