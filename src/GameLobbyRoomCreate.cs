@@ -50,6 +50,8 @@ public class GameLobbyRoomCreate : MonoBehaviour {
 		}
 		S_Create_Bg.gameObject.SetActive (true);
 		S_Create_Bg.SetBool ("on", true);
+		if (m_BetChoiceIndex >= gPTBuffer.m_AnteList.Count)
+			m_BetChoiceIndex = 0;
 		SetBtnSelect ();
 
 
