@@ -122,6 +122,11 @@ public class GameSceneManager : MonoBehaviour
 
 	public void SceneMove (SCENE_LEVEL toScene)
 	{
+		if (this.IsInvoking ("ChangeScene"))
+		{
+			QueueSceneName [1] = toScene;
+			return;
+		}
 		SetCurrentSceneName (toScene);
 		// The switch is delayed by 0.5 s, while the queue is updated at once. So CurrentSceneName
 		// reports the target scene before its root is shown.
