@@ -52,24 +52,7 @@ public class LoadingProfileImage : MonoBehaviour
             spine_loading.SetActive(true);
         }
 
-        WWW profilePicture = new WWW("http://graph.facebook.com/" + string.Format("{0}", UserId) + "/picture?width=100&height=100");
-        Texture2D tex = new Texture2D(1, 1, TextureFormat.R16, false);
-
-        while (!profilePicture.isDone)
-        {
-            pingTickCount += 1;
-            if (pingTickCount > 5)
-            {
-                spine_loading.SetActive(false);
-            }
-        }
-
-        spine_loading.SetActive(false);
-        profilePicture.LoadImageIntoTexture(tex);
-        ProfileImg.mainTexture = tex;
-        pingTickCount = 0f;
-        profilePicture = null;
-        tex = null;
+        ProfileLoading();
     }
 
     void ProfileLoading()
@@ -123,24 +106,7 @@ public class LoadingProfileImage : MonoBehaviour
             spine_loading.SetActive(true);
         }
 
-        WWW BotProfilePicture = new WWW("http://down.gamehost.example/helper_img/" + string.Format("{0}", UserId) + ".png");
-        Texture2D tex = new Texture2D(1, 1, TextureFormat.R16, false);
-
-        while (!BotProfilePicture.isDone)
-        {
-            pingTickCount += 1;
-            if (pingTickCount > 5)
-            {
-                spine_loading.SetActive(false);
-            }
-        }
-
-        spine_loading.SetActive(false);
-        BotProfilePicture.LoadImageIntoTexture(tex);
-        ProfileImg.mainTexture = tex;
-        pingTickCount = 0f;
-        BotProfilePicture = null;
-        tex = null;
+        BotProfileLoading();
     }
 
     void BotProfileLoading()
@@ -150,6 +116,7 @@ public class LoadingProfileImage : MonoBehaviour
         {
             return;
         }
+        StartCoroutine("LoadingBotProfileImg");
     }
 
     public IEnumerator LoadingBotProfileImg()
