@@ -41,7 +41,7 @@ public class LogoScene : MonoBehaviour
         // Height the screen would have at 1280 units wide, keeping the aspect ratio; e.g.
         // 1080x2340 gives 2340*1280/1080 = 2773.
         int height = Screen.height * 1280 / Screen.width;
-        if (Screen.height > 720)
+        if (height > 720)
         {
             logo_bg.height = height;
         }
