@@ -261,7 +261,13 @@ public class MainHomeInterface_New : MonoBehaviour {
     {
         m_TopRes.spine_loading.SetActive(false);
 
+        StartCoroutine(LoadBotProfileImg(strNick));
+    }
+
+    private IEnumerator LoadBotProfileImg(string strNick)
+    {
         WWW profileImg = new WWW(string.Format("http://down.gamehost.example/helper_img/{0}.png", strNick));
+        yield return profileImg;
         Texture2D texBot = new Texture2D(100, 100, TextureFormat.DXT1, false);
         profileImg.LoadImageIntoTexture(texBot);
         m_TopRes.m_TIcon.mainTexture = profileImg.texture;
