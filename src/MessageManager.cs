@@ -451,12 +451,12 @@ public class MessageManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Checks whether a row with this idx already exists. The row type depends on MessageIdx, so on
-    /// the blocked tab this always returns false.
+    /// Checks whether a row with this idx already exists. The row type follows the list passed in,
+    /// inbox rows or sent rows.
     /// </summary>
     private bool CheckAddMessageList(List<GameObject> fList, long idx)
     {
-		if (MessageIdx == 0)
+		if (fList == l_inbox_user)
 		{
         	for (int i = 0; i < fList.Count; i++)
         	{
@@ -466,7 +466,7 @@ public class MessageManager : MonoBehaviour
             	}
         	}
 		}
-		else if (MessageIdx == 1)
+		else if (fList == l_send_user)
 		{
 			for (int i = 0; i < fList.Count; i++)
         	{
