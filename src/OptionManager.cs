@@ -64,6 +64,9 @@ public class OptionManager : MonoBehaviour
 	{
 		if (A_Edge.gameObject.activeSelf)
 		{
+			volume = Config.getFloat(CONFIGIDX.OPTION_VOLUME);
+			SOUND.Instance.volume(volume);
+			fullScreen = Config.getInt(CONFIGIDX.FULLSCREEN);
 			CloseAniStart();
 			return true;
 		}
