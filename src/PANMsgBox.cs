@@ -104,7 +104,7 @@ public class PANMsgBox : MonoBehaviour
 
 		if(_objSend!=null)
 		{	
-			SendMessage(_strFunctionName,_objSend);
+			_objSend.SendMessage(_strFunctionName);
 		}
 	
 
