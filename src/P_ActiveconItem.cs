@@ -30,6 +30,7 @@ public class P_ActiveconItem : MonoBehaviour
         }else
         {
             L_RemainSeconds.gameObject.SetActive(true);
+            StopCoroutine("CheckRemainTime");
             StartCoroutine("CheckRemainTime");
         }
     }
@@ -39,6 +40,7 @@ public class P_ActiveconItem : MonoBehaviour
         remainSeconds = time;
         if (remainSeconds > 0)
         {
+            StopCoroutine("CheckRemainTime");
             StartCoroutine("CheckRemainTime");
         }
     }
