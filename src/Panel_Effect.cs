@@ -38,8 +38,8 @@ public class Panel_Effect : MonoBehaviour
         {
             sk_WinMark[i].Initialize(true);
             sk_WinMark[i].gameObject.GetComponent<MeshRenderer>().sortingOrder = -100;
-            // Handlers are attached only once here; Reset re-initialises the skeletons without
-            // re-subscribing.
+            // Handlers are attached here; Reset re-initialises the skeletons and attaches them
+            // again.
             sk_WinMark[i].state.Event += SpineWinEndEvent;
 
 
@@ -96,9 +96,11 @@ public class Panel_Effect : MonoBehaviour
         {
             sk_WinMark[i].Initialize(true);
             sk_WinMark[i].gameObject.GetComponent<MeshRenderer>().sortingOrder = -100;
+            sk_WinMark[i].state.Event += SpineWinEndEvent;
 
             sk_WinMarkLight[i].Initialize(true);
             sk_WinMarkLight[i].gameObject.GetComponent<MeshRenderer>().sortingOrder = -100;
+            sk_WinMarkLight[i].state.Event += SpineWinLightEndEvent;
         }
     }
 	
