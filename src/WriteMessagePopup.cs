@@ -35,6 +35,7 @@ public class WriteMessagePopup : MonoBehaviour
     List<string> nickList = new List<string>();
     
     List<GameObject> l_friend_user = new List<GameObject>();
+    List<string> savedNickList = new List<string>();
 
     private void Awake()
     {
@@ -179,6 +180,7 @@ public class WriteMessagePopup : MonoBehaviour
         if (nickList.Count > 10)
             return;
 
+        savedNickList = new List<string>(nickList);
         SelectFriend_Obj.SetActive(true);
         FriendListUpdateInfo();
 
@@ -286,6 +288,11 @@ public class WriteMessagePopup : MonoBehaviour
     }
     public void ClickFriendCancel()
     {
+        if (SelectFriend_Obj.activeSelf)
+        {
+            nickList.Clear();
+            nickList.AddRange(savedNickList);
+        }
         SelectFriend_Obj.SetActive(false);
     }
 
