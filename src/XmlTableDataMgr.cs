@@ -39,8 +39,8 @@ public class XmlTableDataMgr
 	//--------------------------------------------------------------------------------
 	public eUpdateState GetUpdateState()
 	{
-		// Compares dotted versions part by part, a missing part counting as 0. It reports Update
-		// once any part of the update version is greater than the same part of the installed one.
+		// Compares dotted versions part by part, a missing part counting as 0. At the first part
+		// that differs, it reports Update if the update version's part is greater, else None.
 		// Example: installed 1.2 with update 1.3.1 gives Update at the second part; installed
 		// 1.2.0 with update 1.2 gives None.
 		eUpdateState UpdateState = eUpdateState.None;
@@ -87,6 +87,10 @@ public class XmlTableDataMgr
 			if ( (iUpdateVersion - iCurrentVersion) > 0 )
 			{
 				UpdateState = eUpdateState.Update;
+				break;
+			}
+			else if ( iUpdateVersion < iCurrentVersion )
+			{
 				break;
 			}
 		}
