@@ -17,9 +17,9 @@ public class webAppInfos : MonoBehaviour
 
 	public void SetAppInfo( APP_STATE app )
 	{
-		// Contains compares references, so a new object with an existing szGameCode is appended.
+		// Entries are matched by szGameCode, so a new object with an existing szGameCode updates that entry.
 		// Only the first entry whose code matches is updated.
-		if( !appList.Contains( app ) )
+		if( GetAppGameInfo( app.szGameCode ) == null )
 		{
 			appList.Add(app);
 		}
