@@ -83,6 +83,7 @@ public class webServerSet : MonoBehaviour
 			}
 			else
 			{
+				bool parsed = true;
 				if( gPTBuffer.GAME_PACKAGE_TYPE == 0 )
 				{
 					string result = www.text;
@@ -90,15 +91,21 @@ public class webServerSet : MonoBehaviour
 					// Expects "host|port|channel". For example, "host|9000|2" gives port 9000 and
 					// channel 2. Only type 0 parses the reply.
 					string[] token = result.Split('|');
+					int port = 0;
+					int channel = 0;
+					parsed = token.Length >= 3 && int.TryParse(token[1], out port) && int.TryParse(token[2], out channel);
 					
-					gPTBuffer.Login_serverIP = token[0];
-					
-					gPTBuffer.Login_serverPort = int.Parse(token[1]);
-					
-					gPTBuffer.Login_loginChannel = int.Parse(token[2]);
+					if( parsed )
+					{
+						gPTBuffer.Login_serverIP = token[0];
+						
+						gPTBuffer.Login_serverPort = port;
+						
+						gPTBuffer.Login_loginChannel = channel;
+					}
 				}
 				
-				getStateOK = 1;
+				getStateOK = parsed ? 1 : 0;
 			}
 		}
 
