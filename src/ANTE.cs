@@ -903,10 +903,9 @@ public class LTEXTMSG
 				char[]  charSeparatorsa		= new char[] { ',', '\t' };
 				string str = arStr[i];
 				string[] strTemp = str.Split(charSeparatorsa, 2, StringSplitOptions.RemoveEmptyEntries);
-				string notice = strTemp[1].Trim();
+				string notice = strTemp.Length > 1 ? strTemp[1].Trim() : string.Empty;
 
-				if (notice != string.Empty)
-					ltext.Add(notice);
+				ltext.Add(notice);
 			}
 		}
 		else
@@ -924,8 +923,8 @@ public class LTEXTMSG
 		if (!bInit)
 			bInit = Init("L_TEXT_MSG");
 
-		// The enum value is used directly as a list position, and blank entries are never added,
-		// so the enum order must match the order of non-empty lines in the resource. An index past
+		// The enum value is used directly as a list position; a line with no text is kept as an
+		// empty entry, so the enum order matches the order of lines in the resource. An index past
 		// the end returns null.
 		int nindex = (int)textidx;
 		if (ltext.Count <= nindex)
@@ -963,10 +962,9 @@ public class LTEXTUI
 				char[]  charSeparatorsa		= new char[] { ',', '\t' };
 				string str = arStr[i];
 				string[] strTemp = str.Split(charSeparatorsa, 2, System.StringSplitOptions.RemoveEmptyEntries);
-				string notice = strTemp[1].Trim();
+				string notice = strTemp.Length > 1 ? strTemp[1].Trim() : string.Empty;
 
-				if (notice != string.Empty)
-					ltext.Add(notice);
+				ltext.Add(notice);
 			}
 		}
 		else
