@@ -1,8 +1,10 @@
 // A Baduki table (GameMain) as the start builds it (TestKit.BadukiTable): the join (3502) titles the table, the deal (3523)
 // turns each dealt card into its card frame (number and suit), a fold (3528 with BET.DIE) greys that player's cards, and
-// only the player's own seat is kept as the player's money.
+// only the player's own seat is kept as the player's money; a bet greys the whole bet panel, and the winner's mark goes
+// down when its animation ends.
 using System;
 using System.Collections.Generic;
+using Spine.Unity;
 using UnityEngine;
 using Xunit;
 using static TestKit;
@@ -74,6 +76,19 @@ public class BadukiTests
 			}
 			Assert.Equal(new Color(1f, 1f, 1f, 1f), cards[0].m_Card_S_Mark.color);
 			Assert.Equal(1000000 - 1000, gPTBuffer.stMyInfo.nMONEY);   // mine less the ante, not the bot's stack
+
+			// A bet switches the whole panel off: no slot keeps its usable look, CHECK included.
+			BetButtons bets = ButtonMgr.Instance._BetButton;
+			bets.OnBetCall();
+			Assert.All(bets.m_BtnVisible, v => Assert.False(v.m_On.activeSelf));
+
+			// On the table that GameInitialize has reset, the winner's mark still goes down when its animation ends.
+			SkeletonAnimation mark = Panel_Effect.Instance.sk_WinMark[0];
+			Panel_Effect.Instance.EnableWinBox(true, 0);
+			Step(0.5f);
+			Assert.Equal(1, mark.GetComponent<MeshRenderer>().sortingOrder);
+			Step(1f);
+			Assert.Equal(-100, mark.GetComponent<MeshRenderer>().sortingOrder);
 		}
 	}
 
