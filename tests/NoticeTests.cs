@@ -1,6 +1,6 @@
 // The event notices of 9051: EventNotiManager.SetEventNoti makes a row per notice with the badge that its
 // Highlight asks for, and opens the notices marked ACT 1 in EventNotiPopup, one at a time in list order: closing
-// one ends its close clip, which opens the next.
+// one ends its close clip, which opens the next. A later list's refresh puts each notice on its own row.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -36,17 +36,31 @@ public class NoticeTests
 		Assert.Equal(new[] { false, true, true, true }, rows.Select(r => r.S_Highlight.gameObject.activeSelf).ToArray());
 		Assert.Equal(new[] { "mh_event_new", "mh_event_maintenance", "mh_event_time" }, rows.Skip(1).Select(r => r.S_Highlight.spriteName).ToArray());
 
-		// The first notice marked ACT 1 is open; closing it opens the second, closing that leaves none.
+		// The first notice marked ACT 1 is open; closing it opens the second, closing that leaves none. Each is closed
+		// once its image has come (the file is read in the background).
+		void Loaded() { for (int n = 0; n < 200 && popup.T_mainImg.mainTexture == null; n++) { System.Threading.Thread.Sleep(10); Step(0.02f); } }
 		Assert.True(popup.S_Blind.gameObject.activeSelf);
 		Assert.Equal(2, popup.Index);
+		Loaded();
 		popup.ClosePopup();
 		Step(0.5f);
 		Assert.Equal(4, popup.Index);
 		Assert.True(popup.S_Blind.gameObject.activeSelf);
 		Assert.Equal("file://" + Image(4), popup.URL);
+		Loaded();
 		popup.ClosePopup();
 		Step(0.5f);
 		Assert.False(popup.S_Blind.gameObject.activeSelf);
 		Assert.Null(popup.T_mainImg.mainTexture);
+
+		// An update drops the first notice and retitles the third; the refresh that the options' save asks for puts
+		// each notice on its own row.
+		stNotice retitled = Notice(3, 0, 1, 2);
+		retitled.TitleEN = "title 3b";
+		manager.SetEventNoti(new SerializableList<stNotice> { Notice(2, 0, 1, 1), retitled, Notice(4, 0, 1, 3) });
+		Step(0.1f);
+		manager.SetEventNoticeRefresh();
+		var live = manager.Grid.GetComponentsInChildren<eventNitoItem>();
+		Assert.Equal(new[] { "title 2", "title 3b", "title 4" }, live.OrderBy(r => r.getIndex()).Select(r => r.L_Title.text).ToArray());
 	}
 }
