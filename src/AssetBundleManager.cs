@@ -46,7 +46,7 @@ public class AssetBundleManager : MonoBehaviour {
     }
 
 
-    public void LoadingJason()
+    public void LoadingJson()
     {
         initialize();
         StartCoroutine("LoadPath");
@@ -118,7 +118,7 @@ public class AssetBundleManager : MonoBehaviour {
                 if (fileIdx > LoadJsonFile.Length - 1)
                 {
                     b_jsonDown = true;
-                    StartCoroutine(LoadingJasonFile());
+                    StartCoroutine(LoadingJsonFile());
                     break;
                 }
               
@@ -149,7 +149,7 @@ public class AssetBundleManager : MonoBehaviour {
     }
 
 
-    IEnumerator LoadingJasonFile()
+    IEnumerator LoadingJsonFile()
     {
         yield return StartCoroutine(LoadLanguageJson(LoadJsonFile[0]));
         yield return StartCoroutine(LoadLocalJson(LoadJsonFile[1]));

@@ -71,7 +71,7 @@ public class LoginManager : MonoBehaviour
 	{
         yield return StartCoroutine(GameSceneManager.Instance.StartUpdateFiles());
         yield return StartCoroutine(GameSceneManager.Instance.StartPlay_DownLoad());
-        AssetBundleManager.Instance.LoadingJason();
+        AssetBundleManager.Instance.LoadingJson();
 
         GameSceneManager.Instance.ChangeLanguage();
     }

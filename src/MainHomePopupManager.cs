@@ -888,15 +888,15 @@ public class MainHomePopupManager : MonoBehaviour
 		
 		if(string.IsNullOrEmpty(www.error))
 		{
-			string returnJason = www.text;
+			string returnJson = www.text;
 			
-			if(string.IsNullOrEmpty(returnJason)) // Message ERROR - SERVER
+			if(string.IsNullOrEmpty(returnJson)) // Message ERROR - SERVER
 			{
 				GoogleIABEventListener.IABEvent = IAB_EVENT.EVTANIA_RECEIPT_VALID_FAILED;
 			}
 			else
 			{
-				JsonData jsonPlayer = JsonMapper.ToObject(returnJason);
+				JsonData jsonPlayer = JsonMapper.ToObject(returnJson);
 				int result = Convert.ToInt32(jsonPlayer["result"].ToString());
 
 				if(result == 1)

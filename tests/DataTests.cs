@@ -35,7 +35,7 @@ public class DataTests
 	[Fact]
 	public void JsonTablesLoadAndClientTextGivesEnglishAndIndonesian()
 	{
-		// The loaders of AssetBundleManager.LoadingJasonFile, in the order of LoadJsonFile.
+		// The loaders of AssetBundleManager.LoadingJsonFile, in the order of LoadJsonFile.
 		string[] loaders = { "LoadLanguageJson", "LoadLocalJson", "LoadClientTextJson", "LoadItemKindJson", "LoadPGJson",
 			"LoadShopJson", "LoadMonetaryJson", "LoadRoomNameJson", "LoadEmoticonJson", "LoadInviteRewardJson", "LoadBasicJson" };
 		AssetBundleManager abm = AssetBundleManager.Instance;

@@ -50,13 +50,13 @@ static class TestKit
 	}
 
 	// The downloaded tables (src/Data/json) as the loading screen leaves them: copied beside the player, then read by
-	// AssetBundleManager's own LoadingJasonFile, run up to the frame after its loaders, each of which reads its file at once.
+	// AssetBundleManager's own LoadingJsonFile, run up to the frame after its loaders, each of which reads its file at once.
 	internal static void LoadTables([CallerFilePath] string here = "")
 	{
 		AssetBundleManager abm = AssetBundleManager.Instance;
 		foreach (string name in abm.LoadJsonFile)
 			abm.writeStringToFile(File.ReadAllText(Path.Combine(Path.GetDirectoryName(here), "..", "src", "Data", "json", name)), name);
-		var run = (IEnumerator)typeof(AssetBundleManager).GetMethod("LoadingJasonFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(abm, null);
+		var run = (IEnumerator)typeof(AssetBundleManager).GetMethod("LoadingJsonFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(abm, null);
 		while (run.MoveNext() && run.Current != null) { }
 	}
 
