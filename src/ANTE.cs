@@ -1064,8 +1064,8 @@ public class PANEL_FindPassword : MonoBehaviour
 		if (check.Length == 0)
 			return false;
 
-		int offcnt = 0;
-		int doccnt = 0;
+		int atCount = 0;
+		int dotCount = 0;
 
 		for (int i = 0; i < check.Length; i++)
 		{
@@ -1080,10 +1080,10 @@ public class PANEL_FindPassword : MonoBehaviour
 				((chCheck >= 65) && (chCheck <= 90)))			// 'A' ~ 'Z'
 			{
 				if( chCheck == 64)	//'@'==64
-					++offcnt;
+					++atCount;
 
 				if( chCheck == 46) //'.'==46
-					++doccnt;
+					++dotCount;
 			}
 			else
 			{
@@ -1092,10 +1092,10 @@ public class PANEL_FindPassword : MonoBehaviour
 		}
 		// A valid address needs exactly one '@' and at least one '.'. Their positions and order
 		// are not checked, so "a.b@c" passes.
-		if ( offcnt != 1 )
+		if ( atCount != 1 )
 			return false;
 
-		if ( doccnt == 0 )
+		if ( dotCount == 0 )
 			return false;
 
 		return true;

@@ -163,11 +163,11 @@ public class PANRegister : MonoBehaviour
 
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i];
+                    int nCode = container[i];
                                         
-                    if ((nHash >= 97 && nHash <= 122) || // a ~ z
-                        (nHash >= 48 && nHash <= 57) || // 0 ~ 9
-                        (nHash >= 65 && nHash <= 90))   // A ~ Z
+                    if ((nCode >= 97 && nCode <= 122) || // a ~ z
+                        (nCode >= 48 && nCode <= 57) || // 0 ~ 9
+                        (nCode >= 65 && nCode <= 90))   // A ~ Z
                     {
                         continue;
                     }
@@ -192,9 +192,9 @@ public class PANRegister : MonoBehaviour
                 }
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i];
+                    int nCode = container[i];
 
-                    if (nHash >= 48 && nHash <= 57) // 전화번호는 숫자만
+                    if (nCode >= 48 && nCode <= 57) // 전화번호는 숫자만
                     {
                         continue;
                     }
@@ -211,9 +211,9 @@ public class PANRegister : MonoBehaviour
                 }
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i];
+                    int nCode = container[i];
 
-                    if (nHash >= 48 && nHash <= 57) // 숫자만 가능
+                    if (nCode >= 48 && nCode <= 57) // 숫자만 가능
                     {
                         continue;
                     }
@@ -235,19 +235,19 @@ public class PANRegister : MonoBehaviour
 
                 for (i = 0; i < container.Length; ++i)
                 {
-                    int nHash = container[i];
+                    int nCode = container[i];
                     
-                    if ((nHash >= 97 && nHash <= 122) || // a ~ z
-                        (nHash >= 48 && nHash <= 57) || // 0 ~ 9
-                        nHash == 95 ||      //_
-                        nHash == 45 ||      //-
-                        nHash == 64 ||      //@
-                        nHash == 46 ||      //.
-                        (nHash >= 65 && nHash <= 90))   // A ~ Z
+                    if ((nCode >= 97 && nCode <= 122) || // a ~ z
+                        (nCode >= 48 && nCode <= 57) || // 0 ~ 9
+                        nCode == 95 ||      //_
+                        nCode == 45 ||      //-
+                        nCode == 64 ||      //@
+                        nCode == 46 ||      //.
+                        (nCode >= 65 && nCode <= 90))   // A ~ Z
                     {
-                        if (nHash == 64)
+                        if (nCode == 64)
                             atCount++;
-                        if (nHash == 46)
+                        if (nCode == 46)
                             ++dotCount;
                     }
                     else
