@@ -60,8 +60,8 @@ public class CapsaTests
 			for (int i = 0; i < 5; i++)
 			{
 				// The middle card of slot 3+i now holds back slot 8+i's serial and the back card 3+i's.
-				Assert.Equal(8 + i, (int)moves[i].byOrgCardIndex);
-				Assert.Equal(3 + i, (int)moves[i].byDstCardIndex);
+				Assert.Equal(8 + i, moves[i].byOrgCardIndex);
+				Assert.Equal(3 + i, moves[i].byDstCardIndex);
 			}
 		});
 	}

@@ -47,7 +47,7 @@ public class ChatTests
 
 			// The first packet on the wire is the filtered line.
 			Assert.True(GameSocket.ReadFrame(server.Stream, out int id, out ByteBuffer[] body));
-			Assert.Equal(3520, id);
+			Assert.Equal((int)PK.S_SESSIONCHATMSG, id);
 			Assert.Equal("you OOOO fool", PKMAKER.get_String(body));
 		}
 	}

@@ -120,14 +120,14 @@ public class LobbyTests
 			create.m_BetRoomPasword.value = "7788";
 			create.BetSelect2();
 			create.OnRoomMake();
-			ByteBuffer[] req = server.Next(3010);
+			ByteBuffer[] req = server.Next((int)PK.S_ROOMCREATE);
 			Assert.Equal("Lucky table", PKMAKER.get_String(req));
 			Assert.Equal("7788", PKMAKER.get_String(req));
 			Assert.Equal(new long[] { gPTBuffer.MAX_USER, 2, 0, 0, 0, 0, 200 }, Rules(req));   // seats, rules 1-5, stake
 
 			// A room with a second rule: Req_MakeRoom passes nRULE2 on (the slip mended there).
 			MainHomeSocketProcess.Instance.Req_MakeRoom(new S_ROOMCREATE { szNAME = "Quick", nMAX = 5, nRULE1 = 1, nRULE2 = 3, nPANMONEY = 100 });
-			req = server.Next(3010);
+			req = server.Next((int)PK.S_ROOMCREATE);
 			Assert.Equal("Quick", PKMAKER.get_String(req));
 			PKMAKER.get_String(req);
 			Assert.Equal(new long[] { 5, 1, 3, 0, 0, 0, 100 }, Rules(req));
@@ -143,7 +143,7 @@ public class LobbyTests
 			Assert.True(popups.Passward.gameObject.activeSelf);
 			popups.I_PW.value = "7788";
 			popups.PasswordOK();
-			req = server.Next(3501);
+			req = server.Next((int)PK.S_INTOSESSION);
 			Assert.Equal(7, PKMAKER.get_Int32(req));
 			Assert.Equal("7788", PKMAKER.get_String(req));
 		}

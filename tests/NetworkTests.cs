@@ -130,7 +130,7 @@ public class NetworkTests
 
 			// S_Process takes one packet per 0.05 s tick; tick until both are queued.
 			DateTime deadline = DateTime.UtcNow.AddSeconds(5);
-			while (proc.PacketList.FindAll(p => p.m_iData[0] == 1500 || p.m_iData[0] == 1501).Count < 2 && DateTime.UtcNow < deadline)
+			while (proc.PacketList.FindAll(p => p.m_iData[(int)EPacketSize.TYPE] == 1500 || p.m_iData[(int)EPacketSize.TYPE] == 1501).Count < 2 && DateTime.UtcNow < deadline)
 			{
 				GameSocket.timer = 0.05f;
 				typeof(S_Process).GetMethod("Process", any).Invoke(proc, null);
@@ -144,7 +144,7 @@ public class NetworkTests
 		Assert.Equal("Selamat datang, 환영합니다", PKMAKER.get_String(handled[0].m_bytebuffer));
 		Assert.Equal(42L, PKMAKER.get_Int64(handled[0].m_bytebuffer));
 		// An id with no handler stays queued for another dispatcher.
-		S_Process.Packet other = proc.PacketList.Find(p => p.m_iData[0] == 1501);
+		S_Process.Packet other = proc.PacketList.Find(p => p.m_iData[(int)EPacketSize.TYPE] == 1501);
 		Assert.NotNull(other);
 		Assert.DoesNotContain(handled[0], proc.PacketList);
 		proc.PacketList.Remove(other);

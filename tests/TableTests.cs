@@ -16,13 +16,13 @@ public class TableTests
 			P_EmoticonItem Icon(int index) => P_Emoticon.Instance.m_PanGrid.GetComponentsInChildren<P_EmoticonItem>().Single(e => e.getIndex() == index);
 			Icon(113).OnClickEmoticon();
 			Icon(114).OnClickEmoticon();                        // still locked: not sent
-			ByteBuffer[] req = server.Next(3548);
+			ByteBuffer[] req = server.Next((int)PK.S_EMOTICONSEND);
 			Assert.Equal(new object[] { "test", 113 }, new object[] { PKMAKER.get_String(req), PKMAKER.get_Byte(req) });
 
 			Receive(3549, w => { PKMAKER.make_String(w, "test"); PKMAKER.make_Byte(w, 113); });
 			Step(1f);                                           // the emoticon plays to its end on my seat
 			Icon(115).OnClickEmoticon();
-			req = server.Next(3548);
+			req = server.Next((int)PK.S_EMOTICONSEND);
 			Assert.Equal(new object[] { "test", 115 }, new object[] { PKMAKER.get_String(req), PKMAKER.get_Byte(req) });
 
 			int mine = GameMain.Instance.GetPlayerNFromID("test"), his = GameMain.Instance.GetPlayerNFromID("bot_1");
