@@ -1,5 +1,5 @@
 // The host: points the web hosts and the game socket at this machine, builds the scenes (Start.cs),
-// runs the frame loop at 30 fps until quit, presses the buttons and touches typed on standard input and prints
+// runs the frame loop at 60 fps until quit, presses the buttons and touches typed on standard input and prints
 // the texts of the visible labels that changed (the renderer's stand-in).
 using System;
 using System.Collections.Concurrent;

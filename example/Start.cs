@@ -275,7 +275,7 @@ public static class Start
 			foreach (var name in new[] { "ScreenMgr", "ScreenSet" })
 			{
 				var go = NewRoot(name);
-				Component c = Add(go, T(name), b, 0);
+				Add(go, T(name), b, 0);
 				Fill(b);
 				go.SetActive(true);
 			}

@@ -592,7 +592,7 @@ namespace UnityEngine
 					if (typeof(Delegate).IsAssignableFrom(ft) || typeof(IDictionary).IsAssignableFrom(ft)) continue;
 					if (!engine)
 					{
-						bool serialized = (f.IsPublic && ((int)f.Attributes & 0x0080) == 0) || f.IsDefined(typeof(SerializeField), false) || f.Name.EndsWith("k__BackingField");
+						bool serialized = (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false) || f.Name.EndsWith("k__BackingField");
 						if (!serialized || ft.IsInterface || ft == typeof(object)) continue;
 						if (ft.IsGenericType && ft.GetGenericTypeDefinition() != typeof(List<>)) continue;
 					}
