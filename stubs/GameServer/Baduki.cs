@@ -53,8 +53,8 @@ namespace GameServer
 				while (p.Hand.Count < 4) p.Hand.Add(Draw());
 				Pay(p, R.Ante);
 			}
-			m_step = 1;
-			foreach (P v in m_ps) v.S.Send(3523, w =>
+			m_step = (int)GSTEP.IS_DIVIDE;
+			foreach (P v in m_ps) v.S.Send((int)PK.R_GAMESTART, w =>
 			{
 				PKMAKER.make_Byte(w, m_step); PKMAKER.make_Int32(w, 0); PKMAKER.make_Int32(w, 0); m_ps[m_sun].S.Id_().get(w);
 				PKMAKER.make_Int64(w, R.Ante); PKMAKER.make_Int64(w, Pot); PKMAKER.make_Int64(w, 0);
@@ -71,7 +71,7 @@ namespace GameServer
 
 		int[] Draw() { int[] c = m_deck[0]; m_deck.RemoveAt(0); return c; }
 		void Pay(P p, long amount) { amount = Math.Max(0, Math.Min(amount, p.S.U.Money)); p.S.U.Money -= amount; p.Bet += amount; p.Race += amount; }
-		void Sync(int step, int time) { m_step = step; R.All(3537, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, time); }); }
+		void Sync(int step, int time) { m_step = step; R.All((int)PK.R_GAMESYNC, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, time); }); }
 		List<P> Live { get { return m_ps.Where(p => p.Live && R.Seats.Contains(p.S)).ToList(); } }
 
 		void NextPhase()
@@ -80,7 +80,7 @@ namespace GameServer
 			m_phase++;
 			if (m_phase >= Phases.Length) { Result(); return; }
 			int step = Phases[m_phase];
-			Sync(step, step == 24 ? OpenTime : step % 6 == 3 ? BetTime : ChangeTime);
+			Sync(step, step == (int)GSTEP.IS_CARD_OPEN ? OpenTime : step % 6 == 3 ? BetTime : ChangeTime);
 			m_level = 0;
 			foreach (P p in m_ps) { p.Acted = false; p.Race = 0; p.RaceCnt = Races; }
 			m_turn = m_sun;
@@ -100,7 +100,7 @@ namespace GameServer
 				Ask(p);
 				return;
 			}
-			Sync(m_step == 24 ? 26 : m_step + 1, 0);	// the phase's _END step
+			Sync(m_step == (int)GSTEP.IS_CARD_OPEN ? (int)GSTEP.IS_CARD_OPEN_END : m_step + 1, 0);	// the phase's _END step
 			int token = ++m_token;
 			Later.Run(1200, () => { if (token == m_token) NextPhase(); });
 		}
@@ -109,23 +109,23 @@ namespace GameServer
 		{
 			int step = m_step, token = ++m_token;
 			Seat sun = m_ps[m_sun].S;
-			if (step == 24)
-				R.All(3541, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, OpenTime); sun.Id_().get(w); p.S.Id_().get(w); });
+			if (step == (int)GSTEP.IS_CARD_OPEN)
+				R.All((int)PK.R_CURRENTISOPEN, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, OpenTime); sun.Id_().get(w); p.S.Id_().get(w); });
 			else if (step % 6 == 0)
-				R.All(3540, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, ChangeTime); sun.Id_().get(w); p.S.Id_().get(w); });
+				R.All((int)PK.R_CURRENTCHANGE, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, ChangeTime); sun.Id_().get(w); p.S.Id_().get(w); });
 			else
-				R.All(3539, w =>
+				R.All((int)PK.R_CURRENTBET, w =>
 				{
 					PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, BetTime); PKMAKER.make_Byte(w, 0); sun.Id_().get(w);
 					PKMAKER.make_Int64(w, Pot); PKMAKER.make_Int64(w, m_level); p.S.Id_().get(w); PKMAKER.make_Byte(w, m_level == 0 && m_ps.Any(q => q.Acted && q.Live) ? 1 : 0);	// 1: a check was made
 					UserBet_(p).get(w);
 				});
 			// Bots act after a moment; a player who lets the clock run out folds (bet), passes (change) or opens.
-			int wait = p.S.Bot ? 900 : (step == 24 ? OpenTime : BetTime) + 5000;
+			int wait = p.S.Bot ? 900 : (step == (int)GSTEP.IS_CARD_OPEN ? OpenTime : BetTime) + 5000;
 			Later.Run(wait, () =>
 			{
 				if (token != m_token || !Running) return;
-				if (step == 24) Open(p, 1);
+				if (step == (int)GSTEP.IS_CARD_OPEN) Open(p, 1);
 				else if (step % 6 == 0) { if (p.S.Bot) ChangeCards(p, Candidates(p)); else Pass(p); }
 				else Bet(p, p.S.Bot ? (m_level > p.Race ? (int)BET.CALL : (int)BET.CHECK) : (int)BET.DIE);
 			});
@@ -134,16 +134,16 @@ namespace GameServer
 		public override void Packet(Seat s, int id, ByteBuffer[] b)
 		{
 			P p = Of(s);
-			if (id == 3522) { if (!Running) Start(); else s.Send(3524, w => PKMAKER.make_String(w, "The hand has already started.")); return; }
-			if (id == 3536) { PKMAKER.get_Byte(b); return; }
+			if (id == (int)PK.S_GAMESTART) { if (!Running) Start(); else s.Send((int)PK.R_GAMESTARTERROR, w => PKMAKER.make_String(w, "The hand has already started.")); return; }
+			if (id == (int)PK.S_GAMESYNC) { PKMAKER.get_Byte(b); return; }
 			if (!Running || p == null || m_ps.IndexOf(p) != m_turn) { Console.WriteLine("baduki: " + id + " out of turn"); return; }
-			if (id == 3527 && m_step % 6 == 3)
+			if (id == (int)PK.S_USERBATTING && m_step % 6 == 3)
 			{
 				new stUSERID().set(b);
 				PKMAKER.get_Byte(b);
 				Bet(p, PKMAKER.get_Byte(b));
 			}
-			else if (id == 3529 && m_step % 6 == 0 && m_step != 24)
+			else if (id == (int)PK.S_CARDCHANGE && m_step % 6 == 0 && m_step != (int)GSTEP.IS_CARD_OPEN)
 			{
 				PKMAKER.get_Byte(b);
 				new stUSERID().set(b);
@@ -152,8 +152,8 @@ namespace GameServer
 				for (int i = 0; i < n; i++) { var c = new stCARDINFO(); c.set(b); give.Add(new[] { c.nCARDNUM, c.nCARDKIND }); }
 				ChangeCards(p, give);
 			}
-			else if (id == 3531 && m_step % 6 == 0 && m_step != 24) Pass(p);
-			else if (id == 3534 && m_step == 24)
+			else if (id == (int)PK.S_CARDCHANGEPASS && m_step % 6 == 0 && m_step != (int)GSTEP.IS_CARD_OPEN) Pass(p);
+			else if (id == (int)PK.S_CARDOPEN && m_step == (int)GSTEP.IS_CARD_OPEN)
 			{
 				PKMAKER.get_Byte(b);
 				new stUSERID().set(b);
@@ -178,7 +178,7 @@ namespace GameServer
 			}
 			p.Acted = true;
 			int step = m_step;
-			R.All(3528, w => { p.S.Id_().get(w); PKMAKER.make_Byte(w, step); PKMAKER.make_Byte(w, stat); UserBet_(p).get(w); });
+			R.All((int)PK.R_USERBATTING, w => { p.S.Id_().get(w); PKMAKER.make_Byte(w, step); PKMAKER.make_Byte(w, stat); UserBet_(p).get(w); });
 			Turn(false);
 		}
 
@@ -200,7 +200,7 @@ namespace GameServer
 			Console.WriteLine("baduki: " + p.S.U.Id + " changes " + Names(give) + " for " + Names(got));
 			p.Acted = true;
 			int step = m_step;
-			foreach (P v in m_ps) v.S.Send(3530, w =>
+			foreach (P v in m_ps) v.S.Send((int)PK.R_CARDCHANGE, w =>
 			{
 				PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, SwapTime); p.S.Id_().get(w); Change_(p).get(w);
 				Cards(w, v == p ? give : Hidden(give.Count)); Cards(w, v == p ? got : Hidden(got.Count)); Cards(w, v == p ? Candidates(p) : new List<int[]>());
@@ -214,14 +214,14 @@ namespace GameServer
 			p.Acted = true;
 			p.Changes[(m_step - 6) / 6 * 2] = 1;	// the round is marked with no cards changed: the pass badge
 			int step = m_step;
-			R.All(3532, w => { p.S.Id_().get(w); PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, ChangeTime); Change_(p).get(w); });
+			R.All((int)PK.R_CARDCHANGEPASS, w => { p.S.Id_().get(w); PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, ChangeTime); Change_(p).get(w); });
 			Turn(false);
 		}
 
 		void Open(P p, int open)
 		{
 			p.Acted = true;
-			foreach (P v in m_ps) v.S.Send(3535, w => { p.S.Id_().get(w); PKMAKER.make_Int32(w, 2000); PKMAKER.make_Byte(w, open); Divid_(p, open == 1 || v == p).get(w); });
+			foreach (P v in m_ps) v.S.Send((int)PK.R_CARDOPEN, w => { p.S.Id_().get(w); PKMAKER.make_Int32(w, 2000); PKMAKER.make_Byte(w, open); Divid_(p, open == 1 || v == p).get(w); });
 			Turn(false);
 		}
 
@@ -238,10 +238,10 @@ namespace GameServer
 			bool jackpot = live.Count > 1 && rank >= (int)JOKBO._MADE_TH;
 			if (jackpot) win.S.U.Money += State.Jackpot;
 			foreach (P p in m_ps) p.S.U.Hand(false, p == win, p == win ? pot - p.Bet : p.Bet, p.Live ? RankFull(p.Hand).Item1 : 0);	// a folded hand is no best hand
-			Sync(28, 0);
-			R.All(3542, w =>
+			Sync((int)GSTEP.IS_RESULT, 0);
+			R.All((int)PK.R_RESULT, w =>
 			{
-				PKMAKER.make_Byte(w, 29); PKMAKER.make_Int32(w, 5000); PKMAKER.make_Byte(w, live.Count);
+				PKMAKER.make_Byte(w, (int)GSTEP.IS_CHANGE_WAIT); PKMAKER.make_Int32(w, 5000); PKMAKER.make_Byte(w, live.Count);
 				PKMAKER.make_Int32(w, m_ps.Count);
 				foreach (P p in m_ps)
 				{
@@ -251,9 +251,9 @@ namespace GameServer
 				}
 				PKMAKER.make_Byte(w, jackpot ? 1 : 0);
 			});
-			if (jackpot) R.All(3545, w => { PKMAKER.make_String(w, win.S.U.Id); PKMAKER.make_Byte(w, rank); PKMAKER.make_Int64(w, State.Jackpot); });
+			if (jackpot) R.All((int)PK.R_JACKPOTOPEN, w => { PKMAKER.make_String(w, win.S.U.Id); PKMAKER.make_Byte(w, rank); PKMAKER.make_Int64(w, State.Jackpot); });
 			R.LevelUp(m_ps.Select(p => p.S.U));
-			foreach (P p in m_ps) if (R.Seats.Contains(p.S)) R.All(3516, w => R.Session_(p.S).get(w));
+			foreach (P p in m_ps) if (R.Seats.Contains(p.S)) R.All((int)PK.R_PLAYERINFOMOD, w => R.Session_(p.S).get(w));
 			foreach (P p in m_ps) if (!p.S.Bot && p.S.U.Info != null) Common.UserInfo(p.S.U.Info, p.S.U);
 			int token = ++m_token;
 			Later.Run(5000, () =>
@@ -261,10 +261,10 @@ namespace GameServer
 				if (token != m_token) return;
 				Running = false;
 				Sync((int)GSTEP.IS_CHANGE, 0);	// the table clears the hand (GameSync_IS_CHANGE), then waits for a start
-				Sync(0, 0);
+				Sync((int)GSTEP.IS_STOP, 0);
 				Seat host = R.Find(R.HostId);	// a player hosting is told the sun at step 0, which brings back the start button (SetSunProcess)
-				if (host != null && !host.Bot) R.All(3538, w => host.Id_().get(w));
-				SendOutBooked(3543);
+				if (host != null && !host.Bot) R.All((int)PK.R_CURRENTSUN, w => host.Id_().get(w));
+				SendOutBooked((int)PK.R_EXIT);
 				// Bots that ran out of money leave; the table goes on if a bot holds the host seat.
 				foreach (Seat s in R.Seats.Where(s => s.Bot && s.U.Money < R.Ante * 10).ToList()) { s.U.Money = 5000000; }
 				Later.Run(5000, () => ChannelServer.AutoStart(R));
@@ -322,7 +322,7 @@ namespace GameServer
 		void Jokbo(P p)
 		{
 			var r = RankFull(p.Hand);
-			p.S.Send(3533, w => { p.S.Id_().get(w); PKMAKER.make_String(w, r.Item2); PKMAKER.make_Byte(w, r.Item1); });
+			p.S.Send((int)PK.R_CARDJOKBO, w => { p.S.Id_().get(w); PKMAKER.make_String(w, r.Item2); PKMAKER.make_Byte(w, r.Item1); });
 		}
 
 		static string Names(List<int[]> cards) { return string.Join(" ", cards.Select(c => c[0] + "/" + c[1])); }

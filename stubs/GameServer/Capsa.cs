@@ -40,26 +40,26 @@ namespace GameServer
 			for (int i = 0; i < m_ps.Count; i++)
 				m_ps[i].Cards = deck.Skip(i * 13).Take(13).OrderBy(c => V(c[0])).ToList();
 			int token = ++m_token;
-			Sync(2, 0);
-			foreach (P v in m_ps) v.S.Send(5526, w =>
+			Sync((int)C_Const.GAMESTEP.IS_START, 0);
+			foreach (P v in m_ps) v.S.Send((int)CS.PK.R_GAMESTART, w =>
 			{
-				PKMAKER.make_Byte(w, 2); PKMAKER.make_Int32(w, ArrangeMs); PKMAKER.make_Int64(w, R.Ante);
+				PKMAKER.make_Byte(w, (int)C_Const.GAMESTEP.IS_START); PKMAKER.make_Int32(w, ArrangeMs); PKMAKER.make_Int64(w, R.Ante);
 				Jokbo_(v).get(w);
 				PKMAKER.make_Int32(w, m_ps.Count); foreach (P p in m_ps) p.S.Id_().get(w);
 			});
-			Later.Run(1500, () => { if (token == m_token) Sync(3, 0); });
-			Later.Run(3500, () => { if (token == m_token) Sync(4, 0); });
+			Later.Run(1500, () => { if (token == m_token) Sync((int)C_Const.GAMESTEP.IS_DIVIDE_ACTION, 0); });
+			Later.Run(3500, () => { if (token == m_token) Sync((int)C_Const.GAMESTEP.IS_ARRANGE_CARD_START, 0); });
 			Later.Run(4500, () =>
 			{
 				if (token != m_token) return;
-				Sync(5, ArrangeMs);
+				Sync((int)C_Const.GAMESTEP.IS_ARRANGE_CARD, ArrangeMs);
 				foreach (P p in m_ps) p.Done = p.S.Bot;
 				m_left = ArrangeMs;
 				Tick(token);
 			});
 		}
 
-		void Sync(int step, int time) { R.All(5537, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, time); }); }
+		void Sync(int step, int time) { R.All((int)CS.PK.R_GAMESYNC, w => { PKMAKER.make_Byte(w, step); PKMAKER.make_Int32(w, time); }); }
 
 		// The arranging clock: a sync every 5 s until everyone is done or the time is up.
 		void Tick(int token)
@@ -69,7 +69,7 @@ namespace GameServer
 				if (token != m_token) return;
 				m_left -= 5000;
 				if (m_left <= 0 || m_ps.All(p => p.Done || !R.Seats.Contains(p.S))) { EndArrange(); return; }
-				Sync(6, m_left);
+				Sync((int)C_Const.GAMESTEP.IS_ARRANGE_CARD_SYNC, m_left);
 				Tick(token);
 			});
 		}
@@ -77,7 +77,7 @@ namespace GameServer
 		public override void Packet(Seat s, int id, ByteBuffer[] b)
 		{
 			P p = m_ps.FirstOrDefault(x => x.S == s);
-			if (id == 5555)
+			if (id == (int)CS.PK.S_CARDMOVE)
 			{
 				var moves = new SerializableList<CS.stCardMove>();
 				moves.set(b);
@@ -90,18 +90,18 @@ namespace GameServer
 					p.Cards[m.byOrgCardIndex] = p.Cards[m.byDstCardIndex];
 					p.Cards[m.byDstCardIndex] = t;
 				}
-				s.Send(5556, w => Jokbo_(p).get(w));
+				s.Send((int)CS.PK.R_CARDS_STATE, w => Jokbo_(p).get(w));
 			}
 			else if (id == (int)IssueCode.CTS_GAMESYNC)
 			{
 				int step = PKMAKER.get_Byte(b);
 				if (p == null || !Running) return;
-				if (step == 7 && !p.Done)
+				if (step == (int)C_Const.GAMESTEP.IS_ARRANGE_CARD_END && !p.Done)
 				{
 					p.Done = true;
 					if (m_ps.All(x => x.Done || !R.Seats.Contains(x.S))) EndArrange();
 				}
-				else if (step == 17) p.Done = false;
+				else if (step == (int)C_Const.GAMESTEP.IS_STOP_WAIT) p.Done = false;
 			}
 			else if (id == (int)IssueCode.CTS_GAMESTART) ChannelServer.AutoStart(R);
 		}
@@ -110,18 +110,18 @@ namespace GameServer
 		{
 			int token = ++m_token;
 			foreach (P p in m_ps) p.Done = true;	// a client's step 7 after the clock's end does not end it again
-			Sync(7, 0);
+			Sync((int)C_Const.GAMESTEP.IS_ARRANGE_CARD_END, 0);
 			Score();
 			bool special = m_ps.Any(p => Special(p) != 0);
 			var steps = special ? new List<int> { 8, 14, 15 } : new[] { 8, 9, 10, 11, 12 }.ToList();
-			if (!special && m_ps.Any(p => Enumerable.Range(0, 3).All(l => p.Lines[l].All(x => x.nLinePoint > 0)) && p.Lines[0].Count > 0)) steps.Add(13);
-			steps.Add(16); steps.Add(17);
+			if (!special && m_ps.Any(p => Enumerable.Range(0, 3).All(l => p.Lines[l].All(x => x.nLinePoint > 0)) && p.Lines[0].Count > 0)) steps.Add((int)C_Const.GAMESTEP.IS_WIN_3LINE);
+			steps.Add((int)C_Const.GAMESTEP.IS_RESULT_WAIT); steps.Add((int)C_Const.GAMESTEP.IS_STOP_WAIT);
 			Later.Run(1000, () =>
 			{
 				if (token != m_token) return;
-				R.All(5541, w =>
+				R.All((int)CS.PK.R_RESULT, w =>
 				{
-					PKMAKER.make_Byte(w, 7); PKMAKER.make_Int32(w, 0); PKMAKER.make_Int32(w, m_ps.Count);
+					PKMAKER.make_Byte(w, (int)C_Const.GAMESTEP.IS_ARRANGE_CARD_END); PKMAKER.make_Int32(w, 0); PKMAKER.make_Int32(w, m_ps.Count);
 					foreach (P p in m_ps) Result_(p).get(w);
 				});
 				R.LevelUp(m_ps.Select(p => p.S.U));
@@ -134,8 +134,8 @@ namespace GameServer
 				{
 					if (token != m_token) return;
 					Running = false;
-					Sync(0, 0);
-					SendOutBooked(5542);
+					Sync((int)C_Const.GAMESTEP.IS_STOP, 0);
+					SendOutBooked((int)CS.PK.R_EXIT);
 					foreach (P p in m_ps) if (!p.S.Bot && p.S.U.Info != null) Common.UserInfo(p.S.U.Info, p.S.U);
 					foreach (Seat s in R.Seats.Where(s => s.Bot && s.U.Money < R.Ante * 10)) s.U.Money = 5000000;
 					Later.Run(5000, () => ChannelServer.AutoStart(R));
@@ -191,7 +191,7 @@ namespace GameServer
 
 		public override void Left(Seat s)
 		{
-			if (Running && R.Seats.Count(x => m_ps.Any(p => p.S == x)) < 2) { ++m_token; Running = false; Sync(0, 0); }
+			if (Running && R.Seats.Count(x => m_ps.Any(p => p.S == x)) < 2) { ++m_token; Running = false; Sync((int)C_Const.GAMESTEP.IS_STOP, 0); }
 		}
 
 		// --- rows ---

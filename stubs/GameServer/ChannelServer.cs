@@ -239,8 +239,8 @@ namespace GameServer
 					// During a hand the exit is booked, or the booking cancelled by a second press.
 					Seat me = Seat;
 					me.Exit = flag != 0 && !me.Exit;
-					C.Send(Capsa ? 5543 : 3544, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
-					room.All(Capsa ? 5549 : 3550, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
+					C.Send(Capsa ? (int)CS.PK.R_EXITBOOTKING : (int)PK.R_EXITBOOTKING, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
+					room.All(Capsa ? (int)CS.PK.R_EXITFLAG : (int)PK.R_EXITFLAG, w => { PKMAKER.make_String(w, me.U.Id); PKMAKER.make_Byte(w, me.Exit ? 1 : 0); });
 					return;
 				}
 				Leave();
@@ -254,8 +254,8 @@ namespace GameServer
 				Room to = Channels.Rooms.Values.FirstOrDefault(r => r != from && r.Capsa == Capsa && r.Lv == Lv && r.Pwd == string.Empty && r.Seats.Count < r.Max)
 					?? Channels.Create(Capsa, Lv, Me.Nick + "'s table", string.Empty, from != null ? from.Ante : Channels.Antes(Lv)[0]);
 				if (to.HostId == null || to.Find(to.HostId) == null) to.HostId = Me.Id;
-				if (Capsa && from != null) C.Send(5506, w => { PKMAKER.make_String(w, Me.Id); PKMAKER.make_String(w, from.HostId ?? string.Empty); });	// the mover's own leave clears its table
-				C.Send(Capsa ? 5546 : 3547, w => PKMAKER.make_String(w, "You moved to table " + to.No + "."));
+				if (Capsa && from != null) C.Send((int)CS.PK.R_OTHERPLAYERLEFT, w => { PKMAKER.make_String(w, Me.Id); PKMAKER.make_String(w, from.HostId ?? string.Empty); });	// the mover's own leave clears its table
+				C.Send(Capsa ? (int)CS.PK.R_MOVEROOM : (int)PK.R_MOVEROOM, w => PKMAKER.make_String(w, "You moved to table " + to.No + "."));
 				Join(to);
 			}
 			else if (o == 509)
@@ -299,28 +299,28 @@ namespace GameServer
 				string msg = PKMAKER.get_String(b);
 				room.All(B + 521, w => { PKMAKER.make_String(w, Me.Id); PKMAKER.make_String(w, msg); PKMAKER.make_String(w, Me.Nick); });
 			}
-			else if ((Capsa ? id == 5547 : id == 3548) && room != null)
+			else if ((Capsa ? id == (int)IssueCode.CTS_EMOTICONSEND : id == (int)PK.S_EMOTICONSEND) && room != null)
 			{
 				string sid = PKMAKER.get_String(b);
 				int idx = PKMAKER.get_Byte(b);
 				room.All(id + 1, w => { PKMAKER.make_String(w, Me.Id); PKMAKER.make_Byte(w, idx); });
 			}
-			else if ((Capsa ? id == 5557 : id == 3556) && room != null)
+			else if ((Capsa ? id == (int)CS.PK.S_ACTIVECONSEND : id == (int)PK.S_ACTIVECONSEND) && room != null)
 			{
 				PKMAKER.get_String(b);
 				string to = PKMAKER.get_String(b);
 				int idx = PKMAKER.get_Int32(b);
 				room.All(id + 1, w => { PKMAKER.make_String(w, Me.Id); PKMAKER.make_String(w, to); PKMAKER.make_Int32(w, idx); });
 			}
-			else if ((Capsa ? id == 5551 : id == 3552) && room != null)
+			else if ((Capsa ? id == (int)IssueCode.CTS_WARNING_KICKOUT : id == (int)PK.S_WARNING_KICKOUT) && room != null)
 			{
 				int type = PKMAKER.get_Byte(b);	// the user-info popup sends 1 for the yellow card, 2 for the red one
 				Seat t = room.Find(PKMAKER.get_String(b));
-				if (t != null && type == 1) room.All(Capsa ? 5552 : 3553, w => PKMAKER.make_String(w, t.U.Nick + " has been given a yellow card."));
+				if (t != null && type == 1) room.All(Capsa ? (int)CS.PK.R_WARNING_MSG : (int)PK.R_WARNING_MSG, w => PKMAKER.make_String(w, t.U.Nick + " has been given a yellow card."));
 				else if (t != null && t.Bot && !room.T.Running) { room.Seats.Remove(t); PlayerLeft(room, t); }
-				else C.Send(Capsa ? 5552 : 3553, w => PKMAKER.make_String(w, "The player cannot be sent away now."));
+				else C.Send(Capsa ? (int)CS.PK.R_WARNING_MSG : (int)PK.R_WARNING_MSG, w => PKMAKER.make_String(w, "The player cannot be sent away now."));
 			}
-			else if (Capsa ? id == 5553 : id == 3554)
+			else if (Capsa ? id == (int)CS.PK.S_CHEAT : id == (int)PK.S_CHEAT)
 			{
 				string cheat = PKMAKER.get_String(b);
 				C.Send(id + 1, w => PKMAKER.make_String(w, "Cheats are not available: " + cheat));

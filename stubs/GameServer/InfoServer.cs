@@ -63,7 +63,7 @@ namespace GameServer
 				string lang = PKMAKER.get_String(b);
 				User other = State.ByNick(nick);
 				bool ok = !string.IsNullOrEmpty(nick) && (other == null || other == me);
-				if (ok) { me.Nick = nick; me.Sex = sex == 2 ? 2 : 1; if (!string.IsNullOrEmpty(lang)) me.Lang = lang; }
+				if (ok) { me.Nick = nick; me.Sex = sex == (int)Gender.Famale ? (int)Gender.Famale : (int)Gender.Male; if (!string.IsNullOrEmpty(lang)) me.Lang = lang; }
 				C.Send(2035, w =>
 				{
 					PKMAKER.make_Byte(w, ok ? 1 : 0); PKMAKER.make_String(w, ok ? nick : string.Empty);

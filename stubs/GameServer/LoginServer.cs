@@ -49,7 +49,7 @@ namespace GameServer
 				string gid = "guest" + State.NextGuest++;
 				while (State.Get(gid) != null) gid = "guest" + State.NextGuest++;
 				User u = State.Add(gid, "pw" + State.Rnd.Next(100000, 999999), nick);
-				u.Sex = sex == 2 ? 2 : 1; u.OsType = os;
+				u.Sex = sex == (int)Gender.Famale ? (int)Gender.Famale : (int)Gender.Male; u.OsType = os;
 				C.Send(1017, w => { PKMAKER.make_String(w, u.Id); PKMAKER.make_String(w, u.Pwd); PKMAKER.make_String(w, u.Nick); });
 			}
 			else if (id == 1018)	// S_SIGNUPFORFACEBOOK
@@ -66,7 +66,7 @@ namespace GameServer
 				}
 				// No nickname yet, so the info server asks for one (2033) at the first login.
 				User u = State.Add(fb, token, string.Empty);
-				u.FbId = fb; u.Token = token; u.Sex = sex == 2 ? 2 : 1;
+				u.FbId = fb; u.Token = token; u.Sex = sex == (int)Gender.Famale ? (int)Gender.Famale : (int)Gender.Male;
 				if (!string.IsNullOrEmpty(lang)) u.Lang = lang;
 				C.Send(1019);
 			}

@@ -11,7 +11,7 @@ namespace GameServer
 	public class User
 	{
 		public string Id, Pwd, Nick = string.Empty, Lang = "En", FbId = string.Empty, Token = string.Empty;
-		public int Sex = 1, Lv = 1, Exp, LikeCnt, Fortune = 3, MiniSlot = 3, BlockInvite, BlockFriend, BlockMsg, OsType, IsBot;
+		public int Sex = (int)Gender.Male, Lv = 1, Exp, LikeCnt, Fortune = 3, MiniSlot = 3, BlockInvite, BlockFriend, BlockMsg, OsType, IsBot;
 		public long Money = 1000000, Cash = 100;
 		public int PGame, PWin, PLose, BGame, BWin, BLose;
 		public long Gain, Lose;
