@@ -85,6 +85,46 @@ public class DataTests
 		}
 	}
 
+	// The loading screen's tables (LoadingJson): one that changed on the server since the last loading (its md5
+	// differs) is downloaded again, and it is read, and the loading ends, only once it has come.
+	[Fact]
+	public void ATableChangedOnTheServerIsReadOnlyOnceDownloaded()
+	{
+		string web = Path.Combine(Path.GetTempPath(), "tables-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(web);
+		try
+		{
+			using Loopback server = TestKit.MainHome();   // the start's scenes, the last loading's tables saved
+			AssetBundleManager abm = AssetBundleManager.Instance;
+			foreach (string name in abm.LoadJsonFile)
+			{
+				string file = Path.Combine(DataDir(), "json", name);
+				File.Copy(file, Path.Combine(web, name));
+				File.Copy(file + ".md5", Path.Combine(web, name + ".md5"));
+				abm.writeStringToFile(File.ReadAllText(file + ".md5"), name + ".md5");
+			}
+			string basic = File.ReadAllText(Path.Combine(web, "BasicDATA.json")).Replace("\"10000\"", "\"12000\"");
+			File.WriteAllText(Path.Combine(web, "BasicDATA.json"), basic);
+			File.WriteAllText(Path.Combine(web, "BasicDATA.json.md5"), Convert.ToHexString(MD5.HashData(System.Text.Encoding.UTF8.GetBytes(basic))).ToLowerInvariant());
+			File.WriteAllText(Path.Combine(web, "url"), "file://" + web + "/");   // the json url's answer: the tables' folder
+			foreach (string url in new[] { "download_json_url_live", "download_json_url_test" })
+				typeof(AssetBundleManager).GetField(url, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(abm, "file://" + Path.Combine(web, "url"));
+			LoginManager.Instance = Start.Scene["Login_Scene"].GetComponentInChildren<LoginManager>(true);
+			gPTBuffer.bAssetLoading = false;
+
+			abm.LoadingJson();
+			for (int n = 0; n < 500 && !gPTBuffer.bAssetLoading; n++) { System.Threading.Thread.Sleep(5); TestKit.Step(0.02f); }
+			Assert.True(gPTBuffer.bAssetLoading);
+			Assert.Equal("12000", abm.json_Basic["6"].Value);
+			Assert.Equal(basic, File.ReadAllText(abm.pathForDocumentsFile("BasicDATA.json")));
+		}
+		finally
+		{
+			Engine.Reset();                                 // the next test's tables start afresh
+			Directory.Delete(web, true);
+		}
+	}
+
 	[Fact]
 	public void TextAssetsLoadInEnumOrder()
 	{
