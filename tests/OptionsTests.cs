@@ -1,6 +1,7 @@
 // The options' language: OptionManager.LanguageRightBtn / LanguageLeftBtn switch between Indonesian and English,
 // ClickSaveButton makes GameSceneManager.LanguageConvert give the other language's text, and the next start
-// (GameSceneManager.Start reading the saved settings again) keeps it.
+// (GameSceneManager.Start reading the saved settings again) keeps it. A volume slid and not saved goes back when
+// Escape closes the options.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,6 +47,12 @@ public class OptionsTests
 			opt.LanguageLeftBtn();
 			Assert.Equal("Bahasa Inggris", opt.L_Language.text);
 			Assert.Equal(indonesian, GameSceneManager.Instance.LanguageConvert(2210));   // not before saving
+
+			// A volume slid and not saved goes back to the saved one when Escape closes the options.
+			float saved = Config.getFloat(CONFIGIDX.OPTION_VOLUME);
+			opt.SoundSlider(saved / 2);
+			Assert.True(opt.CheckShowPopup());                       // what Escape asks of the open options
+			Assert.All(SOUND.Instance.GetComponents<AudioSource>(), a => Assert.Equal(saved, a.volume));
 
 			opt.ClickSaveButton();
 			Assert.Equal(english, GameSceneManager.Instance.LanguageConvert(2210));
