@@ -130,8 +130,8 @@ public class C_Card : MonoBehaviour
     // 카드를 특정 위치로 이동 시킴
     public void MoveToPosition(float startx, float starty, float endx, float endy, float duration, float delay, int depth)
     {
-        // Each call adds a new tween component. FinalCardSet destroys only the last one stored for
-        // each kind.
+        // Each call adds a new tween component. FinalCardSet destroys every move, scale and alpha
+        // tween still on the card.
         tweenmove = this.gameObject.AddComponent<TweenPosition>();
         // A start of (0,0) means "start from the current position", so an actual origin start
         // cannot be given.
