@@ -246,9 +246,6 @@ public class C_Card : MonoBehaviour
     public void FinalCardSet(float x, float y, float z)
     {
         // Removes any tweens still running before snapping to the final position, scale and depth.
-        TweenEnd(tweenmove);
-        TweenEnd(tweenscale);
-        TweenEnd(tweenalpha);
         foreach (UITweener t in this.GetComponents<UITweener>())
             if (t is TweenPosition || t is TweenScale || t is TweenAlpha)
                 TweenEnd(t);
