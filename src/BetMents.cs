@@ -24,7 +24,6 @@ public class BetMents : MonoBehaviour
     public SkeletonAnimation[] m_SKAllinMark;
     public SkeletonAnimation[] m_SKFoldMark;
 
-    int betPlayer;
     private Queue<int> m_BetMoneyQueue = new Queue<int>();
     /// <summary>
     /// The most recently marked seat. The shared Spine event handlers act on this seat, so starting
@@ -302,16 +301,13 @@ public class BetMents : MonoBehaviour
         ulBetMoney[aPlayer].text = Function.GetMoney(aMoney, false, false);
 
         // Pending seats are queued in bet order, so each amount hides 0.5 s after its own bet.
-        betPlayer = aPlayer;
         m_BetMoneyQueue.Enqueue(aPlayer);
         Invoke("OffBetMoneu", 0.5f);
     }
 
     private void OffBetMoneu()
     {
-        if (m_BetMoneyQueue.Count > 0)
-            betPlayer = m_BetMoneyQueue.Dequeue();
-        ulBetMoney[betPlayer].gameObject.SetActive(false);
+        ulBetMoney[m_BetMoneyQueue.Dequeue()].gameObject.SetActive(false);
     }
 
     private IEnumerator BetMoneyAniClose(int aPlayer , Color aColor)
