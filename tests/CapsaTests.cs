@@ -6,16 +6,12 @@ using Xunit;
 
 public class CapsaTests
 {
-	// The table as the program shows it, on a loopback channel server.
+	// The table as the program shows it, reached from the main home, on a loopback channel server.
 	static void AtTheTable(System.Action<Loopback> run)
 	{
-		Start.RegisterScenes();
-		Start.BuildBoot();
-		for (int i = 0; i < 60; i++) Engine.Step(1f / 60f);   // the boot scene loads the Logo scene after 0.5 s
-
 		try
 		{
-			using (Loopback server = new Loopback())
+			using (Loopback server = TestKit.MainHome())
 			{
 				// The table's Start lays out the card objects.
 				gPTBuffer.Channel_serverIP = "127.0.0.1";            // the channel server joined before the table
@@ -52,8 +48,7 @@ public class CapsaTests
 
 			C_Cardmanager.Instance.ChangeCardLine();
 
-			Assert.True(GameSocket.ReadFrame(server.Stream, out int id, out ByteBuffer[] body));
-			Assert.Equal((int)CS.PK.S_CARDMOVE, id);
+			ByteBuffer[] body = server.Next((int)CS.PK.S_CARDMOVE);
 			var moves = new SerializableList<CS.stCardMove>();
 			moves.set(body);
 			Assert.Equal(5, moves.Count);
