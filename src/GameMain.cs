@@ -1102,7 +1102,7 @@ public class GameMain : MonoBehaviour
                 // Only a seated player who is in this hand gets the first-bet UI. Observers and
                 // players who joined late return without touching the step.
                 int serial = GetPlayerNFromID(gPTBuffer.stMyInfo.szID);
-                if (!PlayersInfo.Instance.pyINFO[serial].isPlaying)
+                if (serial == -1 || !PlayersInfo.Instance.pyINFO[serial].isPlaying)
                     return;
                 UIGround.Instance.RoundReset();
                 CardPMgr.Instance.StartCardSort();

@@ -92,5 +92,30 @@ public class BadukiTests
 		}
 	}
 
+	// An observer (a serial above 4, so not seated) passes the first-bet step by without a fault.
+	[Fact]
+	public void AnObserverPassesTheFirstBetStepBy()
+	{
+		using (Loopback server = BadukiTable(out stSESSIONUSERINFO me, out stSESSIONUSERINFO bot))
+		{
+			var faults = new List<string>();
+			LogCallback log = (text, trace, type) => { if (type == LogType.Exception) faults.Add(text); };
+			Application.logMessageReceived += log;
+			try
+			{
+				me.stUSER.nSERIAL = 5;
+				Receive(3503, w => { PKMAKER.make_Int32(w, 2); me.get(w); bot.get(w); });
+				Receive(3537, w => { PKMAKER.make_Byte(w, (int)GSTEP.IS_FIRST_BET); PKMAKER.make_Int32(w, 0); });
+				Step(0.5f);
+			}
+			finally
+			{
+				Application.logMessageReceived -= log;
+			}
+			Assert.Equal(-1, GameMain.Instance.GetPlayerNFromID("test"));
+			Assert.Empty(faults);
+		}
+	}
+
 	static Card CardOf(CardPocket pocket, int pos) => pocket._card[pos];
 }
