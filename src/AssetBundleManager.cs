@@ -74,6 +74,7 @@ public class AssetBundleManager : MonoBehaviour {
         }
         else
         {
+            yield return new WaitForSeconds(1.0f);
             StartCoroutine("LoadPath");
         }
     }
@@ -91,6 +92,7 @@ public class AssetBundleManager : MonoBehaviour {
             yield return temp;
             if (temp.error != null)
             {
+                yield return new WaitForSeconds(1.0f);
                 continue;
             }
 
@@ -135,6 +137,7 @@ public class AssetBundleManager : MonoBehaviour {
             yield return temp;
             if (temp.error != null)
             {
+                yield return new WaitForSeconds(1.0f);
                 continue;
             }
             else

@@ -117,6 +117,14 @@ public class DataTests
 			Assert.True(gPTBuffer.bAssetLoading);
 			Assert.Equal("12000", abm.json_Basic["6"].Value);
 			Assert.Equal(basic, File.ReadAllText(abm.pathForDocumentsFile("BasicDATA.json")));
+
+			// A table that the server lacks is asked for again only after a wait, not at once in a loop.
+			IEnumerator md5 = abm.CheckJsonMD5("file://" + Path.Combine(web, "missing") + "/");
+			Assert.True(md5.MoveNext());
+			WWW asked = Assert.IsType<WWW>(md5.Current);
+			while (!asked.isDone) System.Threading.Thread.Sleep(1);
+			Assert.True(md5.MoveNext());
+			Assert.IsType<WaitForSeconds>(md5.Current);
 		}
 		finally
 		{
