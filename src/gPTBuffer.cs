@@ -273,7 +273,7 @@ public class gPTBuffer
     /// Commas are removed by position, not by character. Counting from the right, indices 3, 7 and
     /// 11 are where GetMoneyString puts its separators. Example: "1,234,567" becomes "1234567".
     /// </summary>
-    public static int GetMoneyInt(string money)
+    public static long GetMoneyInt(string money)
     {
         string szMoney = string.Empty;
         int pnt = 00;
@@ -300,13 +300,12 @@ public class gPTBuffer
             szMoney += szGetMoney[pnt-i];
         }
 
-        int iMoney = 0;
+        long iMoney = 0;
 
-        // Empty input gives 0 without calling Convert. Results above Int32.MaxValue
-        // (2,147,483,647) make Convert.ToInt32 throw OverflowException.
+        // Empty input gives 0 without calling Convert.
         if(szMoney != string.Empty)
         {
-            iMoney = System.Convert.ToInt32(szMoney);
+            iMoney = System.Convert.ToInt64(szMoney);
         }
 
         return iMoney;

@@ -1,5 +1,5 @@
 // The project's own helpers that the first commit missed: AniTickMgr's timed call and animations,
-// and Config's saved settings under CONFIGIDX.
+// Config's saved settings under CONFIGIDX, and gPTBuffer's money text read back.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -35,6 +35,15 @@ public class OwnTypesTests
 		Engine.Step(5.0f);
 		Assert.Equal(new[] { 9009 }, receiver.calls);
 		UnityEngine.Object.Destroy(go);
+	}
+
+	// A balance above the int range, as GetMoneyString writes it, reads back.
+	[Fact]
+	public void MoneyTextReadsBackAboveTwoBillion()
+	{
+		Assert.Equal("3,000,000,000", gPTBuffer.GetMoneyString(3000000000));
+		long money = gPTBuffer.GetMoneyInt("3,000,000,000");
+		Assert.Equal(3000000000L, money);
 	}
 
 	[Fact]
